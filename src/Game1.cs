@@ -727,10 +727,10 @@ namespace Goals
         {
 
 
-            // SpriteSortMode.Texture batches draws by texture, not by call order, so overlapping
-            // sprites do not reliably layer in the order they are drawn.
+            // SpriteSortMode.Deferred draws in call order, so later sprites layer over earlier ones
+            // (text over its bars, players over the pitch).
             spriteBatch.Begin(
-            SpriteSortMode.Texture,
+            SpriteSortMode.Deferred,
             BlendState.AlphaBlend,
             SamplerState.LinearClamp,
             DepthStencilState.Default,
@@ -755,6 +755,7 @@ namespace Goals
         /// </summary>
         public void DrawSprite(ref cSprite s)
         {
+            Color myColour;
             if (s.noScrollOffset)
             {
                 // Writes the shared origin field only. This branch draws with s.origin, so this
@@ -769,7 +770,7 @@ namespace Goals
 
                 spritePositionTemp.X *= MatchGlobals.graphicScale;
                 spritePositionTemp.Y *= MatchGlobals.graphicScale;
-                Color myColour = Color.White;
+                myColour = Color.White;
                 // Alpha above 255 wraps when cast to a byte, and a negative alpha (such as the
                 // -255 used for icons of disconnected pads) is cast the same way. Callers keep
                 // alpha in 0 to 255 where they need it exact.
@@ -806,7 +807,7 @@ namespace Goals
             spritePositionTemp.X = (s.x + s.origin.X) - MatchGlobals.scrollX;
             spritePositionTemp.Y = (s.y + s.origin.Y) - MatchGlobals.scrollY;
 
-            Color myColour = Color.White;            myColour.A = (byte)s.alpha;
+            myColour = Color.White;            myColour.A = (byte)s.alpha;
 
             if (!s.noScaling)
             {
@@ -1374,6 +1375,174 @@ namespace Goals
             }
 
 
+        }
+
+        /// <summary>
+        /// One frame of the game, run from Draw between Begin and End: reads the pads, queues this
+        /// frame's text for the menu loop (mainLoopMode 0) or the match (mainLoopMode 1), then
+        /// draws it through textDraw, which also runs the splash, the title and doMenu.
+        /// </summary>
+        void mainLoop()
+        {
+            // Nothing keeps the last frame's picture: each frame starts from black.
+            GraphicsDevice.Clear(Color.Black);
+            updateInput();
+            clearText();
+            if (MatchGlobals.mainLoopMode == 0)
+            {
+                menuLoop();
+            }
+            else if (MatchGlobals.mainLoopMode == 1)
+            {
+                matchLoop();
+            }
+            textDraw();
+        }
+
+        static readonly string[] kitNames = { "Sky blue", "Red", "Blue", "White", "Yellow", "Orange", "Purple", "Green", "Black" };
+
+        /// <summary>
+        /// Queues menu line i: lines are 34 units apart below the logo, centred.
+        /// </summary>
+        void menuLine(int i, float size, string s)
+        {
+            addText(-1f, 195 + i * 34, size, s);
+        }
+
+        /// <summary>
+        /// The menu loop: menu music, loading and saving the settings, the logo, and the lines of
+        /// the current menu at the indices that doMenu acts on. Sizes 0.1 are labels that the
+        /// cursor skips; line 0 of a submenu is its title and must not be a label.
+        /// </summary>
+        void menuLoop()
+        {
+            if (!MatchGlobals.musicPlaying)
+            {
+                MediaPlayer.IsRepeating = true;
+                MediaPlayer.Play(MatchGlobals.music);
+                MatchGlobals.musicPlaying = true;
+            }
+            if (MatchGlobals.menuMode == 0)
+            {
+                // The menu pad is known once the title has been left: load what was saved.
+                if (MatchGlobals.storage == null && !MatchGlobals.showStorageAfterDelay)
+                {
+                    MatchGlobals.showStorageAfterDelay = true;
+                    MatchGlobals.storageWaitDelay = 60;
+                }
+                MatchGlobals.menuMode = 50;
+            }
+            if (MatchGlobals.showStorageAfterDelay && !Guide.IsVisible)
+            {
+                MatchGlobals.storageWaitDelay--;
+                if (MatchGlobals.storageWaitDelay <= 0)
+                {
+                    MatchGlobals.showStorageAfterDelay = false;
+                    StorageDevice.BeginShowSelector(MatchGlobals.controlPadPlayerIndex, new AsyncCallback(this.getStorageLoad), null);
+                }
+            }
+            else if (MatchGlobals.saveGame && !Guide.IsVisible)
+            {
+                // saveData needs a device: without one the selector is shown and saves from its
+                // callback.
+                if (MatchGlobals.storage == null || !MatchGlobals.storage.IsConnected)
+                {
+                    StorageDevice.BeginShowSelector(MatchGlobals.controlPadPlayerIndex, new AsyncCallback(this.getStorage), null);
+                }
+                else
+                {
+                    saveData();
+                }
+                MatchGlobals.saveGame = false;
+            }
+            if (MatchGlobals.menuMode < 550)
+            {
+                MatchGlobals.logo.Draw();
+            }
+            int team = MatchGlobals.currentEditTeam;
+            switch (MatchGlobals.menuMode)
+            {
+                case 50:
+                case 51:
+                    menuLine(0, 1f, "Friendly");
+                    menuLine(1, 1f, "Cup");
+                    menuLine(2, 1f, "Edit teams");
+                    menuLine(3, 1f, "Settings");
+                    menuLine(4, 1f, "Help");
+                    if (Guide.IsTrialMode)
+                    {
+                        menuLine(5, 1f, "Buy the full game");
+                        menuLine(6, 1f, "Exit");
+                    }
+                    else
+                    {
+                        menuLine(5, 1f, "Exit");
+                    }
+                    break;
+                case 53:
+                    menuLine(0, 1f, "Settings");
+                    menuLine(1, 0.1f, "Difficulty");
+                    menuLine(2, 1f, "Level " + MatchGlobals.oldDifficulty);
+                    menuLine(3, 0.1f, "Match length");
+                    menuLine(4, 1f, MatchGlobals.gameLength + " minutes per half");
+                    menuLine(5, 0.1f, "Cup rounds");
+                    menuLine(6, 1f, MatchGlobals.cupRounds + " rounds");
+                    menuLine(7, 0.1f, "Game speed");
+                    menuLine(8, 1f, MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_SLOW ? "Slow" : MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_FAST ? "Fast" : "Normal");
+                    menuLine(9, 1f, "Back");
+                    break;
+                case 57:
+                    menuLine(0, 1f, "Edit teams");
+                    menuLine(1, 0.1f, "Left or right picks a team, A renames it");
+                    menuLine(2, 1f, MatchGlobals.teamName[team]);
+                    menuLine(3, 0.1f, "");
+                    menuLine(4, 1f, "Player names");
+                    menuLine(5, 1f, "Kits");
+                    menuLine(6, 1f, "Back");
+                    break;
+                case 500:
+                    menuLine(0, 1f, "Player names");
+                    menuLine(1, 0.1f, MatchGlobals.teamName[team]);
+                    menuLine(2, 1f, MatchGlobals.playerNames[team, MatchGlobals.currentEditPlayerName]);
+                    menuLine(3, 0.1f, "Player " + (MatchGlobals.currentEditPlayerName + 1) + " of 11: left or right picks, A renames");
+                    menuLine(4, 1f, "Back");
+                    menuLine(5, 1f, "Main menu");
+                    break;
+                case 501:
+                    // The kit pictures are drawn at y 255 and 325, at the right of their lines.
+                    menuLine(0, 1f, "Kits");
+                    menuLine(1, 0.1f, MatchGlobals.teamName[team]);
+                    addText(180, 235, 0.1f, "Home kit");
+                    addText(180, 255, 1f, kitNames[MatchGlobals.homeKit[team]]);
+                    addText(180, 305, 0.1f, "Away kit");
+                    addText(180, 325, 1f, kitNames[MatchGlobals.awayKit[team]]);
+                    menuLine(6, 1f, "Back");
+                    menuLine(7, 1f, "Main menu");
+                    break;
+                case 63:
+                    menuLine(0, 1f, "Friendly");
+                    menuLine(1, 1f, MatchGlobals.teamName[team]);
+                    menuLine(2, 0.1f, "V");
+                    menuLine(3, 1f, MatchGlobals.teamName[MatchGlobals.currentEditTeam2]);
+                    menuLine(4, 1f, "Play");
+                    menuLine(5, 1f, "Back");
+                    break;
+                case 72:
+                    menuLine(0, 1f, "Cup");
+                    menuLine(1, 1f, MatchGlobals.teamName[team]);
+                    menuLine(2, 1f, "Enter the cup");
+                    menuLine(3, 1f, "Back");
+                    break;
+                case 502:
+                    menuLine(0, 1f, "Choose sides");
+                    addText(-1f, 470, 0.1f, "Push left or right to join a side");
+                    addText(-1f, 490, 1f, "Start the match");
+                    break;
+            }
+        }
+
+        void matchLoop()
+        {
         }
 
         void mainLoopEND()
@@ -2361,8 +2530,7 @@ namespace Goals
                     }
                 }
             }
-            // Wrap the cursor at both ends of the queued lines. These checks use textCount from
-            // the previous frame's text, since this frame's lines are queued after doMenu runs.
+            // Wrap the cursor at both ends of the lines queued for this frame.
             if (MatchGlobals.selectedMenu > MatchGlobals.textCount - 1)
             {
                 MatchGlobals.selectedMenu = 0;
@@ -2866,6 +3034,9 @@ namespace Goals
                         else if (MatchGlobals.selectedMenu == 4)
                         {
                             MatchGlobals.menuMode = 502;
+                            // Side select previews the kits of the two chosen teams.
+                            MatchGlobals.playerTeamNumber = MatchGlobals.currentEditTeam;
+                            MatchGlobals.enemyTeamNumber = MatchGlobals.currentEditTeam2;
                             // Only the first time after the main menu: everyone is taken off and
                             // the menu pad is put on the home side. Later visits keep the sides
                             // already chosen.
@@ -3472,6 +3643,11 @@ namespace Goals
                 return;
             }
             mainMenuInput();
+            // The buttons act on players only in a match; in the menus doMenu reads them.
+            if (MatchGlobals.mainLoopMode == 0)
+            {
+                return;
+            }
             for (int i = 0; i < 4; i++)
             {
                 if (MatchGlobals.pads[i].isConnected && MatchGlobals.pads[i].isPlaying && MatchGlobals.pads[i].isHomeTeam)

@@ -300,7 +300,7 @@ namespace Goals
 
         public static int blueToothBallAttachedTonullDelay = 0;
 
-        public static int oldDifficulty = 0;
+        public static int oldDifficulty = 2;
 
         public static int musicVol = 0;
 
@@ -917,7 +917,6 @@ namespace Goals
 
         public static int level = 0;
 
-        public static sprite.cSprite currentPlayer;
 
         public static int oldEnemyDestX = 0, oldEnemyDestY = 0;
 

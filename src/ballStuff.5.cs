@@ -10,9 +10,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
 using sprite;
-using input;
-using animation;
-using cAI;
 
 
 
@@ -766,7 +763,7 @@ namespace Goals
             // Reads 25 x 20 x 10 entries of four bytes each (20,000 bytes) in y, i, j order, so
             // the file layout must match this nesting exactly. The tactic argument is not used and
             // the stream is never closed or disposed here.
-            Stream stream = File.OpenRead("Content\\tactics442.dat");
+            Stream stream = TitleContainer.OpenStream("Content/tactics442.dat");
             for (int y = 0; y < 25; y++)
             {
                 for (int i = 0; i < 20; i++)

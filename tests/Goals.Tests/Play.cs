@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Goals.Tests
+{
+    /// <summary>
+    /// Runs the game as Program does, with virtual SDL gamepads, and plays a script against it
+    /// frame by frame: each step the script yields is a condition that the frames are run until.
+    /// </summary>
+    internal sealed class Play : GameComponent
+    {
+        public enum Button { A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, Up = 11, Down = 12, Left = 13, Right = 14 }
+
+        const int MaxFramesPerStep = 6000;
+        readonly int padCount;
+        readonly IEnumerator<Func<bool>> script;
+        readonly List<IntPtr> pads = new List<IntPtr>();
+        Func<bool> waiting;
+        int frames;
+        Exception failure;
+
+        public Game1 Game1 { get; }
+
+        Play(Game1 game, int padCount, Func<Play, IEnumerable<Func<bool>>> script) : base(game)
+        {
+            Game1 = game;
+            this.padCount = padCount;
+            this.script = script(this).GetEnumerator();
+        }
+
+        /// <summary>
+        /// Starts the game with padCount pads and runs the script to its end; what the script
+        /// throws fails the test. Saves go to a fresh folder unless keepSaves is set.
+        /// </summary>
+        public static void Run(int padCount, Func<Play, IEnumerable<Func<bool>>> script, bool keepSaves = false)
+        {
+            if (!keepSaves)
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "goals-tests-" + Guid.NewGuid()));
+            }
+            Play play;
+            using (Game1 game = new Game1())
+            {
+                MatchGlobals.game = game;
+                game.IsFixedTimeStep = false;
+                play = new Play(game, padCount, script);
+                game.Components.Add(play);
+                game.Run();
+            }
+            if (play.failure != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(play.failure).Throw();
+            }
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            try
+            {
+                if (pads.Count < padCount)
+                {
+                    AttachPads();
+                }
+                else if (GamePad.GetState(PlayerIndex.One).IsConnected || padCount == 0)
+                {
+                    Step();
+                }
+            }
+            catch (Exception e)
+            {
+                failure = e;
+                Game.Exit();
+            }
+        }
+
+        void Step()
+        {
+            frames++;
+            while (waiting == null || waiting())
+            {
+                frames = 0;
+                if (!script.MoveNext())
+                {
+                    Game.Exit();
+                    return;
+                }
+                waiting = script.Current;
+            }
+            if (frames > MaxFramesPerStep)
+            {
+                throw new TimeoutException("a step did not come about in " + MaxFramesPerStep + " frames");
+            }
+        }
+
+        /// <summary>Runs the frames until the condition holds.</summary>
+        public Func<bool> Until(Func<bool> condition) => condition;
+
+        /// <summary>Runs the given number of frames.</summary>
+        public Func<bool> Frames(int count)
+        {
+            int left = count;
+            return () => left-- <= 0;
+        }
+
+        public void Press(int pad, Button button) => SDL_JoystickSetVirtualButton(pads[pad], (int)button, 1);
+
+        public void Release(int pad, Button button) => SDL_JoystickSetVirtualButton(pads[pad], (int)button, 0);
+
+        /// <summary>Holds a button for a few frames and lets it go for a few more.</summary>
+        public IEnumerable<Func<bool>> Tap(int pad, Button button)
+        {
+            Press(pad, button);
+            yield return Frames(4);
+            Release(pad, button);
+            yield return Frames(4);
+        }
+
+        /// <summary>Sets the left stick, x and y in -1..1 with +y up.</summary>
+        public void Stick(int pad, float x, float y)
+        {
+            SDL_JoystickSetVirtualAxis(pads[pad], 0, (short)(x * 32767));
+            SDL_JoystickSetVirtualAxis(pads[pad], 1, (short)(-y * 32767));
+        }
+
+        /// <summary>Types text into the game window, as a keyboard's text events; '\r' is Enter.</summary>
+        public void Type(string text)
+        {
+            foreach (char c in text)
+            {
+                byte[] e = new byte[56];
+                if (c == '\r' || c == '\u001b' || c == '\b')
+                {
+                    foreach (uint type in new uint[] { 0x300, 0x301 })
+                    {
+                        e = new byte[56];
+                        BitConverter.TryWriteBytes(e.AsSpan(0), type);
+                        e[12] = (byte)(type == 0x300 ? 1 : 0);
+                        BitConverter.TryWriteBytes(e.AsSpan(16), c == '\r' ? 40 : c == '\b' ? 42 : 41);
+                        BitConverter.TryWriteBytes(e.AsSpan(20), (int)c);
+                        SDL_PushEvent(e);
+                    }
+                    continue;
+                }
+                BitConverter.TryWriteBytes(e.AsSpan(0), 0x303u);
+                Encoding.UTF8.GetBytes(c.ToString(), e.AsSpan(12, 31));
+                SDL_PushEvent(e);
+            }
+        }
+
+        void AttachPads()
+        {
+            if (!resolverSet)
+            {
+                IntPtr sdl = (IntPtr)typeof(Game).Assembly.GetType("Sdl").GetField("NativeLibrary", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                NativeLibrary.SetDllImportResolver(typeof(Play).Assembly, (name, _, _) => name == "SDL2" ? sdl : IntPtr.Zero);
+                resolverSet = true;
+            }
+            while (pads.Count < padCount)
+            {
+                IntPtr pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+                SDL_JoystickSetVirtualAxis(pad, 4, short.MinValue);
+                SDL_JoystickSetVirtualAxis(pad, 5, short.MinValue);
+                pads.Add(pad);
+            }
+        }
+
+        static bool resolverSet;
+
+        [DllImport("SDL2")] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+        [DllImport("SDL2")] static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+        [DllImport("SDL2")] static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+        [DllImport("SDL2")] static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+        [DllImport("SDL2")] static extern int SDL_PushEvent(byte[] sdlEvent);
+    }
+}
