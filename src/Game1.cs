@@ -1534,9 +1534,10 @@ namespace Goals
                     menuLine(3, 1f, "Back");
                     break;
                 case 502:
-                    menuLine(0, 1f, "Choose sides");
-                    addText(-1f, 470, 0.1f, "Push left or right to join a side");
-                    addText(-1f, 490, 1f, "Start the match");
+                    // Below the pad icons and the kits that doMenu and textDraw draw.
+                    addText(-1f, 452, 1f, "Choose sides");
+                    addText(-1f, 484, 0.1f, "Push left or right to join a side");
+                    addText(-1f, 500, 1f, "Start the match");
                     break;
             }
         }

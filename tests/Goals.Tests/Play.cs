@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -22,31 +23,49 @@ namespace Goals.Tests
 
         const int MaxFramesPerStep = 6000;
         readonly int padCount;
-        readonly IEnumerator<Func<bool>> script;
+        readonly Stack<IEnumerator<object>> script = new Stack<IEnumerator<object>>();
         readonly List<IntPtr> pads = new List<IntPtr>();
         Func<bool> waiting;
         int frames;
         Exception failure;
+        bool finished;
 
         public Game1 Game1 { get; }
 
-        Play(Game1 game, int padCount, Func<Play, IEnumerable<Func<bool>>> script) : base(game)
+        Play(Game1 game, int padCount, Func<Play, IEnumerable<object>> script) : base(game)
         {
             Game1 = game;
             this.padCount = padCount;
-            this.script = script(this).GetEnumerator();
+            this.script.Push(script(this).GetEnumerator());
         }
 
         /// <summary>
-        /// Starts the game with padCount pads and runs the script to its end; what the script
-        /// throws fails the test. Saves go to a fresh folder unless keepSaves is set.
+        /// Starts the game with padCount pads, with the game's state as at a new start, and runs
+        /// the script to its end; what the script throws fails the test. A script yields
+        /// conditions to run the frames until, or further scripts to run in turn. Saves go to a
+        /// fresh folder unless keepSaves is set.
         /// </summary>
-        public static void Run(int padCount, Func<Play, IEnumerable<Func<bool>>> script, bool keepSaves = false)
+        public static void Run(int padCount, Func<Play, IEnumerable<object>> script, bool keepSaves = false)
         {
             if (!keepSaves)
             {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "goals-tests-" + Guid.NewGuid()));
+                NewSaves();
             }
+            string child = Environment.GetEnvironmentVariable("GOALS_PLAY_RUN");
+            if (child == null)
+            {
+                // Each game runs in a process of its own, as at a new start of the program.
+                MethodBase test = new StackFrame(1).GetMethod();
+                runs = test == lastTest ? runs + 1 : 1;
+                lastTest = test;
+                RunChild(test.DeclaringType.FullName, test.Name, runs);
+                return;
+            }
+            if (child != (++runs).ToString())
+            {
+                return;
+            }
+            played = true;
             Play play;
             using (Game1 game = new Game1())
             {
@@ -59,6 +78,60 @@ namespace Goals.Tests
             if (play.failure != null)
             {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(play.failure).Throw();
+            }
+            if (!play.finished)
+            {
+                throw new Exception("the game ended before the script");
+            }
+        }
+
+        /// <summary>
+        /// Points the games' saves at a new folder (a game's process keeps its test's folder) and
+        /// returns it.
+        /// </summary>
+        public static string NewSaves()
+        {
+            if (Environment.GetEnvironmentVariable("GOALS_PLAY_RUN") == null)
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "goals-tests-" + Guid.NewGuid()));
+            }
+            return Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        }
+
+        static int runs;
+        static MethodBase lastTest;
+        static bool played;
+
+        static void RunChild(string type, string method, int run)
+        {
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+            foreach (string arg in new[] { "exec", typeof(Play).Assembly.Location, type, method, run.ToString() })
+                start.ArgumentList.Add(arg);
+            using (Process process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, output + error.Result);
+            }
+        }
+
+        /// <summary>
+        /// The entry of a test's game process: runs the test method, which plays its run'th game.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            Environment.SetEnvironmentVariable("GOALS_PLAY_RUN", args[2]);
+            Type type = typeof(Play).Assembly.GetType(args[0]);
+            try
+            {
+                type.GetMethod(args[1]).Invoke(Activator.CreateInstance(type), null);
+                return played ? 0 : 2;
+            }
+            catch (TargetInvocationException e)
+            {
+                Console.Error.WriteLine(e.InnerException);
+                return 1;
             }
         }
 
@@ -88,16 +161,32 @@ namespace Goals.Tests
             while (waiting == null || waiting())
             {
                 frames = 0;
-                if (!script.MoveNext())
+                waiting = null;
+                while (waiting == null)
                 {
-                    Game.Exit();
-                    return;
+                    if (script.Count == 0)
+                    {
+                        finished = true;
+                        Game.Exit();
+                        return;
+                    }
+                    if (!script.Peek().MoveNext())
+                    {
+                        script.Pop();
+                    }
+                    else if (script.Peek().Current is IEnumerable<object> inner)
+                    {
+                        script.Push(inner.GetEnumerator());
+                    }
+                    else
+                    {
+                        waiting = (Func<bool>)script.Peek().Current;
+                    }
                 }
-                waiting = script.Current;
             }
             if (frames > MaxFramesPerStep)
             {
-                throw new TimeoutException("a step did not come about in " + MaxFramesPerStep + " frames");
+                throw new TimeoutException("a step did not come about in " + MaxFramesPerStep + " frames, on menu " + MatchGlobals.menuMode + " at line " + MatchGlobals.selectedMenu);
             }
         }
 
@@ -116,12 +205,52 @@ namespace Goals.Tests
         public void Release(int pad, Button button) => SDL_JoystickSetVirtualButton(pads[pad], (int)button, 0);
 
         /// <summary>Holds a button for a few frames and lets it go for a few more.</summary>
-        public IEnumerable<Func<bool>> Tap(int pad, Button button)
+        public IEnumerable<object> Tap(int pad, Button button)
         {
             Press(pad, button);
             yield return Frames(4);
             Release(pad, button);
             yield return Frames(4);
+        }
+
+        /// <summary>Pushes the stick fully one way for a few frames, then centres it.</summary>
+        public IEnumerable<object> Flick(int pad, float x, float y)
+        {
+            Stick(pad, x, y);
+            yield return Frames(4);
+            Stick(pad, 0, 0);
+            yield return Frames(4);
+        }
+
+        public IEnumerable<object> Down(int count = 1)
+        {
+            for (int i = 0; i < count; i++)
+                yield return Flick(0, 0, -1);
+        }
+
+        /// <summary>From the start to the main menu, with pad 1 as the menu pad.</summary>
+        public IEnumerable<object> ToMainMenu()
+        {
+            yield return Until(() => MatchGlobals.menuMode == 601);
+            yield return Tap(0, Button.Start);
+            yield return Until(() => MatchGlobals.menuMode == 51);
+        }
+
+        /// <summary>Moves the cursor down to a main menu entry and chooses it.</summary>
+        public IEnumerable<object> Choose(int entry)
+        {
+            yield return Down(entry - MatchGlobals.selectedMenu);
+            Assert.Equal(entry, MatchGlobals.selectedMenu);
+            yield return Tap(0, Button.A);
+        }
+
+        /// <summary>The text lines queued for this frame.</summary>
+        public static List<string> Lines()
+        {
+            var lines = new List<string>();
+            for (int c = 0; c < MatchGlobals.textCount; c++)
+                lines.Add(MatchGlobals.textLines[c].text);
+            return lines;
         }
 
         /// <summary>Sets the left stick, x and y in -1..1 with +y up.</summary>
