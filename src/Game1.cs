@@ -1388,13 +1388,18 @@ namespace Goals
             GraphicsDevice.Clear(Color.Black);
             updateInput();
             clearText();
+            if (MatchGlobals.sinceLastPadReset > 0)
+            {
+                MatchGlobals.sinceLastPadReset--;
+            }
+            // A match that ends this frame hands over to the menu loop in the same frame.
+            if (MatchGlobals.mainLoopMode == 1)
+            {
+                matchLoop();
+            }
             if (MatchGlobals.mainLoopMode == 0)
             {
                 menuLoop();
-            }
-            else if (MatchGlobals.mainLoopMode == 1)
-            {
-                matchLoop();
             }
             textDraw();
         }
@@ -1533,6 +1538,13 @@ namespace Goals
                     menuLine(2, 1f, "Enter the cup");
                     menuLine(3, 1f, "Back");
                     break;
+                case 90:
+                    menuLine(0, 1f, "Full time");
+                    menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
+                    menuLine(2, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber] + " " + MatchGlobals.enemyScore);
+                    menuLine(3, 0.1f, "");
+                    menuLine(4, 1f, "Main menu");
+                    break;
                 case 502:
                     // Below the pad icons and the kits that doMenu and textDraw draw.
                     addText(-1f, 452, 1f, "Choose sides");
@@ -1542,8 +1554,406 @@ namespace Goals
             }
         }
 
+        /// <summary>
+        /// The match state (gameMode) of the previous match frame: a change starts the new state's
+        /// timer, modeDelay, and its set-up.
+        /// </summary>
+        int oldGameMode = -1;
+
+        /// <summary>
+        /// The match loop. Start pauses and resumes. Unpaused, the state of play runs, the counters
+        /// tick, and the players, keepers and ball move and are recorded for the replay. Then the
+        /// pitch, the players and the ball are drawn, with the score and the time.
+        /// </summary>
         void matchLoop()
         {
+            bool startDown = false;
+            for (int c = 0; c < 4; c++)
+            {
+                if (MatchGlobals.pads[c].isConnected && MatchGlobals.pads[c].Start_Down)
+                {
+                    startDown = true;
+                }
+            }
+            if (startDown && !MatchGlobals.oldStartDown && MatchGlobals.menuMode != 550 && MatchGlobals.menuMode != 551)
+            {
+                MatchGlobals.gamePaused = !MatchGlobals.gamePaused;
+                // A press of A left over from play must not choose a pause entry.
+                MatchGlobals.menuHit = false;
+                MatchGlobals.selectedMenu = 1;
+            }
+            MatchGlobals.oldStartDown = startDown;
+            if (!MatchGlobals.gamePaused)
+            {
+                matchState();
+                if (MatchGlobals.mainLoopMode != 1)
+                {
+                    return;
+                }
+                matchCounters();
+                // While the goal's replay plays, it alone moves the players and the ball.
+                if (MatchGlobals.gameMode != 12 || MatchGlobals.scoredDelay > 0)
+                {
+                    matchUpdate();
+                }
+                else
+                {
+                    replayPlay();
+                    if (!MatchGlobals.replayOn)
+                    {
+                        MatchGlobals.gameMode = 3;
+                    }
+                }
+                // The warm-up crowd sings while the teams walk on, the match crowd after.
+                bool warmUp = MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1;
+                MatchGlobals.crowdInstance2.Volume = warmUp ? 1f : 0f;
+                MatchGlobals.crowdInstance.Volume = warmUp ? 0f : 1f;
+                if (MatchGlobals.playKickSound)
+                {
+                    MatchGlobals.snapSound.Play();
+                    MatchGlobals.playKickSound = false;
+                }
+            }
+            drawMatch();
+            if (MatchGlobals.gamePaused && MatchGlobals.menuMode != 550 && MatchGlobals.menuMode != 551)
+            {
+                // Line 0 is a title, 1 to 3 the entries that doMenu acts on.
+                menuLine(0, 1f, "Paused");
+                menuLine(1, 1f, "Resume");
+                menuLine(2, 1f, "Help");
+                menuLine(3, 1f, "Quit");
+            }
+            int minutes = MatchGlobals.timePassed + (MatchGlobals.isFirstHalf ? 0 : 45);
+            MatchGlobals.scoreText = MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore + " - " + MatchGlobals.enemyScore + " " + MatchGlobals.teamName[MatchGlobals.enemyTeamNumber];
+            MatchGlobals.timeText = minutes + " min";
+            addText(-1f, 6, 0.1f, MatchGlobals.scoreText);
+            addText(-1f, 22, 0.1f, MatchGlobals.timeText);
+            if (MatchGlobals.gameMode == 12 && MatchGlobals.scoredDelay > 0)
+            {
+                addText(-1f, 400, 0.1f, MatchGlobals.lastPersonToKick);
+            }
+        }
+
+        /// <summary>
+        /// The flow of a match, by gameMode: walk-on (0, 1), kick-off (3, 4), play (5) with the
+        /// clock, goal and replay (12), half time (13), full time (14) and quitting (25).
+        /// </summary>
+        void matchState()
+        {
+            if (MatchGlobals.gameMode != oldGameMode)
+            {
+                oldGameMode = MatchGlobals.gameMode;
+                MatchGlobals.modeDelay = 0;
+                startMatchState();
+            }
+            else
+            {
+                MatchGlobals.modeDelay++;
+            }
+            switch (MatchGlobals.gameMode)
+            {
+                case 1:
+                    if (MatchGlobals.skipComingOut)
+                    {
+                        placePlayersOnTargets();
+                    }
+                    if (MatchGlobals.skipComingOut || (MatchGlobals.everyOneIsStill && MatchGlobals.modeDelay > 30) || MatchGlobals.modeDelay > 900)
+                    {
+                        MatchGlobals.gameMode = 3;
+                    }
+                    break;
+                case 3:
+                    if (MatchGlobals.skipComingOut && MatchGlobals.resetAllPlayersCount > 0)
+                    {
+                        placePlayersOnTargets();
+                        MatchGlobals.resetAllPlayersCount = 0;
+                    }
+                    MatchGlobals.skipComingOut = false;
+                    // The kicking side's pad takes the kick-off with A or B (onTouch); the
+                    // computer takes it after a delay.
+                    bool computerKicks = MatchGlobals.playerIsAttacking ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI;
+                    if (computerKicks && MatchGlobals.modeDelay > MatchGlobals.ai_kick_off_delay)
+                    {
+                        if (MatchGlobals.playerIsAttacking)
+                        {
+                            MatchGlobals.takeKickOff = true;
+                        }
+                        else
+                        {
+                            MatchGlobals.takeKickOffEnemy = true;
+                        }
+                    }
+                    cSprite kicker = null;
+                    if (MatchGlobals.playerIsAttacking && MatchGlobals.takeKickOff)
+                    {
+                        kicker = MatchGlobals.currentPlayer;
+                    }
+                    else if (!MatchGlobals.playerIsAttacking && MatchGlobals.takeKickOffEnemy)
+                    {
+                        kicker = MatchGlobals.currentEnemyPlayer;
+                    }
+                    MatchGlobals.takeKickOff = false;
+                    MatchGlobals.takeKickOffEnemy = false;
+                    if (kicker != null && MatchGlobals.everyOneIsStill && MatchGlobals.resetAllPlayersCount <= 0)
+                    {
+                        MatchGlobals.ballAttachedTo = kicker;
+                        ballStuff.kickBall();
+                        // The goal that led here has been restarted from: goals count again.
+                        MatchGlobals.forcePlayerKickOff = false;
+                        MatchGlobals.forceEnemyKickOff = false;
+                        MatchGlobals.gameMode = 4;
+                    }
+                    break;
+                case 4:
+                    if (MatchGlobals.kickOffDelayMoving <= 0)
+                    {
+                        MatchGlobals.gameMode = 5;
+                    }
+                    break;
+                case 5:
+                    MatchGlobals.timeTick += MatchGlobals.timeMulti;
+                    MatchGlobals.timePassed = (int)MatchGlobals.timeTick;
+                    if (MatchGlobals.timeTick >= 45)
+                    {
+                        MatchGlobals.timePassed = 45;
+                        MatchGlobals.gameMode = MatchGlobals.isFirstHalf ? 13 : 14;
+                    }
+                    break;
+                case 13:
+                    if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
+                    {
+                        // The second half: ends change and the other side kicks off.
+                        MatchGlobals.isFirstHalf = false;
+                        MatchGlobals.playingShootingNorth = !MatchGlobals.playingShootingNorth;
+                        MatchGlobals.playerIsAttacking = false;
+                        MatchGlobals.gameMode = 0;
+                    }
+                    break;
+                case 14:
+                    if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
+                    {
+                        leaveMatch(90);
+                    }
+                    break;
+                case 25:
+                    leaveMatch(0);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The set-up of a match state on the frame it begins.
+        /// </summary>
+        void startMatchState()
+        {
+            switch (MatchGlobals.gameMode)
+            {
+                case 0:
+                    // A new match, or the second half: what side select does not reset.
+                    if (MatchGlobals.isFirstHalf)
+                    {
+                        MatchGlobals.playerScore = 0;
+                        MatchGlobals.enemyScore = 0;
+                        MatchGlobals.playingShootingNorth = true;
+                        MatchGlobals.playerIsAttacking = true;
+                    }
+                    MatchGlobals.timeMulti = (float)(45.0 / (3600.0 * MatchGlobals.gameLength));
+                    MatchGlobals.gamePlayeSpeedMulti = MatchGlobals.gamePlayeSpeedMultiStored;
+                    checkForAIControl();
+                    ballStuff.bigReset();
+                    ballStuff.gameSetup();
+                    setComingOutPosiions();
+                    MatchGlobals.skipComingOut = false;
+                    MatchGlobals.gameMode = 1;
+                    oldGameMode = 1;
+                    break;
+                case 3:
+                    // Every kick-off, also straight from a goal's replay: the ball on the spot,
+                    // the teams back in position and the goal re-armed.
+                    ballStuff.gameSetup();
+                    MatchGlobals.playingReplay = false;
+                    MatchGlobals.videoLinesOn = false;
+                    MatchGlobals.goalTextOn = false;
+                    MatchGlobals.goalScoredCountDown = 0;
+                    MatchGlobals.scoredDelay = 0;
+                    MatchGlobals.ballHeight = 0;
+                    MatchGlobals.takeKickOff = false;
+                    MatchGlobals.takeKickOffEnemy = false;
+                    break;
+                case 13:
+                case 14:
+                    MatchGlobals.sfx[MatchGlobals.gameMode == 13 ? 8 : 9].Play();
+                    MatchGlobals.skipComingOut = false;
+                    // The ball leaves play and the teams walk off.
+                    ballStuff.bigReset();
+                    for (int c = 0; c < 10; c++)
+                    {
+                        MatchGlobals.playerTeam[c].targetX = -100;
+                        MatchGlobals.enemyTeam[c].targetX = -100;
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Ends the match: back to the menu loop on the given menu.
+        /// </summary>
+        void leaveMatch(int menu)
+        {
+            MatchGlobals.gamePaused = false;
+            MatchGlobals.isFirstHalf = true;
+            oldGameMode = -1;
+            MatchGlobals.mainLoopMode = 0;
+            MatchGlobals.menuMode = menu;
+        }
+
+        /// <summary>
+        /// Skipping the walk: everyone stands on his target at once.
+        /// </summary>
+        void placePlayersOnTargets()
+        {
+            for (int c = 0; c < 10; c++)
+            {
+                MatchGlobals.playerTeam[c].sprite.x = MatchGlobals.playerTeam[c].targetX;
+                MatchGlobals.playerTeam[c].sprite.y = MatchGlobals.playerTeam[c].targetY;
+                MatchGlobals.enemyTeam[c].sprite.x = MatchGlobals.enemyTeam[c].targetX;
+                MatchGlobals.enemyTeam[c].sprite.y = MatchGlobals.enemyTeam[c].targetY;
+            }
+        }
+
+        /// <summary>
+        /// The counters that the match code sets and leaves to the loop to count down.
+        /// </summary>
+        void matchCounters()
+        {
+            if (MatchGlobals.resetAllPlayersCount > 0)
+            {
+                MatchGlobals.resetAllPlayersCount--;
+            }
+            if (MatchGlobals.kickOffDelayMoving > 0)
+            {
+                MatchGlobals.kickOffDelayMoving--;
+            }
+            if (MatchGlobals.goalScoredCountDown > 0)
+            {
+                MatchGlobals.goalScoredCountDown--;
+            }
+            if (MatchGlobals.scoredDelay > 0)
+            {
+                MatchGlobals.scoredDelay--;
+            }
+            if (MatchGlobals.tacklingImmune > 0)
+            {
+                MatchGlobals.tacklingImmune--;
+            }
+            if (MatchGlobals.findPlayersCountDown > 0)
+            {
+                MatchGlobals.findPlayersCountDown--;
+            }
+            if (MatchGlobals.findEnemysCountDown > 0)
+            {
+                MatchGlobals.findEnemysCountDown--;
+            }
+            // gameSetup asks for both sides' players to be picked again.
+            if (MatchGlobals.flagFindPlayer)
+            {
+                MatchGlobals.forcePickAll = true;
+                MatchGlobals.flagFindPlayer = false;
+            }
+            if (MatchGlobals.flagFindEnemy)
+            {
+                MatchGlobals.forcePickEnemyAll = true;
+                MatchGlobals.flagFindEnemy = false;
+            }
+        }
+
+        /// <summary>
+        /// One step of play: each side's players are picked (each playing pad keeps its own), the
+        /// 20 players walk, the controlled players, the ball and the keepers move, the frame is
+        /// recorded for the replay and the camera follows the ball.
+        /// </summary>
+        void matchUpdate()
+        {
+            ballStuff.findCurrentPlayerALL();
+            ballStuff.findCurrentEnemyPlayerALL();
+            MatchGlobals.everyOneIsStill = true;
+            for (int c = 0; c < 10; c++)
+            {
+                MatchGlobals.playerTeam[c].update();
+                MatchGlobals.enemyTeam[c].update();
+            }
+            // Before the kick-off nobody is steered off the spot.
+            if (MatchGlobals.gameMode != 3)
+            {
+                ballStuff.updatePlayer();
+                ballStuff.updateEnemyPlayer();
+            }
+            ballStuff.updateBall();
+            ballStuff.updatePlayerKeeper();
+            ballStuff.updateEnemyKeeper();
+            replayAddFrame();
+            ballStuff.camera();
+        }
+
+        /// <summary>
+        /// Draws the match in layers: pitch and borders, goals, the ball's shadow, the pads'
+        /// circles, the players, the keepers lifted by their jump, the ball at its height (not
+        /// while a keeper holds it), then the goal text and the replay's lines.
+        /// </summary>
+        void drawMatch()
+        {
+            MatchGlobals.pitch.Draw();
+            MatchGlobals.pitch2.Draw();
+            MatchGlobals.grassTop.Draw();
+            MatchGlobals.grassBottom.Draw();
+            MatchGlobals.northGoal.Draw();
+            MatchGlobals.southGoal.Draw();
+            MatchGlobals.ballShad.x = MatchGlobals.ball.x;
+            MatchGlobals.ballShad.y = MatchGlobals.ball.y;
+            MatchGlobals.ballShad.Draw();
+            for (int c = 0; c < 4; c++)
+            {
+                cSprite steered = MatchGlobals.pads[c].currentPlayer;
+                if (MatchGlobals.pads[c].isConnected && MatchGlobals.pads[c].isPlaying && steered != null)
+                {
+                    MatchGlobals.currentPlayerCircle[c].x = steered.x + steered.w / 2 - MatchGlobals.currentPlayerCircle[c].w / 2;
+                    MatchGlobals.currentPlayerCircle[c].y = steered.y + steered.h / 2 - MatchGlobals.currentPlayerCircle[c].h / 2;
+                    MatchGlobals.currentPlayerCircle[c].Draw();
+                }
+            }
+            for (int c = 0; c < 10; c++)
+            {
+                MatchGlobals.playerTeam[c].sprite.Draw();
+                MatchGlobals.enemyTeam[c].sprite.Draw();
+            }
+            drawLifted(MatchGlobals.playerKeeper, MatchGlobals.playerKeeperJump);
+            drawLifted(MatchGlobals.enemyKeeper, MatchGlobals.enemyKeeperJump);
+            if (!MatchGlobals.dontDrawBall)
+            {
+                drawLifted(MatchGlobals.ball, MatchGlobals.ballHeight);
+            }
+            if (MatchGlobals.gameMode == 12 && MatchGlobals.goalTextOn && MatchGlobals.scoredDelay > 0)
+            {
+                MatchGlobals.goalText.alpha = 255f;
+                MatchGlobals.goalText.Draw();
+            }
+            if (MatchGlobals.videoLinesOn)
+            {
+                // Lines roll down the screen while the replay rewinds.
+                MatchGlobals.vidOffset = (MatchGlobals.vidOffset + 6) % 180;
+                for (int y = (int)MatchGlobals.vidOffset; y < 720; y += 180)
+                {
+                    spriteBatch.Draw(MatchGlobals.white.m_pTexture, new Rectangle(0, y, 1280, 6), Color.White * 0.4f);
+                }
+            }
+        }
+
+        void drawLifted(cSprite s, float height)
+        {
+            float y = s.y;
+            s.y -= height;
+            s.Draw();
+            s.y = y;
         }
 
         void mainLoopEND()
