@@ -1583,6 +1583,9 @@ namespace Goals
                 MatchGlobals.selectedMenu = 1;
             }
             MatchGlobals.oldStartDown = startDown;
+            // While paused the buttons work the pause menu only, not the players (onTouch); the
+            // stick still moves the cursor (onMove).
+            MatchGlobals.noTapping = MatchGlobals.gamePaused;
             if (!MatchGlobals.gamePaused)
             {
                 matchState();
@@ -1640,13 +1643,7 @@ namespace Goals
         /// </summary>
         void matchState()
         {
-            if (MatchGlobals.gameMode != oldGameMode)
-            {
-                oldGameMode = MatchGlobals.gameMode;
-                MatchGlobals.modeDelay = 0;
-                startMatchState();
-            }
-            else
+            if (!enterMatchState())
             {
                 MatchGlobals.modeDelay++;
             }
@@ -1737,8 +1734,25 @@ namespace Goals
                     break;
                 case 25:
                     leaveMatch(0);
-                    break;
+                    return;
             }
+            enterMatchState();
+        }
+
+        /// <summary>
+        /// Starts the match state if gameMode has changed since it was last started, here or by
+        /// the match code; says whether it did.
+        /// </summary>
+        bool enterMatchState()
+        {
+            if (MatchGlobals.gameMode == oldGameMode)
+            {
+                return false;
+            }
+            oldGameMode = MatchGlobals.gameMode;
+            MatchGlobals.modeDelay = 0;
+            startMatchState();
+            return true;
         }
 
         /// <summary>
@@ -1784,8 +1798,9 @@ namespace Goals
                 case 14:
                     MatchGlobals.sfx[MatchGlobals.gameMode == 13 ? 8 : 9].Play();
                     MatchGlobals.skipComingOut = false;
-                    // The ball leaves play and the teams walk off.
+                    // The ball leaves play and the teams walk off; the clock stays at 45.
                     ballStuff.bigReset();
+                    MatchGlobals.timePassed = 45;
                     for (int c = 0; c < 10; c++)
                     {
                         MatchGlobals.playerTeam[c].targetX = -100;
@@ -1854,17 +1869,6 @@ namespace Goals
             {
                 MatchGlobals.findEnemysCountDown--;
             }
-            // gameSetup asks for both sides' players to be picked again.
-            if (MatchGlobals.flagFindPlayer)
-            {
-                MatchGlobals.forcePickAll = true;
-                MatchGlobals.flagFindPlayer = false;
-            }
-            if (MatchGlobals.flagFindEnemy)
-            {
-                MatchGlobals.forcePickEnemyAll = true;
-                MatchGlobals.flagFindEnemy = false;
-            }
         }
 
         /// <summary>
@@ -1874,8 +1878,18 @@ namespace Goals
         /// </summary>
         void matchUpdate()
         {
-            ballStuff.findCurrentPlayerALL();
-            ballStuff.findCurrentEnemyPlayerALL();
+            // A side is picked its players when it has none, as after gameSetup (flagFind*) or
+            // a reset; after that the match code picks again itself, after kicks and on B.
+            if (MatchGlobals.flagFindPlayer || MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite)
+            {
+                ballStuff.findCurrentPlayerALL();
+                MatchGlobals.flagFindPlayer = MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite;
+            }
+            if (MatchGlobals.flagFindEnemy || MatchGlobals.currentEnemyPlayer == null || MatchGlobals.currentEnemyPlayer == MatchGlobals.farAwayDummySprite2)
+            {
+                ballStuff.findCurrentEnemyPlayerALL();
+                MatchGlobals.flagFindEnemy = MatchGlobals.currentEnemyPlayer == null || MatchGlobals.currentEnemyPlayer == MatchGlobals.farAwayDummySprite2;
+            }
             MatchGlobals.everyOneIsStill = true;
             for (int c = 0; c < 10; c++)
             {
@@ -4406,8 +4420,8 @@ namespace Goals
                 // gives 64.
                 MatchGlobals.pads[c].playerForce = MatchGlobals.getDistance2(64f, 416f, (float)MatchGlobals.pads[c].destX, (float)MatchGlobals.pads[c].destY) * 2f;
                 // Direction is kept while sliding or centred, so a slide keeps its heading and a
-                // released stick keeps the last direction.
-                if (!MatchGlobals.pads[c].currentPlayer.slidingOn && MatchGlobals.pads[c].playerForce > 0f)
+                // released stick keeps the last direction; the pause menu follows the stick.
+                if ((!MatchGlobals.pads[c].currentPlayer.slidingOn || MatchGlobals.gamePaused) && MatchGlobals.pads[c].playerForce > 0f)
                 {
                     MatchGlobals.pads[c].playerDir = MatchGlobals.faceAngle(64f, 416f, (float)MatchGlobals.pads[c].destX, (float)MatchGlobals.pads[c].destY);
                 }

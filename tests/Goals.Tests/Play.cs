@@ -29,6 +29,8 @@ namespace Goals.Tests
         int frames;
         Exception failure;
         bool finished;
+        int lastMode;
+        string modes = "";
 
         public Game1 Game1 { get; }
 
@@ -158,6 +160,11 @@ namespace Goals.Tests
         void Step()
         {
             frames++;
+            if (MatchGlobals.gameMode != lastMode)
+            {
+                lastMode = MatchGlobals.gameMode;
+                modes += " " + lastMode;
+            }
             while (waiting == null || waiting())
             {
                 frames = 0;
@@ -186,7 +193,7 @@ namespace Goals.Tests
             }
             if (frames > MaxFramesPerStep)
             {
-                throw new TimeoutException("a step did not come about in " + MaxFramesPerStep + " frames, on menu " + MatchGlobals.menuMode + " at line " + MatchGlobals.selectedMenu);
+                throw new TimeoutException("a step did not come about in " + MaxFramesPerStep + " frames, on menu " + MatchGlobals.menuMode + " at line " + MatchGlobals.selectedMenu + ", match states" + modes);
             }
         }
 

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Xna.Framework.GamerServices;
+using sprite;
+using Xunit;
+
+namespace Goals.Tests
+{
+    public class MatchTests
+    {
+        /// <summary>From the title through friendly set-up and side select to the walk-on.</summary>
+        static IEnumerable<object> StartFriendly(Play p, bool secondPadAway = false)
+        {
+            yield return p.ToMainMenu();
+            yield return p.Choose(0);
+            yield return p.Until(() => MatchGlobals.menuMode == 63);
+            yield return p.Tap(0, Play.Button.A);
+            yield return p.Until(() => MatchGlobals.menuMode == 502);
+            if (secondPadAway)
+            {
+                yield return p.Flick(1, 1, 0);
+            }
+            yield return p.Tap(0, Play.Button.A);
+            yield return p.Until(() => MatchGlobals.mainLoopMode == 1);
+        }
+
+        /// <summary>Waits for the kick-off; the first pad takes it when its side kicks off.</summary>
+        static IEnumerable<object> KickOff(Play p)
+        {
+            yield return p.Until(() => MatchGlobals.gameMode == 3 && MatchGlobals.modeDelay > 0 && MatchGlobals.everyOneIsStill && MatchGlobals.resetAllPlayersCount == 0
+                && (!MatchGlobals.playerIsAttacking || MatchGlobals.currentPlayer == MatchGlobals.pads[0].currentPlayer));
+            if (MatchGlobals.playerIsAttacking)
+            {
+                yield return p.Tap(0, Play.Button.A);
+            }
+            yield return p.Until(() => MatchGlobals.gameMode == 5);
+        }
+
+        [Fact]
+        public void FriendlyIsPlayedThroughHalfTimeToTheResult()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(1, p => WholeMatch(p));
+        }
+
+        static IEnumerable<object> WholeMatch(Play p)
+        {
+            MatchGlobals.gameLength = 0.05f;
+            yield return StartFriendly(p);
+            Assert.False(MatchGlobals.musicPlaying);
+            Assert.True(MatchGlobals.playingShootingNorth);
+            yield return KickOff(p);
+            yield return p.Until(() => MatchGlobals.gameMode == 13);
+            Assert.Equal(45, MatchGlobals.timePassed);
+            yield return p.Until(() => MatchGlobals.gameMode == 1);
+            // Ends change, and the away side kicks off the second half.
+            Assert.False(MatchGlobals.playingShootingNorth);
+            Assert.False(MatchGlobals.isFirstHalf);
+            yield return KickOff(p);
+            Assert.Equal("45 MIN", Play.Lines()[1]);
+            yield return p.Until(() => MatchGlobals.gameMode == 14);
+            yield return p.Until(() => MatchGlobals.mainLoopMode == 0);
+            Assert.Equal(90, MatchGlobals.menuMode);
+            yield return p.Frames(2);
+            Assert.Equal(MatchGlobals.teamName[0].ToUpper() + " " + MatchGlobals.playerScore, Play.Lines()[1]);
+            Assert.Equal(MatchGlobals.teamName[1].ToUpper() + " " + MatchGlobals.enemyScore, Play.Lines()[2]);
+            Assert.True(MatchGlobals.musicPlaying);
+            Assert.Equal(4, MatchGlobals.selectedMenu);
+            yield return p.Tap(0, Play.Button.A);
+            yield return p.Until(() => MatchGlobals.menuMode == 51);
+        }
+
+        /// <summary>A shot from just in front of the north goal, the keeper out of its way.</summary>
+        static void ShootIntoTheNorthGoal()
+        {
+            MatchGlobals.enemyKeeper.x = 700;
+            MatchGlobals.ballAttachedTo = null;
+            MatchGlobals.ball.x = 450;
+            MatchGlobals.ball.y = 100;
+            MatchGlobals.ballHeight = 0;
+            MatchGlobals.ballHeightPower = 0;
+            MatchGlobals.ballKickDirection = 0;
+            MatchGlobals.ballKickPower = 8;
+        }
+
+        [Fact]
+        public void GoalsCountWithAReplayAndAKickOffAfterEach()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(1, p => Goals(p));
+        }
+
+        static IEnumerable<object> Goals(Play p)
+        {
+            yield return StartFriendly(p);
+            yield return KickOff(p);
+            yield return p.Frames(30);
+            ShootIntoTheNorthGoal();
+            yield return p.Until(() => MatchGlobals.gameMode == 12);
+            Assert.Equal(1, MatchGlobals.playerScore);
+            Assert.True(MatchGlobals.goalTextOn);
+            yield return p.Until(() => MatchGlobals.replayOn);
+            yield return p.Until(() => !MatchGlobals.replayOn);
+            Assert.Equal(3, MatchGlobals.gameMode);
+            // The side that conceded, the computer's, kicks off.
+            Assert.False(MatchGlobals.playerIsAttacking);
+            yield return KickOff(p);
+            yield return p.Frames(30);
+            ShootIntoTheNorthGoal();
+            yield return p.Until(() => MatchGlobals.gameMode == 12);
+            Assert.Equal(2, MatchGlobals.playerScore);
+            // A or B skips the replay to the kick-off.
+            yield return p.Until(() => MatchGlobals.replayOn);
+            yield return p.Tap(0, Play.Button.B);
+            Assert.Equal(3, MatchGlobals.gameMode);
+        }
+
+        [Fact]
+        public void PauseFreezesTheMatchResumesAndQuits()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(1, p => Pause(p));
+        }
+
+        static IEnumerable<object> Pause(Play p)
+        {
+            yield return StartFriendly(p);
+            yield return KickOff(p);
+            yield return p.Frames(20);
+            // A held from play does not choose a pause entry.
+            p.Press(0, Play.Button.A);
+            yield return p.Tap(0, Play.Button.Start);
+            p.Release(0, Play.Button.A);
+            Assert.True(MatchGlobals.gamePaused);
+            float ballY = MatchGlobals.ball.y, clock = MatchGlobals.timeTick;
+            yield return p.Frames(30);
+            Assert.True(MatchGlobals.gamePaused);
+            Assert.Equal(ballY, MatchGlobals.ball.y);
+            Assert.Equal(clock, MatchGlobals.timeTick);
+            Assert.Equal(new[] { "PAUSED", "RESUME", "HELP", "QUIT" }, Play.Lines().Take(4));
+            Assert.Equal(1, MatchGlobals.selectedMenu);
+            yield return p.Tap(0, Play.Button.A);
+            Assert.False(MatchGlobals.gamePaused);
+            yield return p.Frames(10);
+            Assert.True(MatchGlobals.timeTick > clock);
+            yield return p.Tap(0, Play.Button.Start);
+            Assert.True(MatchGlobals.gamePaused);
+            yield return p.Down(2);
+            Assert.Equal(3, MatchGlobals.selectedMenu);
+            yield return p.Tap(0, Play.Button.A);
+            yield return p.Until(() => MatchGlobals.menuMode == 51);
+            Assert.Equal(0, MatchGlobals.mainLoopMode);
+            Assert.False(MatchGlobals.gamePaused);
+        }
+
+        [Fact]
+        public void EachPadMovesItsOwnSidesPlayer()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(2, p => TwoPads(p));
+        }
+
+        static IEnumerable<object> TwoPads(Play p)
+        {
+            yield return StartFriendly(p, secondPadAway: true);
+            yield return KickOff(p);
+            yield return p.Until(() => MatchGlobals.pads[1].currentPlayer != null && MatchGlobals.pads[0].currentPlayer != null
+                && MatchGlobals.resetAllPlayersCount == 0);
+            cSprite home = MatchGlobals.pads[0].currentPlayer, away = MatchGlobals.pads[1].currentPlayer;
+            Assert.Contains(home, MatchGlobals.playerTeam.Select(f => f.sprite));
+            Assert.Contains(away, MatchGlobals.enemyTeam.Select(f => f.sprite));
+            float homeX = home.x, awayX = away.x;
+            p.Stick(0, -1, 0);
+            p.Stick(1, 1, 0);
+            yield return p.Frames(20);
+            p.Stick(0, 0, 0);
+            p.Stick(1, 0, 0);
+            Assert.True(home.x < homeX - 10, "the home pad's player runs left");
+            Assert.True(away.x > awayX + 10, "the away pad's player runs right");
+        }
+    }
+}
