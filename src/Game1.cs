@@ -1714,7 +1714,75 @@ namespace Goals
                     {
                         MatchGlobals.timePassed = 45;
                         MatchGlobals.gameMode = MatchGlobals.isFirstHalf ? 13 : 14;
+                        break;
                     }
+                    // The computer's players go in for a tackle on a pad's player with the ball.
+                    if (MatchGlobals.isEnemyAI && MatchGlobals.ballAttachedTo != null && MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.currentEnemyPlayer != null)
+                    {
+                        ballStuff.checkEnemyHack();
+                    }
+                    if (MatchGlobals.isPlayerAI && MatchGlobals.ballAttachedTo != null && MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer && MatchGlobals.currentPlayer != null)
+                    {
+                        ballStuff.checkPlayerHack();
+                    }
+                    ballOutOfPlay();
+                    break;
+                case 6:
+                case 10:
+                    // The teams take their places for a throw-in or a corner.
+                    if (MatchGlobals.modeDelay > 60)
+                    {
+                        MatchGlobals.gameMode++;
+                    }
+                    break;
+                case 7:
+                case 11:
+                case 17:
+                    takeSetPiece();
+                    break;
+                case 15:
+                    // The whistle has gone and the fouled player is down.
+                    if (MatchGlobals.modeDelay > 60)
+                    {
+                        MatchGlobals.gameMode = 16;
+                    }
+                    break;
+                case 16:
+                    ballStuff.wallCheckForceDirection();
+                    holdTaker();
+                    if (MatchGlobals.modeDelay > 90)
+                    {
+                        MatchGlobals.gameMode = 17;
+                    }
+                    break;
+                case 18:
+                case 19:
+                    // The keeper holds the ball until his own code throws it (count 60).
+                    if (MatchGlobals.modeDelay > 1 && MatchGlobals.enemyKeeperGotCount <= 0 && MatchGlobals.playerKeeperGotCount <= 0)
+                    {
+                        backToPlay();
+                    }
+                    break;
+                case 20:
+                    holdTaker();
+                    if (MatchGlobals.modeDelay > 90)
+                    {
+                        MatchGlobals.gameMode = 21;
+                    }
+                    break;
+                case 21:
+                    holdTaker();
+                    // A pad takes it with A or B (onTouch sets takePenalty); the computer after a
+                    // wait.
+                    bool computerTakes = MatchGlobals.playerTakesFreeKick ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI;
+                    if (MatchGlobals.takePenalty || (computerTakes && MatchGlobals.modeDelay > 90))
+                    {
+                        MatchGlobals.takePenalty = false;
+                        MatchGlobals.gameMode = 22;
+                    }
+                    break;
+                case 22:
+                    takePenalty();
                     break;
                 case 13:
                     if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
@@ -1794,6 +1862,34 @@ namespace Goals
                     MatchGlobals.takeKickOff = false;
                     MatchGlobals.takeKickOffEnemy = false;
                     break;
+                case 6:
+                case 10:
+                    startRestart();
+                    break;
+                case 16:
+                    // The ball on the spot of the foul, the taker at it.
+                    stopBall(MatchGlobals.hackedX, MatchGlobals.hackedY);
+                    setTaker(MatchGlobals.playerTakesFreeKick, MatchGlobals.hackedX, MatchGlobals.hackedY);
+                    break;
+                case 18:
+                case 19:
+                    // Goal kick: the keeper of that end has the ball.
+                    stopBall(474, MatchGlobals.gameMode == 18 ? 40 : 1090);
+                    MatchGlobals.normalGoalKick = true;
+                    if (MatchGlobals.gameMode == 18)
+                    {
+                        MatchGlobals.enemyKeeperGotCount = 120;
+                    }
+                    else
+                    {
+                        MatchGlobals.playerKeeperGotCount = 120;
+                    }
+                    break;
+                case 20:
+                    // The ball on the penalty spot, the taker at it.
+                    stopBall(469, MatchGlobals.penaltyNorth ? 148 : 1016);
+                    setTaker(MatchGlobals.playerTakesFreeKick, 469, MatchGlobals.penaltyNorth ? 148 : 1016);
+                    break;
                 case 13:
                 case 14:
                     MatchGlobals.sfx[MatchGlobals.gameMode == 13 ? 8 : 9].Play();
@@ -1808,6 +1904,243 @@ namespace Goals
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// In play, a ball over a touchline gives the other side a throw-in (6); over a goal line,
+        /// away from a goal, a corner (10) if the defending side touched it last, else a goal
+        /// kick (18 north, 19 south). The lines are x 29 and 919, y 50 and 1126, at the ball's
+        /// centre.
+        /// </summary>
+        void ballOutOfPlay()
+        {
+            float x = MatchGlobals.ball.x + 5, y = MatchGlobals.ball.y + 5;
+            bool homeTouchedLast = MatchGlobals.hitPlayerTeamForThrowOrCorner;
+            if (y < 50 || y > 1126)
+            {
+                // The home side attacks north while playingShootingNorth.
+                bool homeAttacksThisEnd = (y < 50) == MatchGlobals.playingShootingNorth;
+                if (homeTouchedLast != homeAttacksThisEnd)
+                {
+                    MatchGlobals.playerIsAttacking = homeAttacksThisEnd;
+                    MatchGlobals.gameMode = 10;
+                }
+                else
+                {
+                    MatchGlobals.playerIsAttacking = !homeAttacksThisEnd;
+                    MatchGlobals.gameMode = y < 50 ? 18 : 19;
+                }
+            }
+            else if (x < 29 || x > 919)
+            {
+                MatchGlobals.playerIsAttacking = !homeTouchedLast;
+                MatchGlobals.gameMode = 6;
+            }
+            else
+            {
+                return;
+            }
+            MatchGlobals.ballOutOfPlay = true;
+            MatchGlobals.sfx[3].Play();
+        }
+
+        /// <summary>
+        /// Places a throw-in (6) or a corner (10) where the ball went out, for the attacking side,
+        /// with the formations drawn to that part of the pitch.
+        /// </summary>
+        void startRestart()
+        {
+            MatchGlobals.throwInLeft = MatchGlobals.ball.x + 5 < 474;
+            MatchGlobals.throwInX = MatchGlobals.throwInLeft ? 29 : 899;
+            if (MatchGlobals.gameMode == 6)
+            {
+                MatchGlobals.throwInY = Math.Min(Math.Max(MatchGlobals.ball.y, 60), 1100);
+                MatchGlobals.forcedGridY = (int)Math.Floor(MatchGlobals.throwInY / 48);
+            }
+            else
+            {
+                MatchGlobals.throwInY = MatchGlobals.ball.y + 5 < 587 ? 56 : 1106;
+                MatchGlobals.forcedGridY = MatchGlobals.throwInY < 587 ? 1 : 23;
+            }
+            MatchGlobals.forcedGridX = MatchGlobals.throwInLeft ? 1 : 18;
+            // The ball in the thrower's hands, or on the corner spot, inside the lines.
+            stopBall(MatchGlobals.gameMode == 6 ? MatchGlobals.throwInX + 4 : MatchGlobals.throwInLeft ? 40 : 898, MatchGlobals.throwInY);
+            MatchGlobals.playerTakesFreeKick = MatchGlobals.playerIsAttacking;
+            setTaker(MatchGlobals.playerIsAttacking, MatchGlobals.throwInX, MatchGlobals.throwInY);
+        }
+
+        /// <summary>
+        /// The ball, still, at a spot.
+        /// </summary>
+        void stopBall(float x, float y)
+        {
+            MatchGlobals.ballAttachedTo = null;
+            MatchGlobals.ballKickPower = 0;
+            MatchGlobals.ballHeight = 0;
+            MatchGlobals.ballHeightPower = 0;
+            MatchGlobals.ball.x = x;
+            MatchGlobals.ball.y = y;
+        }
+
+        /// <summary>
+        /// The taker of a set piece: the taking side's player nearest the spot becomes its current
+        /// player, and its first pad's, and stands at the spot.
+        /// </summary>
+        /// <summary>
+        /// The player who takes the current set piece.
+        /// </summary>
+        cSprite taker;
+
+        void setTaker(bool home, float x, float y)
+        {
+            cFootyPlayer[] team = home ? MatchGlobals.playerTeam : MatchGlobals.enemyTeam;
+            taker = team[0].sprite;
+            for (int c = 1; c < 10; c++)
+            {
+                if (MatchGlobals.getDistance2(team[c].sprite.x, team[c].sprite.y, x, y) < MatchGlobals.getDistance2(taker.x, taker.y, x, y))
+                {
+                    taker = team[c].sprite;
+                }
+            }
+            holdTaker();
+        }
+
+        /// <summary>
+        /// Keeps the taker on the ball, as his side's current player and its first pad's: beside
+        /// it, or holding it for a throw-in, a corner or a free kick.
+        /// </summary>
+        void holdTaker()
+        {
+            bool home = MatchGlobals.playerTakesFreeKick;
+            if (home)
+            {
+                MatchGlobals.currentPlayer = taker;
+            }
+            else
+            {
+                MatchGlobals.currentEnemyPlayer = taker;
+            }
+            if ((home ? MatchGlobals.playerTeamPadListCount : MatchGlobals.enemyTeamPadListCount) > 0)
+            {
+                MatchGlobals.pads[home ? MatchGlobals.playerTeamPadList[0] : MatchGlobals.enemyTeamPadList[0]].currentPlayer = taker;
+            }
+            taker.x = MatchGlobals.ball.x - 4;
+            taker.y = MatchGlobals.ball.y - 5;
+            foreach (cFootyPlayer f in home ? MatchGlobals.playerTeam : MatchGlobals.enemyTeam)
+            {
+                if (f.sprite == taker)
+                {
+                    f.targetX = taker.x;
+                    f.targetY = taker.y;
+                }
+            }
+            if (MatchGlobals.gameMode == 7 || MatchGlobals.gameMode == 11 || MatchGlobals.gameMode == 17)
+            {
+                MatchGlobals.ballAttachedTo = taker;
+            }
+        }
+
+        /// <summary>
+        /// A throw-in (7), corner (11) or free kick (17) is taken: a pad's player with A (or B
+        /// to shoot a free kick), read by onTouch; the computer's after a wait, to the nearest
+        /// team-mate, or at goal from a free kick near it. Play goes on once the ball is away.
+        /// </summary>
+        void takeSetPiece()
+        {
+            bool home = MatchGlobals.playerTakesFreeKick;
+            if (MatchGlobals.gameMode == 17)
+            {
+                ballStuff.wallCheckForceDirection();
+            }
+            if (MatchGlobals.ballAttachedTo == null && MatchGlobals.ballKickPower > 0)
+            {
+                backToPlay();
+                return;
+            }
+            holdTaker();
+            if (!(home ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI) || MatchGlobals.modeDelay < 90)
+            {
+                return;
+            }
+            float goalY = home == MatchGlobals.playingShootingNorth ? 59 : 1117;
+            MatchGlobals.ballAttachedTo = taker;
+            if (MatchGlobals.gameMode == 17 && Math.Abs(MatchGlobals.ball.y - goalY) < 300)
+            {
+                if (home)
+                {
+                    ballStuff.playerShoot();
+                }
+                else
+                {
+                    ballStuff.enemyShoot();
+                }
+            }
+            else
+            {
+                if (MatchGlobals.gameMode == 11)
+                {
+                    // A corner goes into the box.
+                    MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 474, goalY < 587 ? 150 : 1026);
+                }
+                else if (!home && MatchGlobals.gameMode == 17)
+                {
+                    ballStuff.findCurrentEnemyToFreeKickTo();
+                }
+                else
+                {
+                    // The throw-in search aims from the throw-in spot.
+                    MatchGlobals.throwInX = MatchGlobals.ball.x;
+                    MatchGlobals.throwInY = MatchGlobals.ball.y;
+                    if (home)
+                    {
+                        ballStuff.findCurrentPlayerToThrowTo();
+                    }
+                    else
+                    {
+                        ballStuff.findCurrentEnemyToThrowTo();
+                    }
+                }
+                MatchGlobals.forceBallKickDirection = true;
+                MatchGlobals.ballKickPower = 8;
+                ballStuff.kickBall();
+            }
+        }
+
+        /// <summary>
+        /// The penalty kick (22): a pad aims with the stick across the goal; the computer picks a
+        /// side. The keepers know it was a penalty (justTakenPenalty).
+        /// </summary>
+        void takePenalty()
+        {
+            float aim = MatchGlobals.RND(-50, 50);
+            for (int c = 0; c < 4; c++)
+            {
+                if (MatchGlobals.pads[c].isPlaying && MatchGlobals.pads[c].currentPlayer == taker)
+                {
+                    aim = (MatchGlobals.pads[c].destX - 64) / 64 * 50;
+                }
+            }
+            MatchGlobals.penaltyBallX = 469 + aim;
+            MatchGlobals.penaltyBallY = MatchGlobals.penaltyNorth ? 50 : 1126;
+            MatchGlobals.ballAttachedTo = taker;
+            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.penaltyBallX + 5, MatchGlobals.penaltyBallY + 5);
+            MatchGlobals.forceBallKickDirection = true;
+            MatchGlobals.ballKickPower = 8;
+            ballStuff.kickBall();
+            MatchGlobals.justTakenPenalty = true;
+            backToPlay();
+        }
+
+        /// <summary>
+        /// Play goes on after a restart.
+        /// </summary>
+        void backToPlay()
+        {
+            MatchGlobals.ballOutOfPlay = false;
+            MatchGlobals.forcedGridX = -1;
+            MatchGlobals.forcedGridY = -1;
+            MatchGlobals.ballGridX = -1;
+            MatchGlobals.gameMode = 5;
         }
 
         /// <summary>
@@ -1880,12 +2213,13 @@ namespace Goals
         {
             // A side is picked its players when it has none, as after gameSetup (flagFind*) or
             // a reset; after that the match code picks again itself, after kicks and on B.
-            if (MatchGlobals.flagFindPlayer || MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite)
+            bool setPiece = MatchGlobals.gameMode >= 15 && MatchGlobals.gameMode <= 22;
+            if (!setPiece && (MatchGlobals.flagFindPlayer || MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite))
             {
                 ballStuff.findCurrentPlayerALL();
                 MatchGlobals.flagFindPlayer = MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite;
             }
-            if (MatchGlobals.flagFindEnemy || MatchGlobals.currentEnemyPlayer == null || MatchGlobals.currentEnemyPlayer == MatchGlobals.farAwayDummySprite2)
+            if (!setPiece && (MatchGlobals.flagFindEnemy || MatchGlobals.currentEnemyPlayer == null || MatchGlobals.currentEnemyPlayer == MatchGlobals.farAwayDummySprite2))
             {
                 ballStuff.findCurrentEnemyPlayerALL();
                 MatchGlobals.flagFindEnemy = MatchGlobals.currentEnemyPlayer == null || MatchGlobals.currentEnemyPlayer == MatchGlobals.farAwayDummySprite2;
@@ -1896,8 +2230,8 @@ namespace Goals
                 MatchGlobals.playerTeam[c].update();
                 MatchGlobals.enemyTeam[c].update();
             }
-            // Before the kick-off nobody is steered off the spot.
-            if (MatchGlobals.gameMode != 3)
+            // Before a kick-off or a restart is taken nobody is steered off his spot.
+            if (MatchGlobals.gameMode != 3 && (MatchGlobals.gameMode < 6 || MatchGlobals.gameMode > 11) && (MatchGlobals.gameMode < 20 || MatchGlobals.gameMode > 22))
             {
                 ballStuff.updatePlayer();
                 ballStuff.updateEnemyPlayer();
@@ -1934,6 +2268,10 @@ namespace Goals
                     MatchGlobals.currentPlayerCircle[c].y = steered.y + steered.h / 2 - MatchGlobals.currentPlayerCircle[c].h / 2;
                     MatchGlobals.currentPlayerCircle[c].Draw();
                 }
+            }
+            if (MatchGlobals.gameMode == 7)
+            {
+                taker.m_pTexture = (MatchGlobals.playerTakesFreeKick ? MatchGlobals.playerThrowIn : MatchGlobals.enemyThrowIn).m_pTexture;
             }
             for (int c = 0; c < 10; c++)
             {

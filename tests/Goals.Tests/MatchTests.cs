@@ -10,7 +10,7 @@ namespace Goals.Tests
     public class MatchTests
     {
         /// <summary>From the title through friendly set-up and side select to the walk-on.</summary>
-        static IEnumerable<object> StartFriendly(Play p, bool secondPadAway = false)
+        internal static IEnumerable<object> StartFriendly(Play p, bool secondPadAway = false, bool padPlays = true)
         {
             yield return p.ToMainMenu();
             yield return p.Choose(0);
@@ -21,16 +21,21 @@ namespace Goals.Tests
             {
                 yield return p.Flick(1, 1, 0);
             }
+            if (!padPlays)
+            {
+                // The menu pad leaves the home side: the computer plays both.
+                yield return p.Flick(0, 1, 0);
+            }
             yield return p.Tap(0, Play.Button.A);
             yield return p.Until(() => MatchGlobals.mainLoopMode == 1);
         }
 
         /// <summary>Waits for the kick-off; the first pad takes it when its side kicks off.</summary>
-        static IEnumerable<object> KickOff(Play p)
+        internal static IEnumerable<object> KickOff(Play p)
         {
             yield return p.Until(() => MatchGlobals.gameMode == 3 && MatchGlobals.modeDelay > 0 && MatchGlobals.everyOneIsStill && MatchGlobals.resetAllPlayersCount == 0
-                && (!MatchGlobals.playerIsAttacking || MatchGlobals.currentPlayer == MatchGlobals.pads[0].currentPlayer));
-            if (MatchGlobals.playerIsAttacking)
+                && (!MatchGlobals.playerIsAttacking || MatchGlobals.isPlayerAI || MatchGlobals.currentPlayer == MatchGlobals.pads[0].currentPlayer));
+            if (MatchGlobals.playerIsAttacking && !MatchGlobals.isPlayerAI)
             {
                 yield return p.Tap(0, Play.Button.A);
             }
