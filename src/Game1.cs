@@ -1538,6 +1538,38 @@ namespace Goals
                     menuLine(2, 1f, "Enter the cup");
                     menuLine(3, 1f, "Back");
                     break;
+                case 73:
+                    // The draw: an opponent not yet played in this cup, not the player's team.
+                    int[] teams = Enumerable.Range(0, 16).Where(t => t != MatchGlobals.playerTeamNumber && !MatchGlobals.playedInCup[t]).ToArray();
+                    MatchGlobals.currentEditTeam2 = MatchGlobals.enemyTeamNumber = teams[MatchGlobals.RND(0, teams.Length)];
+                    MatchGlobals.roundText = MatchGlobals.cupCurrentRound == MatchGlobals.cupRounds ? "Final" : "Round " + MatchGlobals.cupCurrentRound + " of " + MatchGlobals.cupRounds;
+                    MatchGlobals.menuMode = 74;
+                    goto case 74;
+                case 74:
+                    menuLine(0, 1f, MatchGlobals.roundText);
+                    menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber]);
+                    menuLine(2, 0.1f, "V");
+                    menuLine(3, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber]);
+                    menuLine(4, 1f, "Play");
+                    menuLine(5, 1f, "Back");
+                    break;
+                case 80:
+                case 81:
+                    bool won = MatchGlobals.cupCurrentRound > MatchGlobals.cupRounds;
+                    menuLine(0, 1f, MatchGlobals.menuMode == 80 ? MatchGlobals.roundText + " won" : won ? "Cup winners" : "Knocked out");
+                    menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
+                    menuLine(2, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber] + " " + MatchGlobals.enemyScore);
+                    menuLine(3, 0.1f, "");
+                    if (MatchGlobals.menuMode == 80)
+                    {
+                        menuLine(4, 1f, "Next round");
+                        menuLine(5, 1f, "Main menu");
+                    }
+                    else
+                    {
+                        menuLine(4, 1f, "Main menu");
+                    }
+                    break;
                 case 90:
                     menuLine(0, 1f, "Full time");
                     menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
@@ -1598,6 +1630,10 @@ namespace Goals
                 if (MatchGlobals.gameMode != 12 || MatchGlobals.scoredDelay > 0)
                 {
                     matchUpdate();
+                }
+                else if (MatchGlobals.penaltyShootOut)
+                {
+                    endOfShootOutKick();
                 }
                 else
                 {
@@ -1708,6 +1744,10 @@ namespace Goals
                     }
                     break;
                 case 5:
+                    if (MatchGlobals.penaltyShootOut)
+                    {
+                        break;
+                    }
                     MatchGlobals.timeTick += MatchGlobals.timeMulti;
                     MatchGlobals.timePassed = (int)MatchGlobals.timeTick;
                     if (MatchGlobals.timeTick >= 45)
@@ -1797,7 +1837,29 @@ namespace Goals
                 case 14:
                     if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
                     {
-                        leaveMatch(90);
+                        if (!MatchGlobals.cupModeOn)
+                        {
+                            leaveMatch(90);
+                        }
+                        else if (MatchGlobals.playerScore == MatchGlobals.enemyScore)
+                        {
+                            // A drawn cup match is decided by penalties.
+                            MatchGlobals.penaltyShootOut = true;
+                            MatchGlobals.playerPenaltiesTaken = 0;
+                            MatchGlobals.enemyPenaltiesTaken = 0;
+                            MatchGlobals.gameMode = 23;
+                        }
+                        else
+                        {
+                            endCupMatch();
+                        }
+                    }
+                    break;
+                case 24:
+                    // The kick plays out until the ball stops (or is held), a goal, or 4 s.
+                    if (MatchGlobals.modeDelay > 30 && (MatchGlobals.ballKickPower <= 0 || MatchGlobals.modeDelay > 240))
+                    {
+                        endOfShootOutKick();
                     }
                     break;
                 case 25:
@@ -1870,6 +1932,27 @@ namespace Goals
                     // The ball on the spot of the foul, the taker at it.
                     stopBall(MatchGlobals.hackedX, MatchGlobals.hackedY);
                     setTaker(MatchGlobals.playerTakesFreeKick, MatchGlobals.hackedX, MatchGlobals.hackedY);
+                    break;
+                case 23:
+                    // Each shoot-out kick: the sides take turns, the home side at the north goal
+                    // and the away side at the south one, everyone else at the halfway line.
+                    MatchGlobals.playingShootingNorth = true;
+                    MatchGlobals.playerTakesFreeKick = MatchGlobals.playerPenaltiesTaken <= MatchGlobals.enemyPenaltiesTaken;
+                    MatchGlobals.penaltyNorth = MatchGlobals.playerTakesFreeKick;
+                    ballStuff.gameSetup();
+                    MatchGlobals.resetAllPlayersCount = 0;
+                    MatchGlobals.lockedAfterGoal = false;
+                    MatchGlobals.goalTextOn = false;
+                    MatchGlobals.delayAfterPenalty = 0;
+                    for (int c = 0; c < 10; c++)
+                    {
+                        MatchGlobals.playerTeam[c].targetX = MatchGlobals.playerTeam[c].sprite.x = 40 + c * 40;
+                        MatchGlobals.enemyTeam[c].targetX = MatchGlobals.enemyTeam[c].sprite.x = 500 + c * 40;
+                        MatchGlobals.playerTeam[c].targetY = MatchGlobals.playerTeam[c].sprite.y = 570;
+                        MatchGlobals.enemyTeam[c].targetY = MatchGlobals.enemyTeam[c].sprite.y = 570;
+                    }
+                    MatchGlobals.gameMode = 20;
+                    enterMatchState();
                     break;
                 case 18:
                 case 19:
@@ -2129,6 +2212,10 @@ namespace Goals
             ballStuff.kickBall();
             MatchGlobals.justTakenPenalty = true;
             backToPlay();
+            if (MatchGlobals.penaltyShootOut)
+            {
+                MatchGlobals.gameMode = 24;
+            }
         }
 
         /// <summary>
@@ -2141,6 +2228,54 @@ namespace Goals
             MatchGlobals.forcedGridY = -1;
             MatchGlobals.ballGridX = -1;
             MatchGlobals.gameMode = 5;
+        }
+
+        /// <summary>
+        /// A shoot-out kick is over: it is counted, and the shoot-out ends once one side has
+        /// scored more than the other can still reach in five kicks each, or leads after an
+        /// equal number of kicks from five on; else the next kick.
+        /// </summary>
+        void endOfShootOutKick()
+        {
+            if (MatchGlobals.playerTakesFreeKick)
+            {
+                MatchGlobals.playerPenaltiesTaken++;
+            }
+            else
+            {
+                MatchGlobals.enemyPenaltiesTaken++;
+            }
+            int homeLeft = Math.Max(5 - MatchGlobals.playerPenaltiesTaken, 0);
+            int awayLeft = Math.Max(5 - MatchGlobals.enemyPenaltiesTaken, 0);
+            if (MatchGlobals.playerScore > MatchGlobals.enemyScore + awayLeft || MatchGlobals.enemyScore > MatchGlobals.playerScore + homeLeft
+                || (MatchGlobals.playerPenaltiesTaken == MatchGlobals.enemyPenaltiesTaken && MatchGlobals.playerPenaltiesTaken >= 5 && MatchGlobals.playerScore != MatchGlobals.enemyScore))
+            {
+                MatchGlobals.penaltyShootOut = false;
+                endCupMatch();
+            }
+            else
+            {
+                MatchGlobals.gameMode = 23;
+            }
+        }
+
+        /// <summary>
+        /// The end of a cup match: a win marks the opponent played and moves on a round, to the
+        /// round result (80) or, after the last round, the cup-won screen (81); a defeat ends the
+        /// cup on 81.
+        /// </summary>
+        void endCupMatch()
+        {
+            if (MatchGlobals.playerScore > MatchGlobals.enemyScore)
+            {
+                MatchGlobals.playedInCup[MatchGlobals.enemyTeamNumber] = true;
+                MatchGlobals.cupCurrentRound++;
+                leaveMatch(MatchGlobals.cupCurrentRound <= MatchGlobals.cupRounds ? 80 : 81);
+            }
+            else
+            {
+                leaveMatch(81);
+            }
         }
 
         /// <summary>

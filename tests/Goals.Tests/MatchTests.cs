@@ -17,6 +17,8 @@ namespace Goals.Tests
             yield return p.Until(() => MatchGlobals.menuMode == 63);
             yield return p.Tap(0, Play.Button.A);
             yield return p.Until(() => MatchGlobals.menuMode == 502);
+            // The cursor is held where the last menu left it for ten frames.
+            yield return p.Frames(12);
             if (secondPadAway)
             {
                 yield return p.Flick(1, 1, 0);
