@@ -1388,10 +1388,7 @@ namespace Goals
             GraphicsDevice.Clear(Color.Black);
             updateInput();
             clearText();
-            if (MatchGlobals.sinceLastPadReset > 0)
-            {
-                MatchGlobals.sinceLastPadReset--;
-            }
+            MatchGlobals.sinceLastPadReset = countDown(MatchGlobals.sinceLastPadReset);
             // A match that ends this frame hands over to the menu loop in the same frame.
             if (MatchGlobals.mainLoopMode == 1)
             {
@@ -2309,34 +2306,18 @@ namespace Goals
         /// </summary>
         void matchCounters()
         {
-            if (MatchGlobals.resetAllPlayersCount > 0)
-            {
-                MatchGlobals.resetAllPlayersCount--;
-            }
-            if (MatchGlobals.kickOffDelayMoving > 0)
-            {
-                MatchGlobals.kickOffDelayMoving--;
-            }
-            if (MatchGlobals.goalScoredCountDown > 0)
-            {
-                MatchGlobals.goalScoredCountDown--;
-            }
-            if (MatchGlobals.scoredDelay > 0)
-            {
-                MatchGlobals.scoredDelay--;
-            }
-            if (MatchGlobals.tacklingImmune > 0)
-            {
-                MatchGlobals.tacklingImmune--;
-            }
-            if (MatchGlobals.findPlayersCountDown > 0)
-            {
-                MatchGlobals.findPlayersCountDown--;
-            }
-            if (MatchGlobals.findEnemysCountDown > 0)
-            {
-                MatchGlobals.findEnemysCountDown--;
-            }
+            MatchGlobals.resetAllPlayersCount = countDown(MatchGlobals.resetAllPlayersCount);
+            MatchGlobals.kickOffDelayMoving = countDown(MatchGlobals.kickOffDelayMoving);
+            MatchGlobals.goalScoredCountDown = countDown(MatchGlobals.goalScoredCountDown);
+            MatchGlobals.scoredDelay = countDown(MatchGlobals.scoredDelay);
+            MatchGlobals.tacklingImmune = countDown(MatchGlobals.tacklingImmune);
+            MatchGlobals.findPlayersCountDown = countDown(MatchGlobals.findPlayersCountDown);
+            MatchGlobals.findEnemysCountDown = countDown(MatchGlobals.findEnemysCountDown);
+        }
+
+        static int countDown(int count)
+        {
+            return count > 0 ? count - 1 : count;
         }
 
         /// <summary>
