@@ -1552,8 +1552,10 @@ namespace Goals
                     break;
                 case 80:
                 case 81:
+                case 90:
+                    // The result of a cup round (80), of the cup (81) or of a friendly (90).
                     bool won = MatchGlobals.cupCurrentRound > MatchGlobals.cupRounds;
-                    menuLine(0, 1f, MatchGlobals.menuMode == 80 ? MatchGlobals.roundText + " won" : won ? "Cup winners" : "Knocked out");
+                    menuLine(0, 1f, MatchGlobals.menuMode == 90 ? "Full time" : MatchGlobals.menuMode == 80 ? MatchGlobals.roundText + " won" : won ? "Cup winners" : "Knocked out");
                     menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
                     menuLine(2, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber] + " " + MatchGlobals.enemyScore);
                     menuLine(3, 0.1f, "");
@@ -1566,13 +1568,6 @@ namespace Goals
                     {
                         menuLine(4, 1f, "Main menu");
                     }
-                    break;
-                case 90:
-                    menuLine(0, 1f, "Full time");
-                    menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
-                    menuLine(2, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber] + " " + MatchGlobals.enemyScore);
-                    menuLine(3, 0.1f, "");
-                    menuLine(4, 1f, "Main menu");
                     break;
                 case 502:
                     // Below the pad icons and the kits that doMenu and textDraw draw.

@@ -42,7 +42,7 @@ namespace Goals.Tests
             for (int g = 0; g < homeGoals + awayGoals; g++)
             {
                 bool home = g < homeGoals;
-                Shoot(home);
+                MatchTests.Shoot(home);
                 yield return p.Until(() => MatchGlobals.gameMode == 12);
                 yield return p.Until(() => MatchGlobals.replayOn);
                 yield return p.Tap(0, Play.Button.A);
@@ -51,19 +51,6 @@ namespace Goals.Tests
             Assert.Equal(homeGoals, MatchGlobals.playerScore);
             Assert.Equal(awayGoals, MatchGlobals.enemyScore);
             yield return p.Until(() => MatchGlobals.mainLoopMode == 0 || MatchGlobals.penaltyShootOut);
-        }
-
-        /// <summary>A shot into the goal that the home side (north) or the computer (south) attacks.</summary>
-        static void Shoot(bool home)
-        {
-            (home ? MatchGlobals.enemyKeeper : MatchGlobals.playerKeeper).x = 700;
-            MatchGlobals.ballAttachedTo = null;
-            MatchGlobals.ball.x = 450;
-            MatchGlobals.ball.y = home ? 100 : 1070;
-            MatchGlobals.ballHeight = 0;
-            MatchGlobals.ballHeightPower = 0;
-            MatchGlobals.ballKickDirection = home ? 0 : 180;
-            MatchGlobals.ballKickPower = 8;
         }
 
         [Fact]

@@ -78,16 +78,19 @@ namespace Goals.Tests
             yield return p.Until(() => MatchGlobals.menuMode == 51);
         }
 
-        /// <summary>A shot from just in front of the north goal, the keeper out of its way.</summary>
-        static void ShootIntoTheNorthGoal()
+        /// <summary>
+        /// A shot into the goal that the home side (north) or the computer (south) attacks in
+        /// the first half, the keeper out of its way.
+        /// </summary>
+        internal static void Shoot(bool home)
         {
-            MatchGlobals.enemyKeeper.x = 700;
+            (home ? MatchGlobals.enemyKeeper : MatchGlobals.playerKeeper).x = 700;
             MatchGlobals.ballAttachedTo = null;
             MatchGlobals.ball.x = 450;
-            MatchGlobals.ball.y = 100;
+            MatchGlobals.ball.y = home ? 100 : 1070;
             MatchGlobals.ballHeight = 0;
             MatchGlobals.ballHeightPower = 0;
-            MatchGlobals.ballKickDirection = 0;
+            MatchGlobals.ballKickDirection = home ? 0 : 180;
             MatchGlobals.ballKickPower = 8;
         }
 
@@ -103,7 +106,7 @@ namespace Goals.Tests
             yield return StartFriendly(p);
             yield return KickOff(p);
             yield return p.Frames(30);
-            ShootIntoTheNorthGoal();
+            Shoot(home: true);
             yield return p.Until(() => MatchGlobals.gameMode == 12);
             Assert.Equal(1, MatchGlobals.playerScore);
             Assert.True(MatchGlobals.goalTextOn);
@@ -114,7 +117,7 @@ namespace Goals.Tests
             Assert.False(MatchGlobals.playerIsAttacking);
             yield return KickOff(p);
             yield return p.Frames(30);
-            ShootIntoTheNorthGoal();
+            Shoot(home: true);
             yield return p.Until(() => MatchGlobals.gameMode == 12);
             Assert.Equal(2, MatchGlobals.playerScore);
             // A or B skips the replay to the kick-off.
