@@ -1401,8 +1401,6 @@ namespace Goals
             textDraw();
         }
 
-        static readonly string[] kitNames = { "Sky blue", "Red", "Blue", "White", "Yellow", "Orange", "Purple", "Green", "Black" };
-
         /// <summary>
         /// Queues menu line i: lines are 34 units apart below the logo, centred.
         /// </summary>
@@ -1490,7 +1488,18 @@ namespace Goals
                     menuLine(5, 0.1f, "Cup rounds");
                     menuLine(6, 1f, MatchGlobals.cupRounds + " rounds");
                     menuLine(7, 0.1f, "Game speed");
-                    menuLine(8, 1f, MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_SLOW ? "Slow" : MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_FAST ? "Fast" : "Normal");
+                    if (MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_SLOW)
+                    {
+                        menuLine(8, 1f, "Slow");
+                    }
+                    else if (MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_FAST)
+                    {
+                        menuLine(8, 1f, "Fast");
+                    }
+                    else
+                    {
+                        menuLine(8, 1f, "Normal");
+                    }
                     menuLine(9, 1f, "Back");
                     break;
                 case 57:
@@ -1515,9 +1524,9 @@ namespace Goals
                     menuLine(0, 1f, "Kits");
                     menuLine(1, 0.1f, MatchGlobals.teamName[team]);
                     addText(180, 235, 0.1f, "Home kit");
-                    addText(180, 255, 1f, kitNames[MatchGlobals.homeKit[team]]);
+                    addText(180, 255, 1f, MatchGlobals.kitNames[MatchGlobals.homeKit[team]]);
                     addText(180, 305, 0.1f, "Away kit");
-                    addText(180, 325, 1f, kitNames[MatchGlobals.awayKit[team]]);
+                    addText(180, 325, 1f, MatchGlobals.kitNames[MatchGlobals.awayKit[team]]);
                     menuLine(6, 1f, "Back");
                     menuLine(7, 1f, "Main menu");
                     break;
@@ -1536,13 +1545,32 @@ namespace Goals
                     menuLine(3, 1f, "Back");
                     break;
                 case 73:
-                    // The draw: an opponent not yet played in this cup, not the player's team.
-                    int[] teams = Enumerable.Range(0, 16).Where(t => t != MatchGlobals.playerTeamNumber && !MatchGlobals.playedInCup[t]).ToArray();
-                    MatchGlobals.currentEditTeam2 = MatchGlobals.enemyTeamNumber = teams[MatchGlobals.RND(0, teams.Length)];
-                    MatchGlobals.roundText = MatchGlobals.cupCurrentRound == MatchGlobals.cupRounds ? "Final" : "Round " + MatchGlobals.cupCurrentRound + " of " + MatchGlobals.cupRounds;
-                    MatchGlobals.menuMode = 74;
-                    goto case 74;
                 case 74:
+                    if (MatchGlobals.menuMode == 73)
+                    {
+                        // The draw: an opponent not yet played in this cup, not the player's team.
+                        int[] teams = new int[16];
+                        int teamCount = 0;
+                        for (int t = 0; t < 16; t++)
+                        {
+                            if (t != MatchGlobals.playerTeamNumber && !MatchGlobals.playedInCup[t])
+                            {
+                                teams[teamCount] = t;
+                                teamCount++;
+                            }
+                        }
+                        MatchGlobals.enemyTeamNumber = teams[MatchGlobals.RND(0, teamCount)];
+                        MatchGlobals.currentEditTeam2 = MatchGlobals.enemyTeamNumber;
+                        if (MatchGlobals.cupCurrentRound == MatchGlobals.cupRounds)
+                        {
+                            MatchGlobals.roundText = "Final";
+                        }
+                        else
+                        {
+                            MatchGlobals.roundText = "Round " + MatchGlobals.cupCurrentRound + " of " + MatchGlobals.cupRounds;
+                        }
+                        MatchGlobals.menuMode = 74;
+                    }
                     menuLine(0, 1f, MatchGlobals.roundText);
                     menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber]);
                     menuLine(2, 0.1f, "V");
@@ -1554,8 +1582,22 @@ namespace Goals
                 case 81:
                 case 90:
                     // The result of a cup round (80), of the cup (81) or of a friendly (90).
-                    bool won = MatchGlobals.cupCurrentRound > MatchGlobals.cupRounds;
-                    menuLine(0, 1f, MatchGlobals.menuMode == 90 ? "Full time" : MatchGlobals.menuMode == 80 ? MatchGlobals.roundText + " won" : won ? "Cup winners" : "Knocked out");
+                    if (MatchGlobals.menuMode == 90)
+                    {
+                        menuLine(0, 1f, "Full time");
+                    }
+                    else if (MatchGlobals.menuMode == 80)
+                    {
+                        menuLine(0, 1f, MatchGlobals.roundText + " won");
+                    }
+                    else if (MatchGlobals.cupCurrentRound > MatchGlobals.cupRounds)
+                    {
+                        menuLine(0, 1f, "Cup winners");
+                    }
+                    else
+                    {
+                        menuLine(0, 1f, "Knocked out");
+                    }
                     menuLine(1, 0.2f, MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore);
                     menuLine(2, 0.2f, MatchGlobals.teamName[MatchGlobals.enemyTeamNumber] + " " + MatchGlobals.enemyScore);
                     menuLine(3, 0.1f, "");
@@ -1577,12 +1619,6 @@ namespace Goals
                     break;
             }
         }
-
-        /// <summary>
-        /// The match state (gameMode) of the previous match frame: a change starts the new state's
-        /// timer, modeDelay, and its set-up.
-        /// </summary>
-        int oldGameMode = -1;
 
         /// <summary>
         /// The match loop. Start pauses and resumes. Unpaused, the state of play runs, the counters
@@ -1636,9 +1672,16 @@ namespace Goals
                     }
                 }
                 // The warm-up crowd sings while the teams walk on, the match crowd after.
-                bool warmUp = MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1;
-                MatchGlobals.crowdInstance2.Volume = warmUp ? 1f : 0f;
-                MatchGlobals.crowdInstance.Volume = warmUp ? 0f : 1f;
+                if (MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1)
+                {
+                    MatchGlobals.crowdInstance2.Volume = 1f;
+                    MatchGlobals.crowdInstance.Volume = 0f;
+                }
+                else
+                {
+                    MatchGlobals.crowdInstance2.Volume = 0f;
+                    MatchGlobals.crowdInstance.Volume = 1f;
+                }
                 if (MatchGlobals.playKickSound)
                 {
                     MatchGlobals.snapSound.Play();
@@ -1654,11 +1697,18 @@ namespace Goals
                 menuLine(2, 1f, "Help");
                 menuLine(3, 1f, "Quit");
             }
-            int minutes = MatchGlobals.timePassed + (MatchGlobals.isFirstHalf ? 0 : 45);
+            int minutes = MatchGlobals.timePassed;
+            if (!MatchGlobals.isFirstHalf)
+            {
+                minutes += 45;
+            }
             MatchGlobals.scoreText = MatchGlobals.teamName[MatchGlobals.playerTeamNumber] + " " + MatchGlobals.playerScore + " - " + MatchGlobals.enemyScore + " " + MatchGlobals.teamName[MatchGlobals.enemyTeamNumber];
             MatchGlobals.timeText = minutes + " min";
-            addText(-1f, 6, 0.1f, MatchGlobals.scoreText);
-            addText(-1f, 22, 0.1f, MatchGlobals.timeText);
+            // The score and the clock on the black box at the top right (x -2 centres a line on
+            // it).
+            MatchGlobals.blackBox.Draw();
+            addText(-2f, 22, 0.1f, MatchGlobals.scoreText);
+            addText(-2f, 36, 0.1f, MatchGlobals.timeText);
             if (MatchGlobals.gameMode == 12 && MatchGlobals.scoredDelay > 0)
             {
                 addText(-1f, 400, 0.1f, MatchGlobals.lastPersonToKick);
@@ -1696,14 +1746,13 @@ namespace Goals
                     MatchGlobals.skipComingOut = false;
                     // The kicking side's pad takes the kick-off with A or B (onTouch); the
                     // computer takes it after a delay.
-                    bool computerKicks = MatchGlobals.playerIsAttacking ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI;
-                    if (computerKicks && MatchGlobals.modeDelay > MatchGlobals.ai_kick_off_delay)
+                    if (MatchGlobals.modeDelay > MatchGlobals.ai_kick_off_delay)
                     {
-                        if (MatchGlobals.playerIsAttacking)
+                        if (MatchGlobals.playerIsAttacking && MatchGlobals.isPlayerAI)
                         {
                             MatchGlobals.takeKickOff = true;
                         }
-                        else
+                        else if (!MatchGlobals.playerIsAttacking && MatchGlobals.isEnemyAI)
                         {
                             MatchGlobals.takeKickOffEnemy = true;
                         }
@@ -1745,7 +1794,14 @@ namespace Goals
                     if (MatchGlobals.timeTick >= 45)
                     {
                         MatchGlobals.timePassed = 45;
-                        MatchGlobals.gameMode = MatchGlobals.isFirstHalf ? 13 : 14;
+                        if (MatchGlobals.isFirstHalf)
+                        {
+                            MatchGlobals.gameMode = 13;
+                        }
+                        else
+                        {
+                            MatchGlobals.gameMode = 14;
+                        }
                         break;
                     }
                     // The computer's players go in for a tackle on a pad's player with the ball.
@@ -1806,8 +1862,7 @@ namespace Goals
                     holdTaker();
                     // A pad takes it with A or B (onTouch sets takePenalty); the computer after a
                     // wait.
-                    bool computerTakes = MatchGlobals.playerTakesFreeKick ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI;
-                    if (MatchGlobals.takePenalty || (computerTakes && MatchGlobals.modeDelay > 90))
+                    if (MatchGlobals.takePenalty || (computerTakes() && MatchGlobals.modeDelay > 90))
                     {
                         MatchGlobals.takePenalty = false;
                         MatchGlobals.gameMode = 22;
@@ -1867,11 +1922,11 @@ namespace Goals
         /// </summary>
         bool enterMatchState()
         {
-            if (MatchGlobals.gameMode == oldGameMode)
+            if (MatchGlobals.gameMode == MatchGlobals.oldGameMode)
             {
                 return false;
             }
-            oldGameMode = MatchGlobals.gameMode;
+            MatchGlobals.oldGameMode = MatchGlobals.gameMode;
             MatchGlobals.modeDelay = 0;
             startMatchState();
             return true;
@@ -1901,7 +1956,7 @@ namespace Goals
                     setComingOutPosiions();
                     MatchGlobals.skipComingOut = false;
                     MatchGlobals.gameMode = 1;
-                    oldGameMode = 1;
+                    MatchGlobals.oldGameMode = 1;
                     break;
                 case 3:
                     // Every kick-off, also straight from a goal's replay: the ball on the spot,
@@ -1923,7 +1978,7 @@ namespace Goals
                 case 16:
                     // The ball on the spot of the foul, the taker at it.
                     stopBall(MatchGlobals.hackedX, MatchGlobals.hackedY);
-                    setTaker(MatchGlobals.playerTakesFreeKick, MatchGlobals.hackedX, MatchGlobals.hackedY);
+                    setTaker(MatchGlobals.hackedX, MatchGlobals.hackedY);
                     break;
                 case 23:
                     // Each shoot-out kick: the sides take turns, the home side at the north goal
@@ -1949,25 +2004,40 @@ namespace Goals
                 case 18:
                 case 19:
                     // Goal kick: the keeper of that end has the ball.
-                    stopBall(474, MatchGlobals.gameMode == 18 ? 40 : 1090);
                     MatchGlobals.normalGoalKick = true;
                     if (MatchGlobals.gameMode == 18)
                     {
+                        stopBall(474, 40);
                         MatchGlobals.enemyKeeperGotCount = 120;
                     }
                     else
                     {
+                        stopBall(474, 1090);
                         MatchGlobals.playerKeeperGotCount = 120;
                     }
                     break;
                 case 20:
                     // The ball on the penalty spot, the taker at it.
-                    stopBall(469, MatchGlobals.penaltyNorth ? 148 : 1016);
-                    setTaker(MatchGlobals.playerTakesFreeKick, 469, MatchGlobals.penaltyNorth ? 148 : 1016);
+                    if (MatchGlobals.penaltyNorth)
+                    {
+                        stopBall(469, 148);
+                    }
+                    else
+                    {
+                        stopBall(469, 1016);
+                    }
+                    setTaker(469, MatchGlobals.ball.y);
                     break;
                 case 13:
                 case 14:
-                    MatchGlobals.sfx[MatchGlobals.gameMode == 13 ? 8 : 9].Play();
+                    if (MatchGlobals.gameMode == 13)
+                    {
+                        MatchGlobals.sfx[8].Play();
+                    }
+                    else
+                    {
+                        MatchGlobals.sfx[9].Play();
+                    }
                     MatchGlobals.skipComingOut = false;
                     // The ball leaves play and the teams walk off; the clock stays at 45.
                     ballStuff.bigReset();
@@ -2003,7 +2073,14 @@ namespace Goals
                 else
                 {
                     MatchGlobals.playerIsAttacking = !homeAttacksThisEnd;
-                    MatchGlobals.gameMode = y < 50 ? 18 : 19;
+                    if (y < 50)
+                    {
+                        MatchGlobals.gameMode = 18;
+                    }
+                    else
+                    {
+                        MatchGlobals.gameMode = 19;
+                    }
                 }
             }
             else if (x < 29 || x > 919)
@@ -2025,23 +2102,40 @@ namespace Goals
         /// </summary>
         void startRestart()
         {
+            // The ball in the thrower's hands, or on the corner spot, inside the lines.
+            float ballX;
             MatchGlobals.throwInLeft = MatchGlobals.ball.x + 5 < 474;
-            MatchGlobals.throwInX = MatchGlobals.throwInLeft ? 29 : 899;
+            if (MatchGlobals.throwInLeft)
+            {
+                MatchGlobals.throwInX = 29;
+                MatchGlobals.forcedGridX = 1;
+                ballX = 40;
+            }
+            else
+            {
+                MatchGlobals.throwInX = 899;
+                MatchGlobals.forcedGridX = 18;
+                ballX = 898;
+            }
             if (MatchGlobals.gameMode == 6)
             {
                 MatchGlobals.throwInY = Math.Min(Math.Max(MatchGlobals.ball.y, 60), 1100);
                 MatchGlobals.forcedGridY = (int)Math.Floor(MatchGlobals.throwInY / 48);
+                ballX = MatchGlobals.throwInX + 4;
+            }
+            else if (MatchGlobals.ball.y + 5 < 587)
+            {
+                MatchGlobals.throwInY = 56;
+                MatchGlobals.forcedGridY = 1;
             }
             else
             {
-                MatchGlobals.throwInY = MatchGlobals.ball.y + 5 < 587 ? 56 : 1106;
-                MatchGlobals.forcedGridY = MatchGlobals.throwInY < 587 ? 1 : 23;
+                MatchGlobals.throwInY = 1106;
+                MatchGlobals.forcedGridY = 23;
             }
-            MatchGlobals.forcedGridX = MatchGlobals.throwInLeft ? 1 : 18;
-            // The ball in the thrower's hands, or on the corner spot, inside the lines.
-            stopBall(MatchGlobals.gameMode == 6 ? MatchGlobals.throwInX + 4 : MatchGlobals.throwInLeft ? 40 : 898, MatchGlobals.throwInY);
+            stopBall(ballX, MatchGlobals.throwInY);
             MatchGlobals.playerTakesFreeKick = MatchGlobals.playerIsAttacking;
-            setTaker(MatchGlobals.playerIsAttacking, MatchGlobals.throwInX, MatchGlobals.throwInY);
+            setTaker(MatchGlobals.throwInX, MatchGlobals.throwInY);
         }
 
         /// <summary>
@@ -2058,23 +2152,50 @@ namespace Goals
         }
 
         /// <summary>
+        /// The side that takes the set piece (playerTakesFreeKick).
+        /// </summary>
+        cFootyPlayer[] takingTeam()
+        {
+            if (MatchGlobals.playerTakesFreeKick)
+            {
+                return MatchGlobals.playerTeam;
+            }
+            return MatchGlobals.enemyTeam;
+        }
+
+        /// <summary>
+        /// The player who takes the set piece: chosenOneForFreeKickEtc of the taking side.
+        /// </summary>
+        cSprite taker()
+        {
+            return takingTeam()[MatchGlobals.chosenOneForFreeKickEtc].sprite;
+        }
+
+        /// <summary>
+        /// Whether the computer plays the side that takes the set piece.
+        /// </summary>
+        bool computerTakes()
+        {
+            if (MatchGlobals.playerTakesFreeKick)
+            {
+                return MatchGlobals.isPlayerAI;
+            }
+            return MatchGlobals.isEnemyAI;
+        }
+
+        /// <summary>
         /// The taker of a set piece: the taking side's player nearest the spot becomes its current
         /// player, and its first pad's, and stands at the spot.
         /// </summary>
-        /// <summary>
-        /// The player who takes the current set piece.
-        /// </summary>
-        cSprite taker;
-
-        void setTaker(bool home, float x, float y)
+        void setTaker(float x, float y)
         {
-            cFootyPlayer[] team = home ? MatchGlobals.playerTeam : MatchGlobals.enemyTeam;
-            taker = team[0].sprite;
+            cFootyPlayer[] team = takingTeam();
+            MatchGlobals.chosenOneForFreeKickEtc = 0;
             for (int c = 1; c < 10; c++)
             {
-                if (MatchGlobals.getDistance2(team[c].sprite.x, team[c].sprite.y, x, y) < MatchGlobals.getDistance2(taker.x, taker.y, x, y))
+                if (MatchGlobals.getDistance2(team[c].sprite.x, team[c].sprite.y, x, y) < MatchGlobals.getDistance2(taker().x, taker().y, x, y))
                 {
-                    taker = team[c].sprite;
+                    MatchGlobals.chosenOneForFreeKickEtc = c;
                 }
             }
             holdTaker();
@@ -2086,32 +2207,30 @@ namespace Goals
         /// </summary>
         void holdTaker()
         {
-            bool home = MatchGlobals.playerTakesFreeKick;
-            if (home)
+            cFootyPlayer f = takingTeam()[MatchGlobals.chosenOneForFreeKickEtc];
+            if (MatchGlobals.playerTakesFreeKick)
             {
-                MatchGlobals.currentPlayer = taker;
+                MatchGlobals.currentPlayer = f.sprite;
+                if (MatchGlobals.playerTeamPadListCount > 0)
+                {
+                    MatchGlobals.pads[MatchGlobals.playerTeamPadList[0]].currentPlayer = f.sprite;
+                }
             }
             else
             {
-                MatchGlobals.currentEnemyPlayer = taker;
-            }
-            if ((home ? MatchGlobals.playerTeamPadListCount : MatchGlobals.enemyTeamPadListCount) > 0)
-            {
-                MatchGlobals.pads[home ? MatchGlobals.playerTeamPadList[0] : MatchGlobals.enemyTeamPadList[0]].currentPlayer = taker;
-            }
-            taker.x = MatchGlobals.ball.x - 4;
-            taker.y = MatchGlobals.ball.y - 5;
-            foreach (cFootyPlayer f in home ? MatchGlobals.playerTeam : MatchGlobals.enemyTeam)
-            {
-                if (f.sprite == taker)
+                MatchGlobals.currentEnemyPlayer = f.sprite;
+                if (MatchGlobals.enemyTeamPadListCount > 0)
                 {
-                    f.targetX = taker.x;
-                    f.targetY = taker.y;
+                    MatchGlobals.pads[MatchGlobals.enemyTeamPadList[0]].currentPlayer = f.sprite;
                 }
             }
+            f.sprite.x = MatchGlobals.ball.x - 4;
+            f.sprite.y = MatchGlobals.ball.y - 5;
+            f.targetX = f.sprite.x;
+            f.targetY = f.sprite.y;
             if (MatchGlobals.gameMode == 7 || MatchGlobals.gameMode == 11 || MatchGlobals.gameMode == 17)
             {
-                MatchGlobals.ballAttachedTo = taker;
+                MatchGlobals.ballAttachedTo = f.sprite;
             }
         }
 
@@ -2133,12 +2252,18 @@ namespace Goals
                 return;
             }
             holdTaker();
-            if (!(home ? MatchGlobals.isPlayerAI : MatchGlobals.isEnemyAI) || MatchGlobals.modeDelay < 90)
+            if (!computerTakes() || MatchGlobals.modeDelay < 90)
             {
                 return;
             }
-            float goalY = home == MatchGlobals.playingShootingNorth ? 59 : 1117;
-            MatchGlobals.ballAttachedTo = taker;
+            // The goal that the taker's side attacks, and the box in front of it.
+            float goalY = 1117, boxY = 1026;
+            if (home == MatchGlobals.playingShootingNorth)
+            {
+                goalY = 59;
+                boxY = 150;
+            }
+            MatchGlobals.ballAttachedTo = taker();
             if (MatchGlobals.gameMode == 17 && Math.Abs(MatchGlobals.ball.y - goalY) < 300)
             {
                 if (home)
@@ -2155,7 +2280,7 @@ namespace Goals
                 if (MatchGlobals.gameMode == 11)
                 {
                     // A corner goes into the box.
-                    MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 474, goalY < 587 ? 150 : 1026);
+                    MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 474, boxY);
                 }
                 else if (!home && MatchGlobals.gameMode == 17)
                 {
@@ -2190,14 +2315,21 @@ namespace Goals
             float aim = MatchGlobals.RND(-50, 50);
             for (int c = 0; c < 4; c++)
             {
-                if (MatchGlobals.pads[c].isPlaying && MatchGlobals.pads[c].currentPlayer == taker)
+                if (MatchGlobals.pads[c].isPlaying && MatchGlobals.pads[c].currentPlayer == taker())
                 {
                     aim = (MatchGlobals.pads[c].destX - 64) / 64 * 50;
                 }
             }
             MatchGlobals.penaltyBallX = 469 + aim;
-            MatchGlobals.penaltyBallY = MatchGlobals.penaltyNorth ? 50 : 1126;
-            MatchGlobals.ballAttachedTo = taker;
+            if (MatchGlobals.penaltyNorth)
+            {
+                MatchGlobals.penaltyBallY = 50;
+            }
+            else
+            {
+                MatchGlobals.penaltyBallY = 1126;
+            }
+            MatchGlobals.ballAttachedTo = taker();
             MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.penaltyBallX + 5, MatchGlobals.penaltyBallY + 5);
             MatchGlobals.forceBallKickDirection = true;
             MatchGlobals.ballKickPower = 8;
@@ -2262,7 +2394,14 @@ namespace Goals
             {
                 MatchGlobals.playedInCup[MatchGlobals.enemyTeamNumber] = true;
                 MatchGlobals.cupCurrentRound++;
-                leaveMatch(MatchGlobals.cupCurrentRound <= MatchGlobals.cupRounds ? 80 : 81);
+                if (MatchGlobals.cupCurrentRound <= MatchGlobals.cupRounds)
+                {
+                    leaveMatch(80);
+                }
+                else
+                {
+                    leaveMatch(81);
+                }
             }
             else
             {
@@ -2277,7 +2416,7 @@ namespace Goals
         {
             MatchGlobals.gamePaused = false;
             MatchGlobals.isFirstHalf = true;
-            oldGameMode = -1;
+            MatchGlobals.oldGameMode = -1;
             MatchGlobals.mainLoopMode = 0;
             MatchGlobals.menuMode = menu;
         }
@@ -2312,7 +2451,11 @@ namespace Goals
 
         static int countDown(int count)
         {
-            return count > 0 ? count - 1 : count;
+            if (count > 0)
+            {
+                return count - 1;
+            }
+            return count;
         }
 
         /// <summary>
@@ -2382,7 +2525,14 @@ namespace Goals
             }
             if (MatchGlobals.gameMode == 7)
             {
-                taker.m_pTexture = (MatchGlobals.playerTakesFreeKick ? MatchGlobals.playerThrowIn : MatchGlobals.enemyThrowIn).m_pTexture;
+                if (MatchGlobals.playerTakesFreeKick)
+                {
+                    taker().m_pTexture = MatchGlobals.playerThrowIn.m_pTexture;
+                }
+                else
+                {
+                    taker().m_pTexture = MatchGlobals.enemyThrowIn.m_pTexture;
+                }
             }
             for (int c = 0; c < 10; c++)
             {
@@ -2406,7 +2556,10 @@ namespace Goals
                 MatchGlobals.vidOffset = (MatchGlobals.vidOffset + 6) % 180;
                 for (int y = (int)MatchGlobals.vidOffset; y < 720; y += 180)
                 {
-                    spriteBatch.Draw(MatchGlobals.white.m_pTexture, new Rectangle(0, y, 1280, 6), Color.White * 0.4f);
+                    // The line's top left at (0, y) on the screen, whatever the camera's scroll.
+                    MatchGlobals.white.x = MatchGlobals.scrollX;
+                    MatchGlobals.white.y = MatchGlobals.scrollY + y / MatchGlobals.graphicScale;
+                    MatchGlobals.white.Draw();
                 }
             }
         }

@@ -284,6 +284,12 @@ namespace Goals
 
         public static int modeDelay = 0;
 
+        /// <summary>
+        /// The match state (gameMode) last started: a change starts the new state's timer,
+        /// modeDelay, and its set-up.
+        /// </summary>
+        public static int oldGameMode = -1;
+
         public static bool playerKeeperAnimate = false;
 
         public static bool enemyKeeperAnimate;
@@ -693,6 +699,11 @@ namespace Goals
         /// entries.
         /// </summary>
         public const int SKYBLUE = 0, RED = 1, BLUE = 2, WHITE = 3, YELLOW = 4, ORANGE = 5, PURPLE = 6, GREEN = 7, BLACK = 8;
+
+        /// <summary>
+        /// The kit colours' names, by kit colour number, for the kit editor.
+        /// </summary>
+        public static string[] kitNames = { "Sky blue", "Red", "Blue", "White", "Yellow", "Orange", "Purple", "Green", "Black" };
 
         public static int scoredDelay = 0;
 

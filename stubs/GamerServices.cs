@@ -12,7 +12,12 @@ namespace Microsoft.Xna.Framework.GamerServices
     {
         public GamerServicesComponent(Game game) : base(game)
         {
-            game.Window.TextInput += (sender, e) => Guide.Type(e.Character);
+            game.Window.TextInput += TextInput;
+        }
+
+        static void TextInput(object sender, TextInputEventArgs e)
+        {
+            Guide.Type(e.Character);
         }
     }
 
@@ -85,7 +90,10 @@ namespace Microsoft.Xna.Framework.GamerServices
             {
                 CompletedResult result = keyboard;
                 keyboard = null;
-                result.Complete(c == '\u001b' ? null : typed);
+                if (c == '\u001b')
+                    result.Complete(null);
+                else
+                    result.Complete(typed);
                 keyboardCallback?.Invoke(result);
             }
             else if (!char.IsControl(c))
