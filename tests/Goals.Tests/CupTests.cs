@@ -121,6 +121,22 @@ namespace Goals.Tests
             Play.Run(1, p => ShootOut(p));
         }
 
+        /// <summary>
+        /// The rule (0-0 before the kicks, the home side kicking first): within five kicks each,
+        /// one side has scored more than the other can reach with its kicks left; from five each
+        /// on, one side leads after an equal number of kicks.
+        /// </summary>
+        static bool ShootOutDecided()
+        {
+            int home = MatchGlobals.playerScore, away = MatchGlobals.enemyScore;
+            int homeKicks = MatchGlobals.playerPenaltiesTaken, awayKicks = MatchGlobals.enemyPenaltiesTaken;
+            if (awayKicks < 5)
+            {
+                return home > away + 5 - awayKicks || away > home + 5 - homeKicks;
+            }
+            return homeKicks == awayKicks && home != away;
+        }
+
         static IEnumerable<object> ShootOut(Play p)
         {
             yield return EnterCup(p, 3);
@@ -133,6 +149,7 @@ namespace Goals.Tests
                 yield return p.Until(() => MatchGlobals.mainLoopMode == 0 || (MatchGlobals.gameMode == 21 && MatchGlobals.modeDelay > 0));
                 if (MatchGlobals.mainLoopMode == 1)
                 {
+                    Assert.False(ShootOutDecided(), "the shoot-out goes on after it is decided");
                     Assert.InRange(MatchGlobals.playerPenaltiesTaken - MatchGlobals.enemyPenaltiesTaken, 0, 1);
                     if (MatchGlobals.playerTakesFreeKick)
                     {
@@ -142,8 +159,7 @@ namespace Goals.Tests
                     yield return p.Until(() => MatchGlobals.gameMode != 21);
                 }
             }
-            Assert.NotEqual(MatchGlobals.playerScore, MatchGlobals.enemyScore);
-            Assert.True(MatchGlobals.playerPenaltiesTaken >= 3);
+            Assert.True(ShootOutDecided(), "the shoot-out ends before it is decided");
             Assert.Equal(MatchGlobals.playerScore > MatchGlobals.enemyScore ? 80 : 81, MatchGlobals.menuMode);
             Assert.False(MatchGlobals.penaltyShootOut);
         }

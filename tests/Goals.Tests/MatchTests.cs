@@ -64,7 +64,9 @@ namespace Goals.Tests
             // Ends change, and the away side kicks off the second half.
             Assert.False(MatchGlobals.playingShootingNorth);
             Assert.False(MatchGlobals.isFirstHalf);
-            yield return KickOff(p);
+            yield return p.Until(() => MatchGlobals.gameMode == 4);
+            Assert.Contains(MatchGlobals.ballWasAttachedTo, MatchGlobals.enemyTeam.Select(f => f.sprite));
+            yield return p.Until(() => MatchGlobals.gameMode == 5);
             Assert.Equal("45 MIN", Play.Lines()[1]);
             yield return p.Until(() => MatchGlobals.gameMode == 14);
             yield return p.Until(() => MatchGlobals.mainLoopMode == 0);

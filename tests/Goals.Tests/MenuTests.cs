@@ -190,7 +190,7 @@ namespace Goals.Tests
         }
 
         [Fact]
-        public void TrialMenuSkipsLockedEntriesAndBuyingLeavesTheTrial()
+        public void TrialMenuSkipsLockedEntriesAndBuyKeepsTheTrial()
         {
             Guide.IsTrialMode = true;
             Play.Run(1, p => Trial(p));

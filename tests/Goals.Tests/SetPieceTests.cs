@@ -106,24 +106,20 @@ namespace Goals.Tests
         static IEnumerable<object> FreeKick(Play p)
         {
             yield return Play5(p);
-            // The code's own switches: the next time the ball is won, a foul on the pad's player.
-            MatchGlobals.CHEATMODE_ALWAYS_PENALTY = true;
+            // The code's own free kick switch: a foul on the pad's player, short of the north goal.
+            MatchGlobals.currentPlayer.x = 400;
+            MatchGlobals.currentPlayer.y = 300;
             MatchGlobals.CHEATMODE_ALWAYS_FREEKICK = true;
-            yield return p.Until(() => MatchGlobals.gameMode == 15);
-            MatchGlobals.CHEATMODE_ALWAYS_PENALTY = false;
-            Assert.True(MatchGlobals.playerTakesFreeKick);
+            ballStuff.cheatPenalty();
+            MatchGlobals.CHEATMODE_ALWAYS_FREEKICK = false;
             yield return p.Until(() => MatchGlobals.gameMode == 16);
             yield return p.Frames(2);
-            Assert.Equal(MatchGlobals.hackedX, MatchGlobals.ball.x);
-            Assert.Equal(MatchGlobals.hackedY, MatchGlobals.ball.y);
+            Assert.Equal(405, MatchGlobals.ball.x);
+            Assert.Equal(305, MatchGlobals.ball.y);
             yield return p.Until(() => MatchGlobals.gameMode == 17);
             yield return p.Frames(2);
-            if (MatchGlobals.ball.y < 587)
-            {
-                // Near the north goal the computer lines up a wall between the ball and it.
-                float wallY = MatchGlobals.enemyTeam[9].targetY;
-                Assert.InRange(wallY, 40, MatchGlobals.ball.y);
-            }
+            // The computer lines up a wall between the ball and the goal.
+            Assert.InRange(MatchGlobals.enemyTeam[9].targetY, 40, MatchGlobals.ball.y);
             Assert.Same(MatchGlobals.pads[0].currentPlayer, MatchGlobals.ballAttachedTo);
             yield return p.Tap(0, Play.Button.B);
             Assert.Equal(5, MatchGlobals.gameMode);
@@ -145,19 +141,22 @@ namespace Goals.Tests
         static IEnumerable<object> Penalty(Play p, bool padPlays)
         {
             yield return Play5(p, padPlays);
-            MatchGlobals.CHEATMODE_ALWAYS_PENALTY = true;
+            // The code's own penalty switch: a foul on the home side, which attacks north.
+            MatchGlobals.playerTakesFreeKick = true;
+            ballStuff.cheatPenalty();
             yield return p.Until(() => MatchGlobals.gameMode == 20);
-            MatchGlobals.CHEATMODE_ALWAYS_PENALTY = false;
             yield return p.Frames(2);
             Assert.Equal(469, MatchGlobals.ball.x);
-            Assert.Equal(MatchGlobals.penaltyNorth ? 148 : 1016, MatchGlobals.ball.y);
+            Assert.Equal(148, MatchGlobals.ball.y);
             yield return p.Until(() => MatchGlobals.gameMode == 21);
-            bool padTakes = padPlays && MatchGlobals.playerTakesFreeKick;
-            if (padTakes)
+            if (padPlays)
             {
-                yield return p.Frames(5);
+                // The pad's player takes it, when the pad presses A and not before.
+                Assert.Same(MatchGlobals.currentPlayer, MatchGlobals.pads[0].currentPlayer);
+                yield return p.Frames(120);
                 Assert.Equal(21, MatchGlobals.gameMode);
                 yield return p.Tap(0, Play.Button.A);
+                Assert.Equal(5, MatchGlobals.gameMode);
             }
             yield return p.Until(() => MatchGlobals.gameMode == 5);
             Assert.True(MatchGlobals.justTakenPenalty);
