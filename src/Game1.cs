@@ -2356,8 +2356,9 @@ namespace Goals
 
         /// <summary>
         /// A shoot-out kick is over: it is counted, and the shoot-out ends once one side has
-        /// scored more than the other can still reach in five kicks each, or leads after an
-        /// equal number of kicks from five on; else the next kick.
+        /// scored more than the other can still reach with the kicks it has left, five each and
+        /// then one each in turn, so that from five kicks each on a lead after an equal number of
+        /// kicks wins; else the next kick.
         /// </summary>
         void endOfShootOutKick()
         {
@@ -2369,10 +2370,11 @@ namespace Goals
             {
                 MatchGlobals.enemyPenaltiesTaken++;
             }
-            int homeLeft = Math.Max(5 - MatchGlobals.playerPenaltiesTaken, 0);
-            int awayLeft = Math.Max(5 - MatchGlobals.enemyPenaltiesTaken, 0);
-            if (MatchGlobals.playerScore > MatchGlobals.enemyScore + awayLeft || MatchGlobals.enemyScore > MatchGlobals.playerScore + homeLeft
-                || (MatchGlobals.playerPenaltiesTaken == MatchGlobals.enemyPenaltiesTaken && MatchGlobals.playerPenaltiesTaken >= 5 && MatchGlobals.playerScore != MatchGlobals.enemyScore))
+            // Past five each, the side that kicked second in a round still has its kick to answer.
+            int kicks = Math.Max(5, Math.Max(MatchGlobals.playerPenaltiesTaken, MatchGlobals.enemyPenaltiesTaken));
+            int homeLeft = kicks - MatchGlobals.playerPenaltiesTaken;
+            int awayLeft = kicks - MatchGlobals.enemyPenaltiesTaken;
+            if (MatchGlobals.playerScore > MatchGlobals.enemyScore + awayLeft || MatchGlobals.enemyScore > MatchGlobals.playerScore + homeLeft)
             {
                 MatchGlobals.penaltyShootOut = false;
                 endCupMatch();

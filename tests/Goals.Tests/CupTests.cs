@@ -118,7 +118,13 @@ namespace Goals.Tests
         [Fact]
         public void ADrawnMatchGoesToAShootOutWithAWinner()
         {
-            Play.Run(1, p => ShootOut(p));
+            Play.Run(1, p => ShootOut(p, suddenDeath: false));
+        }
+
+        [Fact]
+        public void ASuddenDeathGoalIsAnsweredByTheOtherSidesKick()
+        {
+            Play.Run(1, p => ShootOut(p, suddenDeath: true));
         }
 
         /// <summary>
@@ -137,12 +143,18 @@ namespace Goals.Tests
             return homeKicks == awayKicks && home != away;
         }
 
-        static IEnumerable<object> ShootOut(Play p)
+        static IEnumerable<object> ShootOut(Play p, bool suddenDeath)
         {
             yield return EnterCup(p, 3);
             yield return PlayFixture(p, 0, 0);
             Assert.True(MatchGlobals.penaltyShootOut);
             Assert.Equal(1, MatchGlobals.mainLoopMode);
+            if (suddenDeath)
+            {
+                // Five kicks each taken and missed: from here on, one each in turn.
+                MatchGlobals.playerPenaltiesTaken = 5;
+                MatchGlobals.enemyPenaltiesTaken = 5;
+            }
             while (MatchGlobals.mainLoopMode == 1)
             {
                 // The pad takes the home side's kicks.
@@ -154,6 +166,11 @@ namespace Goals.Tests
                     if (MatchGlobals.playerTakesFreeKick)
                     {
                         Assert.True(MatchGlobals.penaltyNorth);
+                        if (suddenDeath)
+                        {
+                            // The keeper out of the way: the home side scores first.
+                            MatchGlobals.enemyKeeper.x = 700;
+                        }
                         yield return p.Tap(0, Play.Button.A);
                     }
                     yield return p.Until(() => MatchGlobals.gameMode != 21);
