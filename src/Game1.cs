@@ -2193,7 +2193,7 @@ namespace Goals
             MatchGlobals.chosenOneForFreeKickEtc = 0;
             for (int c = 1; c < 10; c++)
             {
-                if (MatchGlobals.getDistance2(team[c].sprite.x, team[c].sprite.y, x, y) < MatchGlobals.getDistance2(taker().x, taker().y, x, y))
+                if (MatchGlobals.getDistance2(team[c].sprite.x, team[c].sprite.y, x, y) < MatchGlobals.getDistance2(team[MatchGlobals.chosenOneForFreeKickEtc].sprite.x, team[MatchGlobals.chosenOneForFreeKickEtc].sprite.y, x, y))
                 {
                     MatchGlobals.chosenOneForFreeKickEtc = c;
                 }
