@@ -286,13 +286,14 @@ namespace Goals
 			// Picks up a slow, loose ball (kick power under 4) within 16 units, but only while no
 			// keeper holds it and tacklingImmune has run out. If CHEATMODE_ALWAYS_PENALTY is on,
 			// cheatPenalty runs first and the normal pickup still follows.
-			if (MatchGlobals.ballKickPower < 4f && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.tacklingImmune == 0 && MatchGlobals.getDistance2(MatchGlobals.ball.x + 4f, MatchGlobals.ball.y + 4f, (float)(MatchGlobals.currentPlayer.x + MatchGlobals.currentPlayer.scaleX * MatchGlobals.currentPlayer.w / 2.0), (float)(MatchGlobals.currentPlayer.y + MatchGlobals.currentPlayer.scaleY * MatchGlobals.currentPlayer.h / 2.0)) < 16f && MatchGlobals.ballAttachedTo != MatchGlobals.currentPlayer)
+			if (MatchGlobals.ballKickPower < 4f && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.tacklingImmune == 0 && MatchGlobals.getDistance2(MatchGlobals.ball.x + 4f, MatchGlobals.ball.y + 4f, (float)(MatchGlobals.currentPlayer.x + MatchGlobals.currentPlayer.scaleX * MatchGlobals.currentPlayer.w / 2.0), (float)(MatchGlobals.currentPlayer.y + MatchGlobals.currentPlayer.scaleY * MatchGlobals.currentPlayer.h / 2.0)) < 16f && MatchGlobals.ballAttachedTo != MatchGlobals.currentPlayer)
 			{
 				if (MatchGlobals.CHEATMODE_ALWAYS_PENALTY)
 				{
 					MatchGlobals.playerTakesFreeKick = false;
 					ballStuff.cheatPenalty();
 				}
+				sprite.cSprite holder = MatchGlobals.ballAttachedTo;
 				MatchGlobals.tacklingBarredEnemy = MatchGlobals.currentEnemyPlayer;
 				MatchGlobals.ballAttachedTo = MatchGlobals.currentPlayer;
 				MatchGlobals.hitPlayerTeamForThrowOrCorner = true;
@@ -306,10 +307,10 @@ namespace Goals
 				MatchGlobals.goalScoredCountDown = 0;
 				MatchGlobals.playerPickedDribbleDir = false;
 				MatchGlobals.hitOtherTeam = false;
-				// A slide that wins the ball knocks the enemy down for 60 frames and pokes the
-				// ball on at power 1, in the slider's facing direction. It returns before any pass
-				// delay is set.
-				if (MatchGlobals.currentPlayer.slidingOn)
+				// A slide that wins the ball from the enemy's player knocks him down for 60 frames
+				// and pokes the ball on at power 1, opposite to the way he faces. It returns before
+				// any pass delay is set; a slide onto a loose ball keeps it like a pickup.
+				if (MatchGlobals.currentPlayer.slidingOn && holder == MatchGlobals.currentEnemyPlayer && holder != null)
 				{
 					MatchGlobals.currentEnemyPlayer.proneCount = 60;
 					MatchGlobals.ballKickPower = 1f;
@@ -464,7 +465,7 @@ namespace Goals
 							MatchGlobals.playerBendDir = 1f;
 						}
 					}
-					else if (MatchGlobals.currentPlayer.x + 9f > 202f && MatchGlobals.currentPlayer.x + 9f < 741f && MatchGlobals.currentPlayer.y - 10f < 259f && MatchGlobals.playingShootingNorth)
+					else if (MatchGlobals.currentPlayer.x + 9f > 202f && MatchGlobals.currentPlayer.x + 9f < 741f && MatchGlobals.currentPlayer.y + 10f < 259f && MatchGlobals.playingShootingNorth)
 					{
 						MatchGlobals.ballKickPower = 60f;
 						if (MatchGlobals.RND(1, 10) <= 5)

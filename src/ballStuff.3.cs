@@ -680,7 +680,7 @@ namespace Goals
             {
                 MatchGlobals.ballHeightPower = 12;
             }
-            else if ((MatchGlobals.ballKickPower < 9 || MatchGlobals.ballKickPower > 7) && MatchGlobals.bigKick)
+            else if ((MatchGlobals.ballKickPower < 9 && MatchGlobals.ballKickPower >= 7) && MatchGlobals.bigKick)
             {
                 MatchGlobals.ballHeightPower = 10;
             }

@@ -442,7 +442,7 @@ namespace Goals
                 else
                 //GOAL FRONT NET
                 //GOAL BACK NET
-                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay2 == 0 && MatchGlobals.scoredDelay == 0)
+                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.ballHeight < 48 && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay2 == 0 && MatchGlobals.scoredDelay == 0)
                 {
                     MatchGlobals.goalTextOn = true;
                     MatchGlobals.goalScoredCountDown = 240;
@@ -1016,9 +1016,10 @@ namespace Goals
                         // even if the ball crosses him.
                         if (MatchGlobals.keeperPickedDirection == 0 || MatchGlobals.keeperPickedDirection == 1)
                         {
-                            // These pixel steps use the difficulty amount only in two-player,
-                            // single-phone matches.
-                            if (MatchGlobals.playingShootingNorth == true && MatchGlobals.twoPlayersSamePhone == true)
+                            // These pixel steps use the difficulty amount, as the right dive does,
+                            // except in a one-player match's second half, when this keeper is the
+                            // home side's and steps a fixed 2.
+                            if (MatchGlobals.playingShootingNorth == true || MatchGlobals.twoPlayersSamePhone == true)
                             {
                                 MatchGlobals.enemyKeeper.x -= MatchGlobals.keeperDifficultyAmount * MatchGlobals.gamePlayeSpeedMulti;
                             }

@@ -631,9 +631,7 @@ namespace Goals
                     }
                 }
             }
-            // This clears the home-team flag, not notSameEnemyPlayerFlag, so the enemy flag stays
-            // as it was after this call.
-            MatchGlobals.notSamePlayerFlag = false;
+            MatchGlobals.notSameEnemyPlayerFlag = false;
         }
         public static void findCurrentPlayerAI()
         {
@@ -761,8 +759,8 @@ namespace Goals
         public static void loadTactics(int tactic)
         {
             // Reads 25 x 20 x 10 entries of four bytes each (20,000 bytes) in y, i, j order, so
-            // the file layout must match this nesting exactly. The tactic argument is not used and
-            // the stream is never closed or disposed here.
+            // the file layout must match this nesting exactly. The tactic argument is not used; the
+            // stream is closed once the table is read.
             Stream stream = TitleContainer.OpenStream("Content/tactics442.dat");
             for (int y = 0; y < 25; y++)
             {
@@ -789,6 +787,7 @@ namespace Goals
                     }
                 }
             }
+            stream.Close();
         }
 
         public static void findCurrentEnemyPlayerAddDelayAfter()

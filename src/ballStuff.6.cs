@@ -312,7 +312,7 @@ namespace Goals {
             // keeper is not holding it, and immunity has run out. Contact means the centres are
             // under 16 units apart.
             if (MatchGlobals.ballKickPower < 4) {
-                if (MatchGlobals.enemyKeeperGotCount == 0) {
+                if (MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0) {
                     if (MatchGlobals.tacklingImmune == 0) {
                         if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) < 16) {
                             if (MatchGlobals.ballAttachedTo != MatchGlobals.currentEnemyPlayer) {
@@ -323,6 +323,7 @@ namespace Goals {
                                 }
                         
                         
+                                sprite.cSprite holder = MatchGlobals.ballAttachedTo;
                                 // The human who just lost the ball is barred from tackling
                                 // straight back while tacklingImmune counts down.
                                 MatchGlobals.tacklingBarredPlayer = MatchGlobals.currentPlayer;
@@ -346,10 +347,11 @@ namespace Goals {
 
                                 MatchGlobals.hitOtherTeam = false;
 
-                                // A sliding tackle knocks the human down for 60 ticks and pokes
-                                // the ball away weakly, opposite to the way that player faces. The
-                                // return skips the pass timer setup.
-                                if (MatchGlobals.currentEnemyPlayer.slidingOn) {
+                                // A sliding tackle that takes the ball from the human's player
+                                // knocks him down for 60 ticks and pokes the ball away weakly,
+                                // opposite to the way that player faces. The return skips the pass
+                                // timer setup; a slide onto a loose ball keeps it like a pickup.
+                                if (MatchGlobals.currentEnemyPlayer.slidingOn && holder == MatchGlobals.currentPlayer && holder != null) {
                                     MatchGlobals.currentPlayer.proneCount = 60;
                                     MatchGlobals.ballKickPower = 1;
                                     MatchGlobals.ballKickDirection = MatchGlobals.currentPlayer.angle + 180;
@@ -494,7 +496,7 @@ namespace Goals {
                             MatchGlobals.enemyBendDir = 1;
                         }
                     }
-                    else if (MatchGlobals.currentEnemyPlayer.x + 9 > 202 && MatchGlobals.currentEnemyPlayer.x + 9 < 741 && MatchGlobals.currentEnemyPlayer.y - 10 < 259 && MatchGlobals.playingShootingNorth == false) {
+                    else if (MatchGlobals.currentEnemyPlayer.x + 9 > 202 && MatchGlobals.currentEnemyPlayer.x + 9 < 741 && MatchGlobals.currentEnemyPlayer.y + 10 < 259 && MatchGlobals.playingShootingNorth == false) {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 10) <= 5) {

@@ -960,7 +960,7 @@ namespace Goals
 
 
                             MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.playerSwerveDir * 0.01745329251994329572) * MatchGlobals.playerSwerveAmount;
-                            MatchGlobals.ball.y += (float)Math.Cos(MatchGlobals.playerSwerveDir * 0.01745329251994329572) * MatchGlobals.playerSwerveAmount;
+                            MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.playerSwerveDir * 0.01745329251994329572) * MatchGlobals.playerSwerveAmount;
 
                         }
 

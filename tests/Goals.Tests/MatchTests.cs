@@ -126,6 +126,79 @@ namespace Goals.Tests
             yield return p.Until(() => MatchGlobals.replayOn);
             yield return p.Tap(0, Play.Button.B);
             Assert.Equal(3, MatchGlobals.gameMode);
+            // Over the bar at the south goal is no goal: a goal kick off the computer's shot.
+            yield return KickOff(p);
+            yield return p.Frames(30);
+            Shoot(home: false);
+            MatchGlobals.ballHeight = 100;
+            MatchGlobals.hitPlayerTeamForThrowOrCorner = false;
+            MatchGlobals.hitEnemyTeamForThrowOrCorner = true;
+            yield return p.Until(() => MatchGlobals.gameMode == 19 || MatchGlobals.gameMode == 12);
+            Assert.Equal(19, MatchGlobals.gameMode);
+            Assert.Equal(0, MatchGlobals.enemyScore);
+        }
+
+        [Fact]
+        public void ShotsRiseByTheirPowerAndTheKeeperDivesLeftAtTheRightDivesSpeed()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(1, p => ShotsAndDives(p));
+        }
+
+        static IEnumerable<object> ShotsAndDives(Play p)
+        {
+            // The fast setting, at which the difficulty step of a dive is not 2.
+            MatchGlobals.gamePlayeSpeedMultiStored = 1.2f;
+            yield return StartFriendly(p);
+            yield return KickOff(p);
+            yield return p.Frames(20);
+            // The pad's shot from the north shooting zone is the hardest and flies lower than
+            // one from outside it.
+            MatchGlobals.ball.x = 450;
+            foreach (float y in new[] { 200f, 500f })
+            {
+                MatchGlobals.ballAttachedTo = MatchGlobals.currentPlayer;
+                MatchGlobals.ball.y = y;
+                MatchGlobals.ballKickPower = 60;
+                ballStuff.kickBall();
+                Assert.Equal(y < 259 ? 10 : 8, MatchGlobals.ballKickPower);
+                Assert.Equal(y < 259 ? 8 : 10, MatchGlobals.ballHeightPower);
+            }
+            // A shot wide of the keeper's left: he dives at the difficulty step, as to the right.
+            Shoot(home: true);
+            MatchGlobals.enemyKeeper.x = 500;
+            MatchGlobals.ball.x = 390;
+            MatchGlobals.ball.y = 170;
+            yield return p.Until(() => MatchGlobals.keeperPickedDirection == 1);
+            float x = MatchGlobals.enemyKeeper.x;
+            yield return p.Frames(1);
+            Assert.Equal(x - MatchGlobals.keeperDifficultyAmount * MatchGlobals.gamePlayeSpeedMulti, MatchGlobals.enemyKeeper.x, 2);
+        }
+
+        [Fact]
+        public void ASlideOntoALooseBallKeepsItAndFellsNobody()
+        {
+            Guide.IsTrialMode = false;
+            Play.Run(1, p => LooseBallSlide(p));
+        }
+
+        static IEnumerable<object> LooseBallSlide(Play p)
+        {
+            yield return StartFriendly(p);
+            yield return KickOff(p);
+            yield return p.Frames(20);
+            // The computer's chaser slides onto a still ball that nobody holds.
+            cSprite slider = MatchGlobals.currentEnemyPlayer, padPlayer = MatchGlobals.currentPlayer;
+            MatchGlobals.ballAttachedTo = null;
+            MatchGlobals.ballKickPower = 0;
+            MatchGlobals.ballHeight = 0;
+            MatchGlobals.tacklingImmune = 0;
+            MatchGlobals.ball.x = slider.x + slider.scaleX * slider.w / 2 - 4;
+            MatchGlobals.ball.y = slider.y + slider.scaleY * slider.h / 2 - 4;
+            slider.slidingOn = true;
+            yield return p.Until(() => MatchGlobals.ballAttachedTo != null || padPlayer.proneCount > 0);
+            Assert.Same(slider, MatchGlobals.ballAttachedTo);
+            Assert.Equal(0, padPlayer.proneCount);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Goals.Tests
     /// Runs the game as Program does, with virtual SDL gamepads, and plays a script against it
     /// frame by frame: each step the script yields is a condition that the frames are run until.
     /// </summary>
-    internal sealed class Play : GameComponent
+    internal sealed class Play : DrawableGameComponent
     {
         public enum Button { A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, Up = 11, Down = 12, Left = 13, Right = 14 }
 
@@ -154,6 +154,28 @@ namespace Goals.Tests
             {
                 failure = e;
                 Game.Exit();
+            }
+        }
+
+        bool grab;
+
+        /// <summary>The last picture that Grab took, as drawn to the back buffer.</summary>
+        public Color[] Screen { get; private set; }
+
+        /// <summary>Takes the next frame's picture into Screen, once the game has drawn it.</summary>
+        public Func<bool> Grab()
+        {
+            grab = true;
+            return () => !grab;
+        }
+
+        public override void Draw(GameTime gameTime)
+        {
+            if (grab)
+            {
+                Screen = new Color[GraphicsDevice.PresentationParameters.BackBufferWidth * GraphicsDevice.PresentationParameters.BackBufferHeight];
+                GraphicsDevice.GetBackBufferData(Screen);
+                grab = false;
             }
         }
 

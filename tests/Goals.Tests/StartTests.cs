@@ -15,6 +15,11 @@ namespace Goals.Tests
         static IEnumerable<object> Script(Play p)
         {
             Assert.Equal(600, MatchGlobals.menuMode);
+            // The splash fades in from black: the black drawn after it covers it, whatever the
+            // textures.
+            yield return p.Grab();
+            Assert.InRange(MatchGlobals.black.alpha, 200, 255);
+            Assert.InRange(p.Screen[360 * 1280 + 640].G, 0, 30);
             yield return p.Until(() => MatchGlobals.menuMode == 601);
             Assert.Equal(0, MatchGlobals.mainLoopMode);
             yield return p.Frames(10);
