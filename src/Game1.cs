@@ -1655,7 +1655,7 @@ namespace Goals
                 }
                 matchCounters();
                 // While the goal's replay plays, it alone moves the players and the ball.
-                if (MatchGlobals.gameMode != 12 || MatchGlobals.scoredDelay > 0)
+                if (MatchGlobals.gameMode != MatchGlobals.MODE_REPLAY || MatchGlobals.scoredDelay > 0)
                 {
                     matchUpdate();
                 }
@@ -1668,11 +1668,11 @@ namespace Goals
                     replayPlay();
                     if (!MatchGlobals.replayOn)
                     {
-                        MatchGlobals.gameMode = 3;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_KICK_OFF_POSITION;
                     }
                 }
                 // The warm-up crowd sings while the teams walk on, the match crowd after.
-                if (MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_START || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_POSITION)
                 {
                     MatchGlobals.crowdInstance2.Volume = 1f;
                     MatchGlobals.crowdInstance.Volume = 0f;
@@ -1709,7 +1709,7 @@ namespace Goals
             MatchGlobals.blackBox.Draw();
             addText(-2f, 22, 0.1f, MatchGlobals.scoreText);
             addText(-2f, 36, 0.1f, MatchGlobals.timeText);
-            if (MatchGlobals.gameMode == 12 && MatchGlobals.scoredDelay > 0)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_REPLAY && MatchGlobals.scoredDelay > 0)
             {
                 addText(-1f, 400, 0.1f, MatchGlobals.lastPersonToKick);
             }
@@ -1727,17 +1727,17 @@ namespace Goals
             }
             switch (MatchGlobals.gameMode)
             {
-                case 1:
+                case MatchGlobals.MODE_RUNNING_OUT_POSITION:
                     if (MatchGlobals.skipComingOut)
                     {
                         placePlayersOnTargets();
                     }
                     if (MatchGlobals.skipComingOut || (MatchGlobals.everyOneIsStill && MatchGlobals.modeDelay > 30) || MatchGlobals.modeDelay > 900)
                     {
-                        MatchGlobals.gameMode = 3;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_KICK_OFF_POSITION;
                     }
                     break;
-                case 3:
+                case MatchGlobals.MODE_KICK_OFF_POSITION:
                     if (MatchGlobals.skipComingOut && MatchGlobals.resetAllPlayersCount > 0)
                     {
                         placePlayersOnTargets();
@@ -1775,16 +1775,16 @@ namespace Goals
                         // The goal that led here has been restarted from: goals count again.
                         MatchGlobals.forcePlayerKickOff = false;
                         MatchGlobals.forceEnemyKickOff = false;
-                        MatchGlobals.gameMode = 4;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_KICK_OFF;
                     }
                     break;
-                case 4:
+                case MatchGlobals.MODE_KICK_OFF:
                     if (MatchGlobals.kickOffDelayMoving <= 0)
                     {
-                        MatchGlobals.gameMode = 5;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
                     }
                     break;
-                case 5:
+                case MatchGlobals.MODE_GAMEPLAY:
                     if (MatchGlobals.penaltyShootOut)
                     {
                         break;
@@ -1796,11 +1796,11 @@ namespace Goals
                         MatchGlobals.timePassed = 45;
                         if (MatchGlobals.isFirstHalf)
                         {
-                            MatchGlobals.gameMode = 13;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_END_OF_FIRST_HALF;
                         }
                         else
                         {
-                            MatchGlobals.gameMode = 14;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_END_OF_SECOND_HALF;
                         }
                         break;
                     }
@@ -1815,73 +1815,73 @@ namespace Goals
                     }
                     ballOutOfPlay();
                     break;
-                case 6:
-                case 10:
+                case MatchGlobals.MODE_THROW_IN_POSITION:
+                case MatchGlobals.MODE_CORNER_POSITION:
                     // The teams take their places for a throw-in or a corner.
                     if (MatchGlobals.modeDelay > 60)
                     {
                         MatchGlobals.gameMode++;
                     }
                     break;
-                case 7:
-                case 11:
-                case 17:
+                case MatchGlobals.MODE_THROW_IN:
+                case MatchGlobals.MODE_CORNER:
+                case MatchGlobals.MODE_FREEKICK:
                     takeSetPiece();
                     break;
-                case 15:
+                case MatchGlobals.MODE_FREEKICK_WAIT:
                     // The whistle has gone and the fouled player is down.
                     if (MatchGlobals.modeDelay > 60)
                     {
-                        MatchGlobals.gameMode = 16;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_POSITION;
                     }
                     break;
-                case 16:
+                case MatchGlobals.MODE_FREEKICK_POSITION:
                     ballStuff.wallCheckForceDirection();
                     holdTaker();
                     if (MatchGlobals.modeDelay > 90)
                     {
-                        MatchGlobals.gameMode = 17;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK;
                     }
                     break;
-                case 18:
-                case 19:
+                case MatchGlobals.MODE_GOALKICK_NORTH:
+                case MatchGlobals.MODE_GOALKICK_SOUTH:
                     // The keeper holds the ball until his own code throws it (count 60).
                     if (MatchGlobals.modeDelay > 1 && MatchGlobals.enemyKeeperGotCount <= 0 && MatchGlobals.playerKeeperGotCount <= 0)
                     {
                         backToPlay();
                     }
                     break;
-                case 20:
+                case MatchGlobals.MODE_PENALTY_POSITION:
                     holdTaker();
                     if (MatchGlobals.modeDelay > 90)
                     {
-                        MatchGlobals.gameMode = 21;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_WAIT;
                     }
                     break;
-                case 21:
+                case MatchGlobals.MODE_PENALTY_WAIT:
                     holdTaker();
                     // A pad takes it with A or B (onTouch sets takePenalty); the computer after a
                     // wait.
                     if (MatchGlobals.takePenalty || (computerTakes() && MatchGlobals.modeDelay > 90))
                     {
                         MatchGlobals.takePenalty = false;
-                        MatchGlobals.gameMode = 22;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY;
                     }
                     break;
-                case 22:
+                case MatchGlobals.MODE_PENALTY:
                     takePenalty();
                     break;
-                case 13:
+                case MatchGlobals.MODE_END_OF_FIRST_HALF:
                     if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
                     {
                         // The second half: ends change and the other side kicks off.
                         MatchGlobals.isFirstHalf = false;
                         MatchGlobals.playingShootingNorth = !MatchGlobals.playingShootingNorth;
                         MatchGlobals.playerIsAttacking = false;
-                        MatchGlobals.gameMode = 0;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_RUNNING_OUT_START;
                     }
                     break;
-                case 14:
+                case MatchGlobals.MODE_END_OF_SECOND_HALF:
                     if (MatchGlobals.skipComingOut || MatchGlobals.modeDelay > 240)
                     {
                         if (!MatchGlobals.cupModeOn)
@@ -1894,7 +1894,7 @@ namespace Goals
                             MatchGlobals.penaltyShootOut = true;
                             MatchGlobals.playerPenaltiesTaken = 0;
                             MatchGlobals.enemyPenaltiesTaken = 0;
-                            MatchGlobals.gameMode = 23;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_SHOOT_OUT;
                         }
                         else
                         {
@@ -1902,14 +1902,14 @@ namespace Goals
                         }
                     }
                     break;
-                case 24:
+                case MatchGlobals.MODE_PENALTY_SHOOT_OUT_PLAY:
                     // The kick plays out until the ball stops (or is held), a goal, or 4 s.
                     if (MatchGlobals.modeDelay > 30 && (MatchGlobals.ballKickPower <= 0 || MatchGlobals.modeDelay > 240))
                     {
                         endOfShootOutKick();
                     }
                     break;
-                case 25:
+                case MatchGlobals.MODE_EXIT:
                     leaveMatch(0);
                     return;
             }
@@ -1939,7 +1939,7 @@ namespace Goals
         {
             switch (MatchGlobals.gameMode)
             {
-                case 0:
+                case MatchGlobals.MODE_RUNNING_OUT_START:
                     // A new match, or the second half: what side select does not reset.
                     if (MatchGlobals.isFirstHalf)
                     {
@@ -1955,10 +1955,10 @@ namespace Goals
                     ballStuff.gameSetup();
                     setComingOutPosiions();
                     MatchGlobals.skipComingOut = false;
-                    MatchGlobals.gameMode = 1;
-                    MatchGlobals.oldGameMode = 1;
+                    MatchGlobals.gameMode = MatchGlobals.MODE_RUNNING_OUT_POSITION;
+                    MatchGlobals.oldGameMode = MatchGlobals.MODE_RUNNING_OUT_POSITION;
                     break;
-                case 3:
+                case MatchGlobals.MODE_KICK_OFF_POSITION:
                     // Every kick-off, also straight from a goal's replay: the ball on the spot,
                     // the teams back in position and the goal re-armed.
                     ballStuff.gameSetup();
@@ -1971,16 +1971,16 @@ namespace Goals
                     MatchGlobals.takeKickOff = false;
                     MatchGlobals.takeKickOffEnemy = false;
                     break;
-                case 6:
-                case 10:
+                case MatchGlobals.MODE_THROW_IN_POSITION:
+                case MatchGlobals.MODE_CORNER_POSITION:
                     startRestart();
                     break;
-                case 16:
+                case MatchGlobals.MODE_FREEKICK_POSITION:
                     // The ball on the spot of the foul, the taker at it.
                     stopBall(MatchGlobals.hackedX, MatchGlobals.hackedY);
                     setTaker(MatchGlobals.hackedX, MatchGlobals.hackedY);
                     break;
-                case 23:
+                case MatchGlobals.MODE_PENALTY_SHOOT_OUT:
                     // Each shoot-out kick: the sides take turns, the home side at the north goal
                     // and the away side at the south one, everyone else at the halfway line.
                     MatchGlobals.playingShootingNorth = true;
@@ -1998,14 +1998,14 @@ namespace Goals
                         MatchGlobals.playerTeam[c].targetY = MatchGlobals.playerTeam[c].sprite.y = 570;
                         MatchGlobals.enemyTeam[c].targetY = MatchGlobals.enemyTeam[c].sprite.y = 570;
                     }
-                    MatchGlobals.gameMode = 20;
+                    MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
                     enterMatchState();
                     break;
-                case 18:
-                case 19:
+                case MatchGlobals.MODE_GOALKICK_NORTH:
+                case MatchGlobals.MODE_GOALKICK_SOUTH:
                     // Goal kick: the keeper of that end has the ball.
                     MatchGlobals.normalGoalKick = true;
-                    if (MatchGlobals.gameMode == 18)
+                    if (MatchGlobals.gameMode == MatchGlobals.MODE_GOALKICK_NORTH)
                     {
                         stopBall(474, 40);
                         MatchGlobals.enemyKeeperGotCount = 120;
@@ -2016,7 +2016,7 @@ namespace Goals
                         MatchGlobals.playerKeeperGotCount = 120;
                     }
                     break;
-                case 20:
+                case MatchGlobals.MODE_PENALTY_POSITION:
                     // The ball on the penalty spot, the taker at it.
                     if (MatchGlobals.penaltyNorth)
                     {
@@ -2028,9 +2028,9 @@ namespace Goals
                     }
                     setTaker(469, MatchGlobals.ball.y);
                     break;
-                case 13:
-                case 14:
-                    if (MatchGlobals.gameMode == 13)
+                case MatchGlobals.MODE_END_OF_FIRST_HALF:
+                case MatchGlobals.MODE_END_OF_SECOND_HALF:
+                    if (MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_FIRST_HALF)
                     {
                         MatchGlobals.sfx[8].Play();
                     }
@@ -2068,25 +2068,25 @@ namespace Goals
                 if (homeTouchedLast != homeAttacksThisEnd)
                 {
                     MatchGlobals.playerIsAttacking = homeAttacksThisEnd;
-                    MatchGlobals.gameMode = 10;
+                    MatchGlobals.gameMode = MatchGlobals.MODE_CORNER_POSITION;
                 }
                 else
                 {
                     MatchGlobals.playerIsAttacking = !homeAttacksThisEnd;
                     if (y < 50)
                     {
-                        MatchGlobals.gameMode = 18;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_GOALKICK_NORTH;
                     }
                     else
                     {
-                        MatchGlobals.gameMode = 19;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_GOALKICK_SOUTH;
                     }
                 }
             }
             else if (x < 29 || x > 919)
             {
                 MatchGlobals.playerIsAttacking = !homeTouchedLast;
-                MatchGlobals.gameMode = 6;
+                MatchGlobals.gameMode = MatchGlobals.MODE_THROW_IN_POSITION;
             }
             else
             {
@@ -2117,7 +2117,7 @@ namespace Goals
                 MatchGlobals.forcedGridX = 18;
                 ballX = 898;
             }
-            if (MatchGlobals.gameMode == 6)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN_POSITION)
             {
                 MatchGlobals.throwInY = Math.Min(Math.Max(MatchGlobals.ball.y, 60), 1100);
                 MatchGlobals.forcedGridY = (int)Math.Floor(MatchGlobals.throwInY / 48);
@@ -2228,7 +2228,7 @@ namespace Goals
             f.sprite.y = MatchGlobals.ball.y - 5;
             f.targetX = f.sprite.x;
             f.targetY = f.sprite.y;
-            if (MatchGlobals.gameMode == 7 || MatchGlobals.gameMode == 11 || MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN || MatchGlobals.gameMode == MatchGlobals.MODE_CORNER || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
             {
                 MatchGlobals.ballAttachedTo = f.sprite;
             }
@@ -2242,7 +2242,7 @@ namespace Goals
         void takeSetPiece()
         {
             bool home = MatchGlobals.playerTakesFreeKick;
-            if (MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
             {
                 ballStuff.wallCheckForceDirection();
             }
@@ -2264,7 +2264,7 @@ namespace Goals
                 boxY = 150;
             }
             MatchGlobals.ballAttachedTo = taker();
-            if (MatchGlobals.gameMode == 17 && Math.Abs(MatchGlobals.ball.y - goalY) < 300)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK && Math.Abs(MatchGlobals.ball.y - goalY) < 300)
             {
                 if (home)
                 {
@@ -2277,12 +2277,12 @@ namespace Goals
             }
             else
             {
-                if (MatchGlobals.gameMode == 11)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_CORNER)
                 {
                     // A corner goes into the box.
                     MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 474, boxY);
                 }
-                else if (!home && MatchGlobals.gameMode == 17)
+                else if (!home && MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
                 {
                     ballStuff.findCurrentEnemyToFreeKickTo();
                 }
@@ -2338,7 +2338,7 @@ namespace Goals
             backToPlay();
             if (MatchGlobals.penaltyShootOut)
             {
-                MatchGlobals.gameMode = 24;
+                MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_SHOOT_OUT_PLAY;
             }
         }
 
@@ -2351,7 +2351,7 @@ namespace Goals
             MatchGlobals.forcedGridX = -1;
             MatchGlobals.forcedGridY = -1;
             MatchGlobals.ballGridX = -1;
-            MatchGlobals.gameMode = 5;
+            MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
         }
 
         /// <summary>
@@ -2381,7 +2381,7 @@ namespace Goals
             }
             else
             {
-                MatchGlobals.gameMode = 23;
+                MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_SHOOT_OUT;
             }
         }
 
@@ -2469,7 +2469,7 @@ namespace Goals
         {
             // A side is picked its players when it has none, as after gameSetup (flagFind*) or
             // a reset; after that the match code picks again itself, after kicks and on B.
-            bool setPiece = MatchGlobals.gameMode >= 15 && MatchGlobals.gameMode <= 22;
+            bool setPiece = MatchGlobals.gameMode >= MatchGlobals.MODE_FREEKICK_WAIT && MatchGlobals.gameMode <= MatchGlobals.MODE_PENALTY;
             if (!setPiece && (MatchGlobals.flagFindPlayer || MatchGlobals.currentPlayer == null || MatchGlobals.currentPlayer == MatchGlobals.farAwayDummySprite))
             {
                 ballStuff.findCurrentPlayerALL();
@@ -2487,7 +2487,7 @@ namespace Goals
                 MatchGlobals.enemyTeam[c].update();
             }
             // Before a kick-off or a restart is taken nobody is steered off his spot.
-            if (MatchGlobals.gameMode != 3 && (MatchGlobals.gameMode < 6 || MatchGlobals.gameMode > 11) && (MatchGlobals.gameMode < 20 || MatchGlobals.gameMode > 22))
+            if (MatchGlobals.gameMode != MatchGlobals.MODE_KICK_OFF_POSITION && (MatchGlobals.gameMode < MatchGlobals.MODE_THROW_IN_POSITION || MatchGlobals.gameMode > MatchGlobals.MODE_CORNER) && (MatchGlobals.gameMode < MatchGlobals.MODE_PENALTY_POSITION || MatchGlobals.gameMode > MatchGlobals.MODE_PENALTY))
             {
                 ballStuff.updatePlayer();
                 ballStuff.updateEnemyPlayer();
@@ -2525,7 +2525,7 @@ namespace Goals
                     MatchGlobals.currentPlayerCircle[c].Draw();
                 }
             }
-            if (MatchGlobals.gameMode == 7)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN)
             {
                 if (MatchGlobals.playerTakesFreeKick)
                 {
@@ -2547,7 +2547,7 @@ namespace Goals
             {
                 drawLifted(MatchGlobals.ball, MatchGlobals.ballHeight);
             }
-            if (MatchGlobals.gameMode == 12 && MatchGlobals.goalTextOn && MatchGlobals.scoredDelay > 0)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_REPLAY && MatchGlobals.goalTextOn && MatchGlobals.scoredDelay > 0)
             {
                 MatchGlobals.goalText.alpha = 255f;
                 MatchGlobals.goalText.Draw();
@@ -3605,7 +3605,7 @@ namespace Goals
                             return;
                         case 3:
                             MatchGlobals.gamePaused = false;
-                            MatchGlobals.gameMode = 25;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_EXIT;
                             return;
                         default:
                             return;
@@ -4461,7 +4461,7 @@ namespace Goals
                             MatchGlobals.menuTextAlpha = 0f;
                             MatchGlobals.skipComingOut = false;
                             MatchGlobals.modeDelay = 0;
-                            MatchGlobals.gameMode = 0;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_RUNNING_OUT_START;
                             MatchGlobals.waitedForStill = 0;
                             MatchGlobals.subMode = 0;
                             MatchGlobals.ballAttachedTo = null;
@@ -4513,7 +4513,7 @@ namespace Goals
                             // side's pad skips the intro.
                             if (MatchGlobals.mainLoopMode == 1 && MatchGlobals.okToSkip)
                             {
-                                if ((((MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1) || (MatchGlobals.gameMode == 3 || MatchGlobals.gameMode == 3)) || MatchGlobals.gameMode == 13) || MatchGlobals.gameMode == 14)
+                                if ((((MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_START || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_POSITION) || (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION)) || MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_FIRST_HALF) || MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_SECOND_HALF)
                                 {
                                     if ((MatchGlobals.playerIsAttacking && MatchGlobals.pads[c].isHomeTeam) || (!MatchGlobals.playerIsAttacking && !MatchGlobals.pads[c].isHomeTeam))
                                     {
@@ -4645,7 +4645,7 @@ namespace Goals
             // In gameMode 12, any A or B from a playing pad cuts the sequence short and goes to
             // kick-off (mode 3). All pads' presses are cleared so the same press cannot also take
             // the kick-off.
-            if (MatchGlobals.gameMode == 12)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_REPLAY)
             {
                 for (int c = 0; c < 4; c++)
                 {
@@ -4656,7 +4656,7 @@ namespace Goals
                             MatchGlobals.replayMode = 0;
                             MatchGlobals.replayOn = false;
                             MatchGlobals.scoredDelay = 0;
-                            MatchGlobals.gameMode = 3;
+                            MatchGlobals.gameMode = MatchGlobals.MODE_KICK_OFF_POSITION;
                             for (int b = 0; b < 4; b++)
                             {
                                 MatchGlobals.pads[b].A_New = false;
@@ -4682,12 +4682,12 @@ namespace Goals
                 if (MatchGlobals.pads[i].isConnected && MatchGlobals.pads[i].isPlaying && MatchGlobals.pads[i].isHomeTeam)
                 {
                     // During a penalty (21), only the side taking it reads its buttons.
-                    if (MatchGlobals.gameMode != 21 || MatchGlobals.playerTakesFreeKick)
+                    if (MatchGlobals.gameMode != MatchGlobals.MODE_PENALTY_WAIT || MatchGlobals.playerTakesFreeKick)
                     {
                         if (MatchGlobals.pads[i].Y_New)
                         {
                             MatchGlobals.pads[i].Y_New = false;
-                            if (MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
                             {
                                 // Kick strengths by type: 8 pass or back pass, 10 lob, 60 shot,
                                 // 250 free kick shot.
@@ -4703,7 +4703,7 @@ namespace Goals
                         if (MatchGlobals.pads[i].X_New)
                         {
                             MatchGlobals.pads[i].X_New = false;
-                            if (MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.ballKickPower = 10f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4717,18 +4717,18 @@ namespace Goals
                         if (MatchGlobals.pads[i].A_New)
                         {
                             MatchGlobals.pads[i].A_New = false;
-                            if (MatchGlobals.gameMode == 7 && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.playerGoingForTackle = true;
                             }
-                            if (MatchGlobals.gameMode == 3 && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takeKickOff = true;
                                 // Returns straight away so the same press cannot also be read as a
                                 // pass or tackle.
                                 return;
                             }
-                            if (MatchGlobals.gameMode == 17 && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.ballKickPower = 8f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4736,9 +4736,9 @@ namespace Goals
                                 MatchGlobals.force = 0f;
                                 MatchGlobals.forceAngle = 0f;
                                 ballStuff.kickBall();
-                                MatchGlobals.gameMode = 5;
+                                MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
                             }
-                            if (MatchGlobals.gameMode == 21 && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY_WAIT && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takePenalty = true;
                             }
@@ -4765,23 +4765,23 @@ namespace Goals
                             MatchGlobals.pads[i].B_New = false;
                             MatchGlobals.playerPickedLastCount = 0;
                             MatchGlobals.prevPlayer = MatchGlobals.currentPlayer;
-                            if (MatchGlobals.gameMode == 7 || MatchGlobals.gameMode == 11)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN || MatchGlobals.gameMode == MatchGlobals.MODE_CORNER)
                             {
                                 if (MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                                 {
                                     MatchGlobals.playerGoingForTackle = true;
                                 }
                             }
-                            if (MatchGlobals.gameMode == 3 && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takeKickOff = true;
                                 return;
                             }
-                            if (MatchGlobals.gameMode == 11 && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_CORNER && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.playerGoingForTacklePressed = true;
                             }
-                            if (MatchGlobals.gameMode == 17 && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK && MatchGlobals.playerTakesFreeKick && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.ballKickPower = 250f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4789,13 +4789,13 @@ namespace Goals
                                 MatchGlobals.force = 0f;
                                 MatchGlobals.forceAngle = 0f;
                                 ballStuff.kickBall();
-                                MatchGlobals.gameMode = 5;
+                                MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
                             }
-                            if (MatchGlobals.gameMode == 21 && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY_WAIT && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takePenalty = true;
                             }
-                            if (MatchGlobals.gameMode == 5)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                             {
                                 if (MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.currentPlayer == MatchGlobals.pads[i].currentPlayer)
                                 {
@@ -4836,12 +4836,12 @@ namespace Goals
                 }
                 if (MatchGlobals.pads[i].isConnected && MatchGlobals.pads[i].isPlaying && !MatchGlobals.pads[i].isHomeTeam)
                 {
-                    if (MatchGlobals.gameMode != 21 || !MatchGlobals.playerTakesFreeKick)
+                    if (MatchGlobals.gameMode != MatchGlobals.MODE_PENALTY_WAIT || !MatchGlobals.playerTakesFreeKick)
                     {
                         if (MatchGlobals.pads[i].Y_New)
                         {
                             MatchGlobals.pads[i].Y_New = false;
-                            if (MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.ballKickPower = 8f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4855,7 +4855,7 @@ namespace Goals
                         if (MatchGlobals.pads[i].X_New)
                         {
                             MatchGlobals.pads[i].X_New = false;
-                            if (MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.ballKickPower = 10f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4869,16 +4869,16 @@ namespace Goals
                         if (MatchGlobals.pads[i].A_New)
                         {
                             MatchGlobals.pads[i].A_New = false;
-                            if (MatchGlobals.gameMode == 7 && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.enemyGoingForTackle = true;
                             }
-                            if (MatchGlobals.gameMode == 3 && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takeKickOffEnemy = true;
                                 return;
                             }
-                            if (MatchGlobals.gameMode == 17 && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer && !MatchGlobals.playerTakesFreeKick)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer && !MatchGlobals.playerTakesFreeKick)
                             {
                                 MatchGlobals.ballKickPower = 8f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4886,9 +4886,9 @@ namespace Goals
                                 MatchGlobals.force = 0f;
                                 MatchGlobals.forceAngle = 0f;
                                 ballStuff.kickBall();
-                                MatchGlobals.gameMode = 5;
+                                MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
                             }
-                            if (MatchGlobals.gameMode == 21 && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY_WAIT && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takePenalty = true;
                             }
@@ -4913,23 +4913,23 @@ namespace Goals
                             MatchGlobals.pads[i].B_New = false;
                             MatchGlobals.enemyPickedLastCount = 0;
                             MatchGlobals.prevEnemyPlayer = MatchGlobals.currentEnemyPlayer;
-                            if (MatchGlobals.gameMode == 7 || MatchGlobals.gameMode == 11)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN || MatchGlobals.gameMode == MatchGlobals.MODE_CORNER)
                             {
                                 if (MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                                 {
                                     MatchGlobals.enemyGoingForTackle = true;
                                 }
                             }
-                            if (MatchGlobals.gameMode == 3 && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takeKickOffEnemy = true;
                                 return;
                             }
-                            if (MatchGlobals.gameMode == 11 && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_CORNER && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.enemyGoingForTacklePressed = true;
                             }
-                            if (MatchGlobals.gameMode == 17 && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer && !MatchGlobals.playerTakesFreeKick)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer && !MatchGlobals.playerTakesFreeKick)
                             {
                                 MatchGlobals.ballKickPower = 250f;
                                 MatchGlobals.playerSwerveCount = 120;
@@ -4937,13 +4937,13 @@ namespace Goals
                                 MatchGlobals.force = 0f;
                                 MatchGlobals.forceAngle = 0f;
                                 ballStuff.kickBall();
-                                MatchGlobals.gameMode = 5;
+                                MatchGlobals.gameMode = MatchGlobals.MODE_GAMEPLAY;
                             }
-                            if (MatchGlobals.gameMode == 21 && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY_WAIT && !MatchGlobals.playerTakesFreeKick && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                             {
                                 MatchGlobals.takePenalty = true;
                             }
-                            if (MatchGlobals.gameMode == 5)
+                            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                             {
                                 if (MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer && MatchGlobals.currentEnemyPlayer == MatchGlobals.pads[i].currentPlayer)
                                 {

@@ -748,7 +748,7 @@ namespace Goals
 
         public const int MODE_KICK_OFF = 4;
 
-        public const int MODE_GAMPLAY = 5;
+        public const int MODE_GAMEPLAY = 5;
 
         public const int MODE_THROW_IN_POSITION = 6,
         MODE_THROW_IN = 7,

@@ -27,7 +27,7 @@ namespace Goals
 
             // In game mode 5 the post-goal lock is always cleared, so collisions resume in that
             // mode whatever the goal logic set.
-            if(MatchGlobals.gameMode == 5)
+            if(MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
             {
                 MatchGlobals.lockedAfterGoal = false;
             }
@@ -295,7 +295,7 @@ namespace Goals
 
                         // Mode 12 takes the match out of play (mode 5). The keeper logic acts only
                         // in mode 5.
-                        MatchGlobals.gameMode = 12;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_REPLAY;
 
                     }
 
@@ -472,7 +472,7 @@ namespace Goals
                             MatchGlobals.forceEnemyKickOff = false;
                         }
 
-                        MatchGlobals.gameMode = 12;
+                        MatchGlobals.gameMode = MatchGlobals.MODE_REPLAY;
 
                     }
                 }
@@ -778,7 +778,7 @@ namespace Goals
 
                     // A slow or stopped ball near the keeper (within 32 of his centre, below y 43,
                     // and in front of him) is picked up in play, unless a goal was just scored.
-                    if (MatchGlobals.ball.y < MatchGlobals.enemyKeeper.y + 20 && MatchGlobals.scoredDelay == 0 && MatchGlobals.ball.y > 43 && MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == null && MatchGlobals.ballKickPower == 0 && MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.enemyKeeper.x + 4, MatchGlobals.enemyKeeper.y + 10) < 32)
+                    if (MatchGlobals.ball.y < MatchGlobals.enemyKeeper.y + 20 && MatchGlobals.scoredDelay == 0 && MatchGlobals.ball.y > 43 && MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == null && MatchGlobals.ballKickPower == 0 && MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.enemyKeeper.x + 4, MatchGlobals.enemyKeeper.y + 10) < 32)
                     {
                         //GRAB IT
 
@@ -811,7 +811,7 @@ namespace Goals
 
                     // The keeper runs at the ball only in play, and only when someone controls it
                     // or it has nearly stopped. Otherwise he walks back to goal.
-                    if ((MatchGlobals.currentPlayer != null || MatchGlobals.ballKickPower < 1) && MatchGlobals.gameMode == 5)
+                    if ((MatchGlobals.currentPlayer != null || MatchGlobals.ballKickPower < 1) && MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                     {
 
 

@@ -43,7 +43,7 @@ namespace Goals {
 
             // Game modes 15, 16 and 17 suspend the opponent AI; mode 15 is also the mode set below
             // when a slide tackle gives a penalty.
-            if (MatchGlobals.gameMode == 16 || MatchGlobals.gameMode == 15 || MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_WAIT || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
                 return;
 
             if (MatchGlobals.waitForPlayer || MatchGlobals.kickOffDelayMoving > 0)
@@ -72,7 +72,7 @@ namespace Goals {
             // In mode 5 the opponent's floored position is compared with last tick's. If it has
             // not moved for more than two ticks in a row and the ball is within 32 units, it takes
             // the ball outright so play cannot stall.
-            if (MatchGlobals.gameMode == 5) {
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY) {
                 if ((int)Math.Floor(MatchGlobals.currentEnemyPlayer.x) == MatchGlobals.oldAIX && (int)Math.Floor(MatchGlobals.currentEnemyPlayer.y) == MatchGlobals.oldAIY) {
                     MatchGlobals.stoodStillCount++;
 
@@ -152,7 +152,7 @@ namespace Goals {
                     MatchGlobals.playerIsAttacking = true;
                     MatchGlobals.playerTakesFreeKick = true;
                     MatchGlobals.modeDelay = 0;
-                    MatchGlobals.gameMode = 15;
+                    MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
 
 
                     checkForPenalty();

@@ -55,7 +55,7 @@ namespace Goals
                 MatchGlobals.delayAfterPenalty++;
                 if (MatchGlobals.ballKickPower == 0 || MatchGlobals.delayAfterPenalty > 240)
                 {
-                    MatchGlobals.gameMode = 24;
+                    MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_SHOOT_OUT_PLAY;
                 }
                 return;
             }
@@ -72,7 +72,7 @@ namespace Goals
             }
 
             // are goalies allowed to leave the area
-            if (MatchGlobals.gameMode == 16 || MatchGlobals.gameMode == 15 || MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_WAIT || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
             {
                 return;
             }
@@ -156,7 +156,7 @@ namespace Goals
                                         MatchGlobals.modeDelay = 0;
                                         MatchGlobals.hackedX = MatchGlobals.currentPlayer.x + 10 - 5;
                                         MatchGlobals.hackedY = MatchGlobals.currentPlayer.y + 10 - 5;
-                                        MatchGlobals.gameMode = 15;
+                                        MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
                                         checkForPenalty();
 
                                         if (MatchGlobals.blueToothGameOn == true)
@@ -518,7 +518,7 @@ namespace Goals
 
             // In mode 5 the scorer text is cleared first, so if the kicker is not found in either
             // team list it stays empty instead of naming an earlier kicker.
-            if (MatchGlobals.gameMode == 5)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
             {
                 MatchGlobals.lastPersonToKick = "";
             }
@@ -630,7 +630,7 @@ namespace Goals
                     }
                 }
 
-                if (MatchGlobals.gameMode == 7)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN)
                 {
                     MatchGlobals.ballKickPower = 7;
                 }
@@ -646,7 +646,7 @@ namespace Goals
                 //pass
                 MatchGlobals.ballKickPower = 5.5f;
                 MatchGlobals.bigKick = false;
-                if (MatchGlobals.gameMode == 7)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_THROW_IN)
                 {
                     MatchGlobals.ballKickPower = 5;
                 }
@@ -700,7 +700,7 @@ namespace Goals
             // Corners (mode 11, or a corner flagged by a bluetooth client) and mode 17 overwrite
             // the power and height worked out above. They come after that step so their values
             // win.
-            if (MatchGlobals.gameMode == 11 || MatchGlobals.blueToothClientDoCorner == true)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_CORNER || MatchGlobals.blueToothClientDoCorner == true)
             {
                 MatchGlobals.blueToothClientDoCorner = false;
 
@@ -708,7 +708,7 @@ namespace Goals
                 MatchGlobals.ballHeightPower = 10;
                 MatchGlobals.bigKick = true;
             }
-            if (MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
             {
                 MatchGlobals.ballKickPower = 9;
                 MatchGlobals.ballHeightPower = 9;
@@ -726,7 +726,7 @@ namespace Goals
             // A tiny pass or mode 3 sends the ball at 90 degrees with power 2.2 and sets
             // kickOffDelayMoving to 20, which the pad update uses to hold the players still for
             // those frames.
-            if (MatchGlobals.tinyPass || MatchGlobals.gameMode == 3)
+            if (MatchGlobals.tinyPass || MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION)
             {
                 MatchGlobals.ballKickDirection = 90;
                 MatchGlobals.kickOffDelayMoving = 20;
@@ -735,11 +735,11 @@ namespace Goals
                 MatchGlobals.tinyPass = false;
             }
 
-            if (MatchGlobals.gameMode == 19 || MatchGlobals.gameMode == 18)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_GOALKICK_SOUTH || MatchGlobals.gameMode == MatchGlobals.MODE_GOALKICK_NORTH)
             {
                 MatchGlobals.ballHeightPower = 12;
             }
-            if (MatchGlobals.gameMode == 22)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY)
             {
                 MatchGlobals.ballHeightPower = 6;
                 MatchGlobals.ballKickPower = 15;
@@ -766,7 +766,7 @@ namespace Goals
             // In mode 22 the ball is moved to a fixed spot at the north or south end, then aimed
             // at the penalty target, but only when the side taking the kick is human-controlled.
             // hitOtherTeamImmue is set so the kick is not stopped by an opposing player.
-            if (MatchGlobals.gameMode == 22 && MatchGlobals.playerTakesFreeKick == true && MatchGlobals.isPlayerAI == false)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY && MatchGlobals.playerTakesFreeKick == true && MatchGlobals.isPlayerAI == false)
             {
                 if (MatchGlobals.penaltyNorth == true)
                 {
@@ -783,7 +783,7 @@ namespace Goals
                 MatchGlobals.hitOtherTeamImmue = true;
             }
 
-            if (MatchGlobals.gameMode == 22 && MatchGlobals.playerTakesFreeKick == false && MatchGlobals.isEnemyAI == false)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY && MatchGlobals.playerTakesFreeKick == false && MatchGlobals.isEnemyAI == false)
             {
                 if (MatchGlobals.penaltyNorth == true)
                 {
@@ -801,11 +801,11 @@ namespace Goals
             }
 
             // handle the modifiers here 
-            if (MatchGlobals.backPassOn && MatchGlobals.gameMode == 5)
+            if (MatchGlobals.backPassOn && MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
             {
                 MatchGlobals.ballKickDirection += 180;
             }
-            if (MatchGlobals.lobOn && MatchGlobals.gameMode == 5)
+            if (MatchGlobals.lobOn && MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
             {
                 MatchGlobals.ballHeightPower = 15;
                 MatchGlobals.ballKickPower *= 1.2f;

@@ -26,7 +26,7 @@ namespace Goals
 			{
 				return;
 			}
-			if (MatchGlobals.gameMode == 16 || MatchGlobals.gameMode == 15 || MatchGlobals.gameMode == 17)
+			if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_WAIT || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
 			{
 				return;
 			}
@@ -57,7 +57,7 @@ namespace Goals
 			// In game mode 5, a player who stays on the same whole-pixel position for more than
 			// two frames in a row takes the ball if it is within 32 units. This frees a runner
 			// stuck next to a loose ball.
-			if (MatchGlobals.gameMode == 5)
+			if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
 			{
 				if ((int)Math.Floor((double)MatchGlobals.currentPlayer.x) == MatchGlobals.oldAIX && (int)Math.Floor((double)MatchGlobals.currentPlayer.y) == MatchGlobals.oldAIY)
 				{
@@ -118,7 +118,7 @@ namespace Goals
 					MatchGlobals.playerIsAttacking = false;
 					MatchGlobals.playerTakesFreeKick = false;
 					MatchGlobals.modeDelay = 0;
-					MatchGlobals.gameMode = 15;
+					MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
 					ballStuff.checkForPenalty();
 					return;
 				}
@@ -599,7 +599,7 @@ namespace Goals
 				MatchGlobals.delayAfterPenalty++;
 				if (MatchGlobals.ballKickPower == 0f || MatchGlobals.delayAfterPenalty > 240)
 				{
-					MatchGlobals.gameMode = 24;
+					MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_SHOOT_OUT_PLAY;
 				}
 				return;
 			}
@@ -611,7 +611,7 @@ namespace Goals
 			{
 				MatchGlobals.ballKickPower = 0f;
 			}
-			if (MatchGlobals.gameMode == 16 || MatchGlobals.gameMode == 15 || MatchGlobals.gameMode == 17)
+			if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_WAIT || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
 			{
 				return;
 			}
@@ -673,7 +673,7 @@ namespace Goals
 								MatchGlobals.modeDelay = 0;
 								MatchGlobals.hackedX = MatchGlobals.currentEnemyPlayer.x + 10f - 5f;
 								MatchGlobals.hackedY = MatchGlobals.currentEnemyPlayer.y + 10f - 5f;
-								MatchGlobals.gameMode = 15;
+								MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
 								ballStuff.checkForPenalty();
 								if (MatchGlobals.blueToothGameOn)
 								{

@@ -23,7 +23,7 @@ namespace Goals
             // In these modes, and in mode 3 while anyone is still moving, control goes to a
             // far-away dummy and the countdown is left untouched, so picking resumes on the first
             // update after.
-            if (MatchGlobals.gameMode == 13 || MatchGlobals.gameMode == 14 || MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1 || (MatchGlobals.gameMode == 3 && !MatchGlobals.everyOneIsStill))
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_FIRST_HALF || MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_SECOND_HALF || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_START || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_POSITION || (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && !MatchGlobals.everyOneIsStill))
             {
                 MatchGlobals.currentPlayer = MatchGlobals.farAwayDummySprite;
                 return;
@@ -126,7 +126,7 @@ namespace Goals
                 return;
             }
 
-            if (MatchGlobals.gameMode == 13 || MatchGlobals.gameMode == 14 || MatchGlobals.gameMode == 0 || MatchGlobals.gameMode == 1 || (MatchGlobals.gameMode == 3 && MatchGlobals.everyOneIsStill == false))
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_FIRST_HALF || MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_SECOND_HALF || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_START || MatchGlobals.gameMode == MatchGlobals.MODE_RUNNING_OUT_POSITION || (MatchGlobals.gameMode == MatchGlobals.MODE_KICK_OFF_POSITION && MatchGlobals.everyOneIsStill == false))
             {
                 MatchGlobals.currentEnemyPlayer = MatchGlobals.farAwayDummySprite2;
                 return;

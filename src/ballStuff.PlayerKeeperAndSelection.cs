@@ -196,7 +196,7 @@ namespace Goals
                     // within 32 units, during normal play (gameMode 5).
                     if (MatchGlobals.ball.y > MatchGlobals.playerKeeper.y &&
                         MatchGlobals.scoredDelay == 0 && MatchGlobals.ball.y < 1122 &&
-                        MatchGlobals.gameMode == 5 && MatchGlobals.ballAttachedTo == null &&
+                        MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY && MatchGlobals.ballAttachedTo == null &&
                         MatchGlobals.ballKickPower == 0f &&
                         MatchGlobals.getDistance2(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y + 5f, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 10f) < 32f)
                     {
@@ -222,7 +222,7 @@ namespace Goals
                         MatchGlobals.enemySaveOn = false;
 
                     }
-                    if ((MatchGlobals.currentPlayer != null || MatchGlobals.ballKickPower < 1f) && MatchGlobals.gameMode == 5)
+                    if ((MatchGlobals.currentPlayer != null || MatchGlobals.ballKickPower < 1f) && MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                     {
                         // Keeps the keeper inside his box area (x 326 to 624, y 1018 to 1120) and
                         // moves him straight toward the ball. In single-phone play shooting north

@@ -161,7 +161,7 @@ namespace Goals
 
             // Game modes 15, 16 and 17 stop all enemy movement. The slide foul below switches to
             // mode 15.
-            if (MatchGlobals.gameMode == 16 || MatchGlobals.gameMode == 15 || MatchGlobals.gameMode == 17)
+            if (MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_POSITION || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK_WAIT || MatchGlobals.gameMode == MatchGlobals.MODE_FREEKICK)
             {
                 return;
             }
@@ -271,11 +271,11 @@ namespace Goals
                                 // Mode 15 is set first. checkForPenalty may then change it to 20,
                                 // and the branch below tells a penalty apart from a free kick by
                                 // testing for 20.
-                                MatchGlobals.gameMode = 15;
+                                MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
                                 checkForPenalty();
 
 
-                                if (MatchGlobals.gameMode == 20)
+                                if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY_POSITION)
                                 {
                                     // Finds the fouled player's index in the player team so it can
                                     // be sent to the other device as a char. If no team member

@@ -266,7 +266,7 @@ namespace Goals
         MatchGlobals.throwInX = 29f;
         MatchGlobals.hitPlayerTeamForThrowOrCorner = false;
         MatchGlobals.hitEnemyTeamForThrowOrCorner = true;
-        MatchGlobals.gameMode = 6;
+        MatchGlobals.gameMode = MatchGlobals.MODE_THROW_IN_POSITION;
         MatchGlobals.sfx[3].Play();
         // About half the time the throw is on the left.
         if (MatchGlobals.RND(1, 10) > 5)
@@ -315,7 +315,7 @@ namespace Goals
         // wallCheckForceDirection then offsets by another 5.
         MatchGlobals.hackedX = MatchGlobals.currentPlayer.x + 10f - 5f;
         MatchGlobals.hackedY = MatchGlobals.currentPlayer.y + 10f - 5f;
-        MatchGlobals.gameMode = 15;
+        MatchGlobals.gameMode = MatchGlobals.MODE_FREEKICK_WAIT;
       }
       else
       {
@@ -327,23 +327,23 @@ namespace Goals
           if (MatchGlobals.playingShootingNorth)
           {
             MatchGlobals.penaltyNorth = true;
-            MatchGlobals.gameMode = 20;
+            MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
           }
           else
           {
             MatchGlobals.penaltyNorth = false;
-            MatchGlobals.gameMode = 20;
+            MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
           }
         }
         else if (!MatchGlobals.playingShootingNorth)
         {
           MatchGlobals.penaltyNorth = true;
-          MatchGlobals.gameMode = 20;
+          MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
         }
         else
         {
           MatchGlobals.penaltyNorth = false;
-          MatchGlobals.gameMode = 20;
+          MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
         }
         // The delay is cleared for every branch of this fallback, so mode 20 begins at once.
         MatchGlobals.modeDelay = 0;
@@ -367,13 +367,13 @@ namespace Goals
           if ((double) MatchGlobals.currentPlayer.x <= 664.0 && (double) MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentPlayer.y <= 198.0 && (double) MatchGlobals.currentPlayer.y + 20.0 >= 50.0)
           {
             MatchGlobals.penaltyNorth = true;
-            MatchGlobals.gameMode = 20;
+            MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
           }
         }
         else if ((double) MatchGlobals.currentPlayer.x <= 664.0 && (double) MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentPlayer.y <= 1130.0 && (double) MatchGlobals.currentPlayer.y + 20.0 >= 977.0)
         {
           MatchGlobals.penaltyNorth = false;
-          MatchGlobals.gameMode = 20;
+          MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
         }
       }
       else if (!MatchGlobals.playingShootingNorth)
@@ -383,13 +383,13 @@ namespace Goals
         if ((double) MatchGlobals.currentEnemyPlayer.x <= 664.0 && (double) MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentEnemyPlayer.y <= 198.0 && (double) MatchGlobals.currentEnemyPlayer.y + 20.0 >= 50.0)
         {
           MatchGlobals.penaltyNorth = true;
-          MatchGlobals.gameMode = 20;
+          MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
         }
       }
       else if ((double) MatchGlobals.currentEnemyPlayer.x <= 664.0 && (double) MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentEnemyPlayer.y <= 1130.0 && (double) MatchGlobals.currentEnemyPlayer.y + 20.0 >= 977.0)
       {
         MatchGlobals.penaltyNorth = false;
-        MatchGlobals.gameMode = 20;
+        MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
       }
       // The delay is reset even when no penalty was given.
       MatchGlobals.modeDelay = 0;

@@ -62,7 +62,7 @@ namespace Goals
             // blocks must stay paired.
             if (MatchGlobals.enemyKeeperGotCount > 0 || MatchGlobals.playerKeeperGotCount > 0)
             {
-                if (MatchGlobals.gameMode == 5)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                 {
                     MatchGlobals.forcedGridX = 9;
                     MatchGlobals.forcedGridY = 12;
@@ -124,7 +124,7 @@ namespace Goals
                 // In these modes the forced cell is used exactly as given. In other modes it is
                 // mirrored whenever the side that has the ball is shooting south, unless
                 // dontFlipGrid is set.
-                if (MatchGlobals.gameMode != 7 && MatchGlobals.gameMode != 6 && MatchGlobals.gameMode != 11 && MatchGlobals.gameMode != 10 && MatchGlobals.gameMode != 15 && MatchGlobals.gameMode != 17)
+                if (MatchGlobals.gameMode != MatchGlobals.MODE_THROW_IN && MatchGlobals.gameMode != MatchGlobals.MODE_THROW_IN_POSITION && MatchGlobals.gameMode != MatchGlobals.MODE_CORNER && MatchGlobals.gameMode != MatchGlobals.MODE_CORNER_POSITION && MatchGlobals.gameMode != MatchGlobals.MODE_FREEKICK_WAIT && MatchGlobals.gameMode != MatchGlobals.MODE_FREEKICK)
                 {
                     if ((!MatchGlobals.playingShootingNorth && MatchGlobals.playerIsAttacking) || (MatchGlobals.playingShootingNorth && !MatchGlobals.playerIsAttacking))
                     {
@@ -165,7 +165,7 @@ namespace Goals
                     // Outside modes 3 and 0, both teams always use their attack positions. In
                     // modes 3 and 0, the team with possession attacks and the other team uses
                     // defend positions.
-                    if (MatchGlobals.gameMode != 3 && MatchGlobals.gameMode != 0)
+                    if (MatchGlobals.gameMode != MatchGlobals.MODE_KICK_OFF_POSITION && MatchGlobals.gameMode != MatchGlobals.MODE_RUNNING_OUT_START)
                     {
                         if (MatchGlobals.playingShootingNorth)
                         {
@@ -409,7 +409,7 @@ namespace Goals
             // the forced cell would stay in place after the keeper releases the ball.
             if (MatchGlobals.enemyKeeperGotCount > 0 || MatchGlobals.playerKeeperGotCount > 0)
             {
-                if (MatchGlobals.gameMode == 5)
+                if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
                 {
                     MatchGlobals.forcedGridX = -1;
                     MatchGlobals.forcedGridY = -1;

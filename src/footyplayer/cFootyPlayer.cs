@@ -151,7 +151,7 @@ namespace footyplayer
 				Goals.MatchGlobals.currentEnemyPlayer = null;
 			}
 			// In these modes only the side taking the free kick keeps a selected player.
-			if (Goals.MatchGlobals.gameMode == 15 || Goals.MatchGlobals.gameMode == 16 || Goals.MatchGlobals.gameMode == 17 || Goals.MatchGlobals.gameMode == 20 || Goals.MatchGlobals.gameMode == 21 || Goals.MatchGlobals.gameMode == 22)
+			if (Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK_WAIT || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK_POSITION || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_PENALTY_POSITION || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_PENALTY_WAIT || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_PENALTY)
 			{
 				if (Goals.MatchGlobals.playerTakesFreeKick)
 				{
@@ -230,7 +230,7 @@ namespace footyplayer
 			}
 			// Outside set-piece modes, selected, pad-controlled or type 0 players are steered
 			// elsewhere, unless a keeper holds the ball or a grid position is forced.
-			if (Goals.MatchGlobals.gameMode != 15 && Goals.MatchGlobals.gameMode != 16 && Goals.MatchGlobals.gameMode != 17 && Goals.MatchGlobals.gameMode != 20 && Goals.MatchGlobals.gameMode != 21 && Goals.MatchGlobals.gameMode != 22 && Goals.MatchGlobals.gameMode != 13 && Goals.MatchGlobals.gameMode != 14)
+			if (Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_FREEKICK_WAIT && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_FREEKICK_POSITION && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_FREEKICK && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_PENALTY_POSITION && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_PENALTY_WAIT && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_PENALTY && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_END_OF_FIRST_HALF && Goals.MatchGlobals.gameMode != Goals.MatchGlobals.MODE_END_OF_SECOND_HALF)
 			{
 				Goals.MatchGlobals.found = false;
 				for (int i = 0; i < 4; i++)
@@ -275,7 +275,7 @@ namespace footyplayer
 					sprite.x += (float)(Math.Sin((double)(dir * 0.017453292f)) * 1.5);
 					sprite.y -= (float)(Math.Cos((double)(dir * 0.017453292f)) * 1.5);
 				}
-				else if (Goals.MatchGlobals.gameMode == 13 || Goals.MatchGlobals.gameMode == 14)
+				else if (Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_FIRST_HALF || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_SECOND_HALF)
 				{
 					// Modes 13 and 14 move at 1.9 times runSpeed, ignoring the game speed
 					// multiplier.
@@ -313,7 +313,7 @@ namespace footyplayer
 				animate();
 			}
 			// In modes 15 to 17 a forcedAngle of 1000 means no forced facing.
-			if ((Goals.MatchGlobals.gameMode == 15 || Goals.MatchGlobals.gameMode == 16 || Goals.MatchGlobals.gameMode == 17) && forcedAngle != 1000f)
+			if ((Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK_WAIT || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK_POSITION || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_FREEKICK) && forcedAngle != 1000f)
 			{
 				sprite.angle = forcedAngle;
 			}
