@@ -826,13 +826,13 @@ namespace Goals
                             // the player shoots south.
                             if (MatchGlobals.playingShootingNorth == false && MatchGlobals.twoPlayersSamePhone == false && MatchGlobals.blueToothGameOn == false)
                             {
-                                MatchGlobals.enemyKeeper.x -= (float)(Math.Sin(ang * 0.0174532925f) * (0.5f * MatchGlobals.gamePlayeSpeedMulti));
-                                MatchGlobals.enemyKeeper.y += (float)(Math.Cos(ang * 0.0174532925f) * (0.5f * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.enemyKeeper.x -= (float)(Math.Sin(ang * MatchGlobals.DEG) * (0.5f * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.enemyKeeper.y += (float)(Math.Cos(ang * MatchGlobals.DEG) * (0.5f * MatchGlobals.gamePlayeSpeedMulti));
                             }
                             else
                             {
-                                MatchGlobals.enemyKeeper.x -= (float)(Math.Sin(ang * 0.0174532925f)) * (1f * MatchGlobals.gamePlayeSpeedMulti);
-                                MatchGlobals.enemyKeeper.y += (float)(Math.Cos(ang * 0.0174532925f)) * (1f * MatchGlobals.gamePlayeSpeedMulti);
+                                MatchGlobals.enemyKeeper.x -= (float)(Math.Sin(ang * MatchGlobals.DEG)) * (1f * MatchGlobals.gamePlayeSpeedMulti);
+                                MatchGlobals.enemyKeeper.y += (float)(Math.Cos(ang * MatchGlobals.DEG)) * (1f * MatchGlobals.gamePlayeSpeedMulti);
 
                             }
 

@@ -138,11 +138,11 @@ namespace Goals {
                 ty = (float)MatchGlobals.currentEnemyPlayer.y + 9;
 
 
-                // The constant 0.017453292 is π/180 and converts degrees to radians. Here x
+                // DEG is π/180 and converts degrees to radians. Here x
                 // follows sin and y follows minus cos, so 0° points up the screen, toward smaller
                 // y.
-                tx += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * 0.017453292f) * 9;
-                ty -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * 0.017453292f) * 9;
+                tx += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
+                ty -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
 
                 if (MatchGlobals.getDistance2(tx, ty, (float)MatchGlobals.currentPlayer.x + 10, (float)MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
                     MatchGlobals.sfx[3].Play();
@@ -303,8 +303,8 @@ namespace Goals {
                     MatchGlobals.currentEnemyPlayer.y = MatchGlobals.ball.y + 5 - (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2;
                 }
                 else {
-                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * 0.017453292f) * (speedTemp * MatchGlobals.gamePlayeSpeedMulti);
-                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * 0.017453292f) * (speedTemp * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * (speedTemp * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * (speedTemp * MatchGlobals.gamePlayeSpeedMulti);
                 }
             }
 
@@ -552,11 +552,11 @@ namespace Goals {
                 MatchGlobals.ball.x = (float)MatchGlobals.currentEnemyPlayer.x + 9 - 5;
                 MatchGlobals.ball.y = (float)MatchGlobals.currentEnemyPlayer.y + 11 - 5;
 
-                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir + 90) * 0.017453292f) * 4;
-                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir + 90) * 0.017453292f) * 4;
+                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir + 90) * MatchGlobals.DEG) * 4;
+                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir + 90) * MatchGlobals.DEG) * 4;
 
-                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * 0.017453292f) * 14;
-                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * 0.017453292f) * 14;
+                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * 14;
+                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * 14;
             }
             if (MatchGlobals.ballHeight == 0 && MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer) {
                 MatchGlobals.ballHeightPower = 1;
@@ -566,8 +566,8 @@ namespace Goals {
             // units along the heading. The wobble phase advances by speed/5 degrees each tick.
             if (MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer && MatchGlobals.playerForce > 0) {
 
-                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * 0.017453292f) * ((float)Math.Sin((MatchGlobals.dribbleWobble) * 0.017453292f) * 2);
-                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * 0.017453292f) * ((float)Math.Sin((MatchGlobals.dribbleWobble) * 0.017453292f) * 2);
+                MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * ((float)Math.Sin((MatchGlobals.dribbleWobble) * MatchGlobals.DEG) * 2);
+                MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir) * MatchGlobals.DEG) * ((float)Math.Sin((MatchGlobals.dribbleWobble) * MatchGlobals.DEG) * 2);
 
                 MatchGlobals.dribbleWobble += (float)(speed / 5);
             }

@@ -109,8 +109,8 @@ namespace Goals
 			{
 				float tackleX = MatchGlobals.currentPlayer.x + 10f;
 				float tackleY = MatchGlobals.currentPlayer.y + 9f;
-				tackleX += (float)Math.Sin((double)((MatchGlobals.currentPlayer.angle + 180f) * 0.017453292f)) * 9f;
-				tackleY -= (float)Math.Cos((double)((MatchGlobals.currentPlayer.angle + 180f) * 0.017453292f)) * 9f;
+				tackleX += (float)Math.Sin((double)((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG)) * 9f;
+				tackleY -= (float)Math.Cos((double)((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG)) * 9f;
 				if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f || MatchGlobals.FORCE_PENALTY)
 				{
 					MatchGlobals.sfx[3].Play();
@@ -279,8 +279,8 @@ namespace Goals
 				}
 				else
 				{
-					MatchGlobals.currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.playerDir * 0.017453292f)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
-					MatchGlobals.currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * 0.017453292f)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
+					MatchGlobals.currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
+					MatchGlobals.currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
 				}
 			}
 			// Picks up a slow, loose ball (kick power under 4) within 16 units, but only while no
@@ -519,10 +519,10 @@ namespace Goals
 			{
 				MatchGlobals.ball.x = MatchGlobals.currentPlayer.x + 9f - 5f;
 				MatchGlobals.ball.y = MatchGlobals.currentPlayer.y + 11f - 5f;
-				MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.playerDir + 90f) * 0.017453292f)) * 4f;
-				MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.playerDir + 90f) * 0.017453292f)) * 4f;
-				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * 0.017453292f)) * 14f;
-				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * 0.017453292f)) * 14f;
+				MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG)) * 4f;
+				MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG)) * 4f;
+				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * 14f;
+				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * 14f;
 			}
 			if (MatchGlobals.ballHeight == 0f && MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer)
 			{
@@ -532,8 +532,8 @@ namespace Goals
 			// playerForce, so this wobble depends on state not set here.
 			if (MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.playerForce > 0f)
 			{
-				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * 0.017453292f)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * 0.017453292f)) * 2f);
-				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * 0.017453292f)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * 0.017453292f)) * 2f);
+				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
+				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
 				MatchGlobals.dribbleWobble += runSpeed / 5f;
 			}
 			// Ping-pong run cycle 1-2-3-4-5-6-5-4-3-2 over ten frames, advanced once every three
@@ -662,8 +662,8 @@ namespace Goals
 						{
 							float tackleX = MatchGlobals.pads[j].currentPlayer.x + 10f;
 							float tackleY = MatchGlobals.pads[j].currentPlayer.y + 9f;
-							tackleX += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * 9f;
-							tackleY -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * 9f;
+							tackleX += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 9f;
+							tackleY -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 9f;
 							if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f && MatchGlobals.RND(1, 100) > 70)
 							{
 								MatchGlobals.sfx[3].Play();
@@ -714,13 +714,13 @@ namespace Goals
 							{
 								dribbleForce *= 1.25f;
 							}
-							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
-							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
 						}
 						else
 						{
-							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
-							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
 						}
 					}
 					// Over Bluetooth, when the other side sends the ball data, a ball below power
@@ -853,15 +853,15 @@ namespace Goals
 						{
 							MatchGlobals.ball.x = MatchGlobals.pads[j].currentPlayer.x + 9f - 5f;
 							MatchGlobals.ball.y = MatchGlobals.pads[j].currentPlayer.y + 11f - 5f;
-							MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.pads[j].playerDir + 90f) * 0.017453292f)) * 4f;
-							MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.pads[j].playerDir + 90f) * 0.017453292f)) * 4f;
-							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * 14f;
-							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * 14f;
+							MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG)) * 4f;
+							MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG)) * 4f;
+							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 14f;
+							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 14f;
 						}
 						if (MatchGlobals.ballAttachedTo == MatchGlobals.pads[j].currentPlayer && MatchGlobals.pads[j].playerForce > 0f)
 						{
-							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * 0.017453292f)) * 2f);
-							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * 0.017453292f)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * 0.017453292f)) * 2f);
+							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
+							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
 							MatchGlobals.dribbleWobble += MatchGlobals.pads[j].playerForce / 5f;
 						}
 						// A standing player shows frame 0. A running player's cycle speeds up with

@@ -230,18 +230,18 @@ namespace Goals
                         if (MatchGlobals.ball.x + 4f > 326f && MatchGlobals.ball.x + 4f < 624f && MatchGlobals.ball.y > 1018f && MatchGlobals.ball.y < 1120f)
                         {
                             MatchGlobals.playerKeeperAnimate = true;
-                            // faceAngle results are in degrees; 0.017453292 is pi/180, which
+                            // faceAngle results are in degrees; DEG is pi/180, which
                             // converts them to radians.
                             float angle = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y + 5f, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 9f);
                             if (MatchGlobals.playingShootingNorth && !MatchGlobals.twoPlayersSamePhone && !MatchGlobals.blueToothGameOn)
                             {
-                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * 0.017453292f)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
-                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * 0.017453292f)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * MatchGlobals.DEG)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * MatchGlobals.DEG)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
                             }
                             else
                             {
-                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * 0.017453292f)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
-                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * 0.017453292f)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * MatchGlobals.DEG)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * MatchGlobals.DEG)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
                             }
                             if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y + 5f, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 10f) < 12f && MatchGlobals.scoredDelay == 0)
                             {
@@ -714,8 +714,8 @@ namespace Goals
                 // because i = 0 is less than 0.4.
                 for (int i = 0; i < MatchGlobals.ballKickPower; i++)
                 {
-                    MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.ballKickDirection * 0.017453292f));
-                    MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.ballKickDirection * 0.017453292f));
+                    MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.ballKickDirection * MatchGlobals.DEG));
+                    MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.ballKickDirection * MatchGlobals.DEG));
                 }
                 if (MatchGlobals.bigKick)
                 {

@@ -190,8 +190,8 @@ namespace Goals
             {
                 if (MatchGlobals.currentEnemyPlayer.slidingOn)
                 {
-                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * (float)0.01745329251994329572) * (MatchGlobals.currentEnemyPlayer.slidingAmount * MatchGlobals.gamePlayeSpeedMulti);
-                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * (float)0.01745329251994329572) * (MatchGlobals.currentEnemyPlayer.slidingAmount * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * (MatchGlobals.currentEnemyPlayer.slidingAmount * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * (MatchGlobals.currentEnemyPlayer.slidingAmount * MatchGlobals.gamePlayeSpeedMulti);
 
                     // The slide slows by 0.1 per frame at a speed multiplier of 1. A slide that
                     // starts at 4 therefore lasts 40 frames.

@@ -496,8 +496,8 @@ namespace Goals
 
                     // The direction is in degrees, converted to radians: 0 moves up the screen (y
                     // decreases) and 90 moves right.
-                    MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.ballKickDirection * 0.017453292f);
-                    MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.ballKickDirection * 0.017453292f);
+                    MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.ballKickDirection * MatchGlobals.DEG);
+                    MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.ballKickDirection * MatchGlobals.DEG);
 
 
                     //computer bend
@@ -596,8 +596,8 @@ namespace Goals
                         // 160.
                         if (diff < 160)
                         {
-                            MatchGlobals.ball.x += ((float)Math.Sin(MatchGlobals.playerSwerveDir * 0.017453292f)) * MatchGlobals.playerSwerveAmount;
-                            MatchGlobals.ball.y -= ((float)Math.Cos(MatchGlobals.playerSwerveDir * 0.017453292f)) * MatchGlobals.playerSwerveAmount;
+                            MatchGlobals.ball.x += ((float)Math.Sin(MatchGlobals.playerSwerveDir * MatchGlobals.DEG)) * MatchGlobals.playerSwerveAmount;
+                            MatchGlobals.ball.y -= ((float)Math.Cos(MatchGlobals.playerSwerveDir * MatchGlobals.DEG)) * MatchGlobals.playerSwerveAmount;
                         }
 
 

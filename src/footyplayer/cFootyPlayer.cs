@@ -201,8 +201,8 @@ namespace footyplayer
 			{
 				// Slides along angle + 180, and the slide slows by 0.1 per frame; e.g. a
 				// slidingAmount of 3 at multiplier 1 lasts about 30 frames.
-				this.sprite.x += (float)(Math.Sin((double)((sprite.angle + 180f) * 0.017453292f)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
-				this.sprite.y -= (float)(Math.Cos((double)((sprite.angle + 180f) * 0.017453292f)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
+				this.sprite.x += (float)(Math.Sin((double)((sprite.angle + 180f) * Goals.MatchGlobals.DEG)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
+				this.sprite.y -= (float)(Math.Cos((double)((sprite.angle + 180f) * Goals.MatchGlobals.DEG)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
 				sprite.slidingAmount -= 0.1f * Goals.MatchGlobals.gamePlayeSpeedMulti;
 				// Clearing the global sliding slots when the slide ends lets another slide be
 				// recorded.
@@ -272,8 +272,8 @@ namespace footyplayer
 					{
 						Goals.MatchGlobals.everyOneIsStill = false;
 					}
-					sprite.x += (float)(Math.Sin((double)(dir * 0.017453292f)) * 1.5);
-					sprite.y -= (float)(Math.Cos((double)(dir * 0.017453292f)) * 1.5);
+					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * 1.5);
+					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * 1.5);
 				}
 				else if (Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_FIRST_HALF || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_SECOND_HALF)
 				{
@@ -283,14 +283,14 @@ namespace footyplayer
 					{
 						Goals.MatchGlobals.everyOneIsStill = false;
 					}
-					sprite.x += (float)(Math.Sin((double)(dir * 0.017453292f)) * ((double)runSpeed * 1.9));
-					sprite.y -= (float)(Math.Cos((double)(dir * 0.017453292f)) * ((double)runSpeed * 1.9));
+					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * ((double)runSpeed * 1.9));
+					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * ((double)runSpeed * 1.9));
 				}
 				else if ((double)Goals.MatchGlobals.getDistance2((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY)) > (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti))
 				{
 					Goals.MatchGlobals.everyOneIsStill = false;
-					sprite.x += (float)(Math.Sin((double)(dir * 0.017453292f)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
-					sprite.y -= (float)(Math.Cos((double)(dir * 0.017453292f)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
+					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
+					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
 				}
 				animateOn = true;
 			}
