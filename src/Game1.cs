@@ -250,8 +250,8 @@ namespace Goals
             MatchGlobals.enemyAnimFrame = new int[10];
             // Replay ring buffer of 300 frames. Each frame holds 11 entries per side: 0 to 9 are
             // outfield players and 10 is the keeper.
-            MatchGlobals.replayFrames = new cFrame[300];
-            for (int c = 0; c < 300; c++)
+            MatchGlobals.replayFrames = new cFrame[MatchGlobals.MAX_REPLAY];
+            for (int c = 0; c < MatchGlobals.MAX_REPLAY; c++)
             {
                 MatchGlobals.replayFrames[c] = new cFrame();
                 MatchGlobals.replayFrames[c].playerX = new float[11];
@@ -268,9 +268,9 @@ namespace Goals
             // Fills the team and player name tables before setupTeams and the menus read them.
             ballStuff.getTeamNames();
 
-            MatchGlobals.sfx[3] = Content.Load<SoundEffect>("WhistleShort"); ;
-            MatchGlobals.sfx[8] = Content.Load<SoundEffect>("whistle_half_time"); ;
-            MatchGlobals.sfx[9] = Content.Load<SoundEffect>("whistle_full_time"); ;
+            MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE] = Content.Load<SoundEffect>("WhistleShort"); ;
+            MatchGlobals.sfx[MatchGlobals.SFX_HALF_TIME] = Content.Load<SoundEffect>("whistle_half_time"); ;
+            MatchGlobals.sfx[MatchGlobals.SFX_FULL_TIME] = Content.Load<SoundEffect>("whistle_full_time"); ;
             MatchGlobals.sfx[1] = Content.Load<SoundEffect>("CrowdFootball2");
             // Kept as a looping instance so its volume can be changed while it plays; a plain Play
             // call gives no handle to change it later.
@@ -287,7 +287,7 @@ namespace Goals
 
             MatchGlobals.sfx[5] = Content.Load<SoundEffect>("CrowdOggy"); ;
             MatchGlobals.sfx[2] = Content.Load<SoundEffect>("CheerGoal"); ;
-            MatchGlobals.sfx[4] = Content.Load<SoundEffect>("BallHitPost"); ;
+            MatchGlobals.sfx[MatchGlobals.SFX_POST] = Content.Load<SoundEffect>("BallHitPost"); ;
             MatchGlobals.snapSound = Content.Load<SoundEffect>("kick"); ;
 
             MatchGlobals.music = Content.Load<Song>("Free Spirit"); ;
@@ -857,21 +857,19 @@ namespace Goals
             MatchGlobals.runSpeedAdd = 0f;
             if (MatchGlobals.playingShootingNorth)
             {
-                // Raised while the home side is constructed, presumably read by the cFootyPlayer
-                // constructor to tell the sides apart; lowered before the away side is built.
+                // Raised while the home side is constructed, so that the cFootyPlayer constructor
+                // gives it the home kit; lowered before the away side is built.
                 MatchGlobals.addingPlayerTeam = true;
-                // The third argument is 1 for players 0 to 3, 2 for players 4 to 7 and 3 for
-                // players 8 to 9.
-                MatchGlobals.playerTeam[0] = new cFootyPlayer(480, 600, 1);
-                MatchGlobals.playerTeam[1] = new cFootyPlayer((480 - 48), 600, 1);
-                MatchGlobals.playerTeam[2] = new cFootyPlayer((480 - 96), 600, 1);
-                MatchGlobals.playerTeam[3] = new cFootyPlayer((480 - 144), 600, 1);
-                MatchGlobals.playerTeam[4] = new cFootyPlayer((480 - 192), 600, 2);
-                MatchGlobals.playerTeam[5] = new cFootyPlayer((480 - 240), 600, 2);
-                MatchGlobals.playerTeam[6] = new cFootyPlayer((480 - 288), 600, 2);
-                MatchGlobals.playerTeam[7] = new cFootyPlayer((480 - 336), 600, 2);
-                MatchGlobals.playerTeam[8] = new cFootyPlayer((480 - 384), 600, 3);
-                MatchGlobals.playerTeam[9] = new cFootyPlayer((480 - 432), 600, 3);
+                MatchGlobals.playerTeam[0] = new cFootyPlayer(480, 600, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.playerTeam[1] = new cFootyPlayer((480 - 48), 600, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.playerTeam[2] = new cFootyPlayer((480 - 96), 600, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.playerTeam[3] = new cFootyPlayer((480 - 144), 600, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.playerTeam[4] = new cFootyPlayer((480 - 192), 600, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.playerTeam[5] = new cFootyPlayer((480 - 240), 600, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.playerTeam[6] = new cFootyPlayer((480 - 288), 600, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.playerTeam[7] = new cFootyPlayer((480 - 336), 600, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.playerTeam[8] = new cFootyPlayer((480 - 384), 600, MatchGlobals.TYPE_FORWARD);
+                MatchGlobals.playerTeam[9] = new cFootyPlayer((480 - 432), 600, MatchGlobals.TYPE_FORWARD);
                 for (int c = 0; c < 10; c++)
                 {
                     MatchGlobals.playerTeam[c].isEnemy = false;
@@ -881,16 +879,16 @@ namespace Goals
                 MatchGlobals.runSpeedAdd = 0f;
 
                 MatchGlobals.addingPlayerTeam = false;
-                MatchGlobals.enemyTeam[0] = new cFootyPlayer(480, 500, 1);
-                MatchGlobals.enemyTeam[1] = new cFootyPlayer((480 - 48), 500, 1);
-                MatchGlobals.enemyTeam[2] = new cFootyPlayer((480 - 96), 500, 1);
-                MatchGlobals.enemyTeam[3] = new cFootyPlayer((480 - 144), 500, 1);
-                MatchGlobals.enemyTeam[4] = new cFootyPlayer((480 - 192), 500, 2);
-                MatchGlobals.enemyTeam[5] = new cFootyPlayer((480 - 240), 500, 2);
-                MatchGlobals.enemyTeam[6] = new cFootyPlayer((480 - 288), 500, 2);
-                MatchGlobals.enemyTeam[7] = new cFootyPlayer((480 - 336), 500, 2);
-                MatchGlobals.enemyTeam[8] = new cFootyPlayer((480 - 384), 500, 3);
-                MatchGlobals.enemyTeam[9] = new cFootyPlayer((480 - 432), 500, 3);
+                MatchGlobals.enemyTeam[0] = new cFootyPlayer(480, 500, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.enemyTeam[1] = new cFootyPlayer((480 - 48), 500, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.enemyTeam[2] = new cFootyPlayer((480 - 96), 500, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.enemyTeam[3] = new cFootyPlayer((480 - 144), 500, MatchGlobals.TYPE_DEFENSE);
+                MatchGlobals.enemyTeam[4] = new cFootyPlayer((480 - 192), 500, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.enemyTeam[5] = new cFootyPlayer((480 - 240), 500, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.enemyTeam[6] = new cFootyPlayer((480 - 288), 500, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.enemyTeam[7] = new cFootyPlayer((480 - 336), 500, MatchGlobals.TYPE_MIDFIELD);
+                MatchGlobals.enemyTeam[8] = new cFootyPlayer((480 - 384), 500, MatchGlobals.TYPE_FORWARD);
+                MatchGlobals.enemyTeam[9] = new cFootyPlayer((480 - 432), 500, MatchGlobals.TYPE_FORWARD);
                 for (int c = 0; c < 10; c++)
                 {
                     MatchGlobals.enemyTeam[c].isEnemy = true;
@@ -977,51 +975,50 @@ namespace Goals
                 MatchGlobals.playerKit = MatchGlobals.blueToothHomeKit;
                 MatchGlobals.enemyKit = MatchGlobals.blueToothAwayKit;
             }
-            // Clash rules between kit colours (0 sky blue, 1 red, 2 blue, 3 white, 4 yellow, 5
-            // orange, 6 purple, 7 green, 8 black). The away kit is not checked again, so a clash
-            // can remain if the away kit also clashes. The rules run in order on the updated
+            // Clash rules between kit colours. The away kit is not checked again, so a clash can
+            // remain if the away kit also clashes. The rules run in order on the updated
             // enemyKit, so a swapped kit can be swapped again by a later rule for the same
             // playerKit only.
-            if (MatchGlobals.playerKit == 0 && (MatchGlobals.enemyKit == 0 || MatchGlobals.enemyKit == 2 || MatchGlobals.enemyKit == 6))
+            if (MatchGlobals.playerKit == MatchGlobals.SKYBLUE && (MatchGlobals.enemyKit == MatchGlobals.SKYBLUE || MatchGlobals.enemyKit == MatchGlobals.BLUE || MatchGlobals.enemyKit == MatchGlobals.PURPLE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 1 && (MatchGlobals.enemyKit == 1 || MatchGlobals.enemyKit == 5 || MatchGlobals.enemyKit == 6))
+            if (MatchGlobals.playerKit == MatchGlobals.RED && (MatchGlobals.enemyKit == MatchGlobals.RED || MatchGlobals.enemyKit == MatchGlobals.ORANGE || MatchGlobals.enemyKit == MatchGlobals.PURPLE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 2 && (MatchGlobals.enemyKit == 2 || MatchGlobals.enemyKit == 0 || MatchGlobals.enemyKit == 6))
+            if (MatchGlobals.playerKit == MatchGlobals.BLUE && (MatchGlobals.enemyKit == MatchGlobals.BLUE || MatchGlobals.enemyKit == MatchGlobals.SKYBLUE || MatchGlobals.enemyKit == MatchGlobals.PURPLE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 3 && (MatchGlobals.enemyKit == 3 || MatchGlobals.enemyKit == 4))
+            if (MatchGlobals.playerKit == MatchGlobals.WHITE && (MatchGlobals.enemyKit == MatchGlobals.WHITE || MatchGlobals.enemyKit == MatchGlobals.YELLOW))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 4 && (MatchGlobals.enemyKit == 4 || MatchGlobals.enemyKit == 3 || MatchGlobals.enemyKit == 5))
+            if (MatchGlobals.playerKit == MatchGlobals.YELLOW && (MatchGlobals.enemyKit == MatchGlobals.YELLOW || MatchGlobals.enemyKit == MatchGlobals.WHITE || MatchGlobals.enemyKit == MatchGlobals.ORANGE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 5 && (MatchGlobals.enemyKit == 5 || MatchGlobals.enemyKit == 4 || MatchGlobals.enemyKit == 1 || MatchGlobals.enemyKit == 6))
+            if (MatchGlobals.playerKit == MatchGlobals.ORANGE && (MatchGlobals.enemyKit == MatchGlobals.ORANGE || MatchGlobals.enemyKit == MatchGlobals.YELLOW || MatchGlobals.enemyKit == MatchGlobals.RED || MatchGlobals.enemyKit == MatchGlobals.PURPLE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 6 && (MatchGlobals.enemyKit == 6 || MatchGlobals.enemyKit == 1 || MatchGlobals.enemyKit == 0 || MatchGlobals.enemyKit == 2))
+            if (MatchGlobals.playerKit == MatchGlobals.PURPLE && (MatchGlobals.enemyKit == MatchGlobals.PURPLE || MatchGlobals.enemyKit == MatchGlobals.RED || MatchGlobals.enemyKit == MatchGlobals.SKYBLUE || MatchGlobals.enemyKit == MatchGlobals.BLUE))
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 7 && MatchGlobals.enemyKit == 7)
+            if (MatchGlobals.playerKit == MatchGlobals.GREEN && MatchGlobals.enemyKit == MatchGlobals.GREEN)
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
-            if (MatchGlobals.playerKit == 8 && MatchGlobals.enemyKit == 8)
+            if (MatchGlobals.playerKit == MatchGlobals.BLACK && MatchGlobals.enemyKit == MatchGlobals.BLACK)
             {
                 MatchGlobals.enemyKit = MatchGlobals.awayKit[MatchGlobals.enemyTeamNumber];
             }
             // Each kit reloads all nine animation frames plus the throw-in pose. ContentManager
             // caches loads by asset name, so reloading an already loaded kit gives back the same
             // texture.
-            if (MatchGlobals.playerKit == 0)
+            if (MatchGlobals.playerKit == MatchGlobals.SKYBLUE)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-running-1");
@@ -1034,7 +1031,7 @@ namespace Goals
                 MatchGlobals.playerFrames[8].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-fallen");
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-throwing");
             }
-            if (MatchGlobals.playerKit == 1)
+            if (MatchGlobals.playerKit == MatchGlobals.RED)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/red/red-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/red/red-running-1");
@@ -1048,7 +1045,7 @@ namespace Goals
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/red/red-throwing");
 
             }
-            if (MatchGlobals.playerKit == 2)
+            if (MatchGlobals.playerKit == MatchGlobals.BLUE)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/blue/blue-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/blue/blue-running-1");
@@ -1061,7 +1058,7 @@ namespace Goals
                 MatchGlobals.playerFrames[8].m_pTexture = Content.Load<Texture2D>("player/blue/blue-fallen");
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/blue/blue-throwing");
             }
-            if (MatchGlobals.playerKit == 3)
+            if (MatchGlobals.playerKit == MatchGlobals.WHITE)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/white/white-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/white/white-running-1");
@@ -1075,7 +1072,7 @@ namespace Goals
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/white/white-throwing");
 
             }
-            if (MatchGlobals.playerKit == 4)
+            if (MatchGlobals.playerKit == MatchGlobals.YELLOW)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-running-1");
@@ -1088,7 +1085,7 @@ namespace Goals
                 MatchGlobals.playerFrames[8].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-fallen");
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-throwing");
             }
-            if (MatchGlobals.playerKit == 5)
+            if (MatchGlobals.playerKit == MatchGlobals.ORANGE)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/orange/orange-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/orange/orange-running-1");
@@ -1103,7 +1100,7 @@ namespace Goals
 
 
             }
-            if (MatchGlobals.playerKit == 6)
+            if (MatchGlobals.playerKit == MatchGlobals.PURPLE)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/purple/purple-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/purple/purple-running-1");
@@ -1117,7 +1114,7 @@ namespace Goals
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/purple/purple-throwing");
 
             }
-            if (MatchGlobals.playerKit == 7)
+            if (MatchGlobals.playerKit == MatchGlobals.GREEN)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/green/green-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/green/green-running-1");
@@ -1131,7 +1128,7 @@ namespace Goals
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/green/green-throwing");
 
             }
-            if (MatchGlobals.playerKit == 8)
+            if (MatchGlobals.playerKit == MatchGlobals.BLACK)
             {
                 MatchGlobals.playerFrames[0].m_pTexture = Content.Load<Texture2D>("player/black/black-standing");
                 MatchGlobals.playerFrames[1].m_pTexture = Content.Load<Texture2D>("player/black/black-running-1");
@@ -1144,7 +1141,7 @@ namespace Goals
                 MatchGlobals.playerFrames[8].m_pTexture = Content.Load<Texture2D>("player/black/black-fallen");
                 MatchGlobals.playerThrowIn.m_pTexture = Content.Load<Texture2D>("player/black/black-throwing");
             }
-            if (MatchGlobals.enemyKit == 0)
+            if (MatchGlobals.enemyKit == MatchGlobals.SKYBLUE)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-running-1");
@@ -1157,7 +1154,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-throwing");
             }
-            if (MatchGlobals.enemyKit == 1)
+            if (MatchGlobals.enemyKit == MatchGlobals.RED)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/red/red-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/red/red-running-1");
@@ -1170,7 +1167,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/red/red-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/red/red-throwing");
             }
-            if (MatchGlobals.enemyKit == 2)
+            if (MatchGlobals.enemyKit == MatchGlobals.BLUE)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/blue/blue-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/blue/blue-running-1");
@@ -1183,7 +1180,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/blue/blue-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/blue/blue-throwing");
             }
-            if (MatchGlobals.enemyKit == 3)
+            if (MatchGlobals.enemyKit == MatchGlobals.WHITE)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/white/white-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/white/white-running-1");
@@ -1196,7 +1193,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/white/white-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/white/white-throwing");
             }
-            if (MatchGlobals.enemyKit == 4)
+            if (MatchGlobals.enemyKit == MatchGlobals.YELLOW)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-running-1");
@@ -1209,7 +1206,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-throwing");
             }
-            if (MatchGlobals.enemyKit == 5)
+            if (MatchGlobals.enemyKit == MatchGlobals.ORANGE)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/orange/orange-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/orange/orange-running-1");
@@ -1224,7 +1221,7 @@ namespace Goals
 
 
             }
-            if (MatchGlobals.enemyKit == 6)
+            if (MatchGlobals.enemyKit == MatchGlobals.PURPLE)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/purple/purple-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/purple/purple-running-1");
@@ -1237,7 +1234,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/purple/purple-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/purple/purple-throwing");
             }
-            if (MatchGlobals.enemyKit == 7)
+            if (MatchGlobals.enemyKit == MatchGlobals.GREEN)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/green/green-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/green/green-running-1");
@@ -1250,7 +1247,7 @@ namespace Goals
                 MatchGlobals.enemyFrames[8].m_pTexture = Content.Load<Texture2D>("player/green/green-fallen");
                 MatchGlobals.enemyThrowIn.m_pTexture = Content.Load<Texture2D>("player/green/green-throwing");
             }
-            if (MatchGlobals.enemyKit == 8)
+            if (MatchGlobals.enemyKit == MatchGlobals.BLACK)
             {
                 MatchGlobals.enemyFrames[0].m_pTexture = Content.Load<Texture2D>("player/black/black-standing");
                 MatchGlobals.enemyFrames[1].m_pTexture = Content.Load<Texture2D>("player/black/black-running-1");
@@ -1273,47 +1270,47 @@ namespace Goals
             // RGB colour of each kit, in the same 0 to 8 order as the kit textures.
             switch (MatchGlobals.enemyKit)
             {
-                case 0:
+                case MatchGlobals.SKYBLUE:
                     MatchGlobals.enemyRed = 108;
                     MatchGlobals.enemyGreen = 184;
                     MatchGlobals.enemyBlue = 238;
                     break;
-                case 1:
+                case MatchGlobals.RED:
                     MatchGlobals.enemyRed = 232;
                     MatchGlobals.enemyGreen = 0;
                     MatchGlobals.enemyBlue = 25;
                     break;
-                case 2:
+                case MatchGlobals.BLUE:
                     MatchGlobals.enemyRed = 45;
                     MatchGlobals.enemyGreen = 0;
                     MatchGlobals.enemyBlue = 238;
                     break;
-                case 3:
+                case MatchGlobals.WHITE:
                     MatchGlobals.enemyRed = 255;
                     MatchGlobals.enemyGreen = 255;
                     MatchGlobals.enemyBlue = 255;
                     break;
-                case 4:
+                case MatchGlobals.YELLOW:
                     MatchGlobals.enemyRed = 249;
                     MatchGlobals.enemyGreen = 255;
                     MatchGlobals.enemyBlue = 53;
                     break;
-                case 5:
+                case MatchGlobals.ORANGE:
                     MatchGlobals.enemyRed = 247;
                     MatchGlobals.enemyGreen = 145;
                     MatchGlobals.enemyBlue = 36;
                     break;
-                case 6:
+                case MatchGlobals.PURPLE:
                     MatchGlobals.enemyRed = 186;
                     MatchGlobals.enemyGreen = 0;
                     MatchGlobals.enemyBlue = 207;
                     break;
-                case 7:
+                case MatchGlobals.GREEN:
                     MatchGlobals.enemyRed = 100;
                     MatchGlobals.enemyGreen = 255;
                     MatchGlobals.enemyBlue = 100;
                     break;
-                case 8:
+                case MatchGlobals.BLACK:
                     MatchGlobals.enemyRed = 0;
                     MatchGlobals.enemyGreen = 0;
                     MatchGlobals.enemyBlue = 0;
@@ -1321,47 +1318,47 @@ namespace Goals
             }
             switch (MatchGlobals.playerKit)
             {
-                case 0:
+                case MatchGlobals.SKYBLUE:
                     MatchGlobals.playerRed = 108;
                     MatchGlobals.playerGreen = 184;
                     MatchGlobals.playerBlue = 238;
                     break;
-                case 1:
+                case MatchGlobals.RED:
                     MatchGlobals.playerRed = 232;
                     MatchGlobals.playerGreen = 0;
                     MatchGlobals.playerBlue = 25;
                     break;
-                case 2:
+                case MatchGlobals.BLUE:
                     MatchGlobals.playerRed = 45;
                     MatchGlobals.playerGreen = 0;
                     MatchGlobals.playerBlue = 238;
                     break;
-                case 3:
+                case MatchGlobals.WHITE:
                     MatchGlobals.playerRed = 255;
                     MatchGlobals.playerGreen = 255;
                     MatchGlobals.playerBlue = 255;
                     break;
-                case 4:
+                case MatchGlobals.YELLOW:
                     MatchGlobals.playerRed = 249;
                     MatchGlobals.playerGreen = 255;
                     MatchGlobals.playerBlue = 53;
                     break;
-                case 5:
+                case MatchGlobals.ORANGE:
                     MatchGlobals.playerRed = 247;
                     MatchGlobals.playerGreen = 145;
                     MatchGlobals.playerBlue = 36;
                     break;
-                case 6:
+                case MatchGlobals.PURPLE:
                     MatchGlobals.playerRed = 186;
                     MatchGlobals.playerGreen = 0;
                     MatchGlobals.playerBlue = 207;
                     break;
-                case 7:
+                case MatchGlobals.GREEN:
                     MatchGlobals.playerRed = 100;
                     MatchGlobals.playerGreen = 255;
                     MatchGlobals.playerBlue = 100;
                     break;
-                case 8:
+                case MatchGlobals.BLACK:
                     MatchGlobals.playerRed = 0;
                     MatchGlobals.playerGreen = 0;
                     MatchGlobals.playerBlue = 0;
@@ -2032,11 +2029,11 @@ namespace Goals
                 case MatchGlobals.MODE_END_OF_SECOND_HALF:
                     if (MatchGlobals.gameMode == MatchGlobals.MODE_END_OF_FIRST_HALF)
                     {
-                        MatchGlobals.sfx[8].Play();
+                        MatchGlobals.sfx[MatchGlobals.SFX_HALF_TIME].Play();
                     }
                     else
                     {
-                        MatchGlobals.sfx[9].Play();
+                        MatchGlobals.sfx[MatchGlobals.SFX_FULL_TIME].Play();
                     }
                     MatchGlobals.skipComingOut = false;
                     // The ball leaves play and the teams walk off; the clock stays at 45.
@@ -2093,7 +2090,7 @@ namespace Goals
                 return;
             }
             MatchGlobals.ballOutOfPlay = true;
-            MatchGlobals.sfx[3].Play();
+            MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
         }
 
         /// <summary>
@@ -2904,7 +2901,7 @@ namespace Goals
                     // Playback starts from the write head, which is one past the newest recorded
                     // frame.
                     MatchGlobals.startFrame = MatchGlobals.replayCurrentFrame;
-                    if (MatchGlobals.startFrame >= 300)
+                    if (MatchGlobals.startFrame >= MatchGlobals.MAX_REPLAY)
                     {
                         MatchGlobals.startFrame = 0;
                     }
@@ -3012,7 +3009,7 @@ namespace Goals
                     // Forward playback starts from wherever the rewind stopped.
                     MatchGlobals.videoLinesOn = false;
                     MatchGlobals.startFrame = MatchGlobals.replayCurrentFrame;
-                    if (MatchGlobals.startFrame >= 300)
+                    if (MatchGlobals.startFrame >= MatchGlobals.MAX_REPLAY)
                     {
                         MatchGlobals.startFrame = 0;
                     }
@@ -3095,7 +3092,7 @@ namespace Goals
                         MatchGlobals.replayCurrentFrame++;
                         MatchGlobals.framesPlayed++;
                         // Wraps at the 300-frame buffer size.
-                        if (MatchGlobals.replayCurrentFrame >= 300)
+                        if (MatchGlobals.replayCurrentFrame >= MatchGlobals.MAX_REPLAY)
                         {
                             MatchGlobals.replayCurrentFrame = 0;
                         }
@@ -3152,7 +3149,7 @@ namespace Goals
 
 
             // Wraps the write head at the 300-frame buffer size.
-            if (MatchGlobals.replayCurrentFrame >= 300)
+            if (MatchGlobals.replayCurrentFrame >= MatchGlobals.MAX_REPLAY)
             {
                 MatchGlobals.replayCurrentFrame = 0;
             }
@@ -3186,7 +3183,7 @@ namespace Goals
 
             MatchGlobals.replayCurrentFrame++;
             MatchGlobals.replayLength++;
-            if (MatchGlobals.replayLength >= 300)
+            if (MatchGlobals.replayLength >= MatchGlobals.MAX_REPLAY)
             {
                 MatchGlobals.replayLength = 299;
             }
@@ -3838,20 +3835,20 @@ namespace Goals
                                     }
                                     else if (MatchGlobals.selectedMenu == 8)
                                     {
-                                        MatchGlobals.sfx[4].Play();
+                                        MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                                         // Speed cycles 1.2 → 1 → 0.7 → 1.2 to the left, and the
                                         // reverse to the right.
-                                        if (MatchGlobals.gamePlayeSpeedMultiStored > 1f)
+                                        if (MatchGlobals.gamePlayeSpeedMultiStored > MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 1f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_NORMAL;
                                         }
-                                        else if (MatchGlobals.gamePlayeSpeedMultiStored == 1f)
+                                        else if (MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 0.7f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_SLOW;
                                         }
-                                        else if (MatchGlobals.gamePlayeSpeedMultiStored < 1f)
+                                        else if (MatchGlobals.gamePlayeSpeedMultiStored < MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 1.2f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_FAST;
                                         }
                                     }
                                 }
@@ -3908,18 +3905,18 @@ namespace Goals
                                     }
                                     else if (MatchGlobals.selectedMenu == 8)
                                     {
-                                        MatchGlobals.sfx[4].Play();
-                                        if (MatchGlobals.gamePlayeSpeedMultiStored > 1f)
+                                        MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
+                                        if (MatchGlobals.gamePlayeSpeedMultiStored > MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 0.7f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_SLOW;
                                         }
-                                        else if (MatchGlobals.gamePlayeSpeedMultiStored == 1f)
+                                        else if (MatchGlobals.gamePlayeSpeedMultiStored == MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 1.2f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_FAST;
                                         }
-                                        else if (MatchGlobals.gamePlayeSpeedMultiStored < 1f)
+                                        else if (MatchGlobals.gamePlayeSpeedMultiStored < MatchGlobals.SPEED_NORMAL)
                                         {
-                                            MatchGlobals.gamePlayeSpeedMultiStored = 1f;
+                                            MatchGlobals.gamePlayeSpeedMultiStored = MatchGlobals.SPEED_NORMAL;
                                         }
                                     }
                                 }
@@ -4344,17 +4341,17 @@ namespace Goals
                             if (MatchGlobals.selectedMenu == 3)
                             {
                                 MatchGlobals.homeKit[MatchGlobals.currentEditTeam]--;
-                                if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] < 0)
+                                if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] < MatchGlobals.SKYBLUE)
                                 {
-                                    MatchGlobals.homeKit[MatchGlobals.currentEditTeam] = 8;
+                                    MatchGlobals.homeKit[MatchGlobals.currentEditTeam] = MatchGlobals.BLACK;
                                 }
                             }
                             else if (MatchGlobals.selectedMenu == 5)
                             {
                                 MatchGlobals.awayKit[MatchGlobals.currentEditTeam]--;
-                                if (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] < 0)
+                                if (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] < MatchGlobals.SKYBLUE)
                                 {
-                                    MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 8;
+                                    MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.BLACK;
                                 }
                             }
                         }
@@ -4363,57 +4360,57 @@ namespace Goals
                             if (MatchGlobals.selectedMenu == 3)
                             {
                                 MatchGlobals.homeKit[MatchGlobals.currentEditTeam]++;
-                                if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] > 8)
+                                if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] > MatchGlobals.BLACK)
                                 {
-                                    MatchGlobals.homeKit[MatchGlobals.currentEditTeam] = 0;
+                                    MatchGlobals.homeKit[MatchGlobals.currentEditTeam] = MatchGlobals.SKYBLUE;
                                 }
                             }
                             else if (MatchGlobals.selectedMenu == 5)
                             {
                                 MatchGlobals.awayKit[MatchGlobals.currentEditTeam]++;
-                                if (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] > 8)
+                                if (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] > MatchGlobals.BLACK)
                                 {
-                                    MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 0;
+                                    MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.SKYBLUE;
                                 }
                             }
                         }
                         // Fixed replacement away kits. These clash rules are close to, but not the
                         // same as, the ones in loadPlayerKits.
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 0 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 0 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 2 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 6))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.SKYBLUE && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.SKYBLUE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.BLUE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.PURPLE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 3;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.WHITE;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 1 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 1 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 5 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 6))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.RED && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.RED || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.ORANGE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.PURPLE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 8;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.BLACK;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 2 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 2 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 0))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.BLUE && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.BLUE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.SKYBLUE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 4;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.YELLOW;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 3 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 3 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 4))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.WHITE && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.WHITE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.YELLOW))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 6;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.PURPLE;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 4 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 4 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 3 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 5))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.YELLOW && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.YELLOW || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.WHITE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.ORANGE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 8;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.BLACK;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 5 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 5 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 4 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 1 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 6))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.ORANGE && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.ORANGE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.YELLOW || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.RED || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.PURPLE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 0;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.SKYBLUE;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 6 && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 6 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 1 || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 0))
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.PURPLE && (MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.PURPLE || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.RED || MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.SKYBLUE))
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 3;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.WHITE;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 7 && MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 7)
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.GREEN && MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.GREEN)
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 3;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.WHITE;
                         }
-                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == 8 && MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == 8)
+                        if (MatchGlobals.homeKit[MatchGlobals.currentEditTeam] == MatchGlobals.BLACK && MatchGlobals.awayKit[MatchGlobals.currentEditTeam] == MatchGlobals.BLACK)
                         {
-                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = 4;
+                            MatchGlobals.awayKit[MatchGlobals.currentEditTeam] = MatchGlobals.YELLOW;
                         }
                         if (MatchGlobals.selectedMenu == 6)
                         {

@@ -403,9 +403,9 @@ namespace Goals
 
         public static int PC_LockOutEnemyAfterCornerCount = 0;
 
-        public static float gamePlayeSpeedMultiStored = 1.0f;
+        public static float gamePlayeSpeedMultiStored = SPEED_NORMAL;
 
-        public static float gamePlayeSpeedMulti = 1.0f;
+        public static float gamePlayeSpeedMulti = SPEED_NORMAL;
 
         public static int blueToothFreeKickDelay = 0;
 

@@ -134,7 +134,7 @@ namespace Goals
             else
             {
                 //L POST - INSIDE GOAL - HIT
-                if (MatchGlobals.ball.x <= 417 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 55 && MatchGlobals.ball.y >= 54 && MatchGlobals.ballHeight < 48)
+                if (MatchGlobals.ball.x <= 417 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 55 && MatchGlobals.ball.y >= 54 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     // The value 180 - d mirrors the direction across the vertical axis, which
                     // reverses the y motion for a hit on a horizontal face. For example, 30
@@ -157,13 +157,13 @@ namespace Goals
                     // Front-face hits keep 50 percent and play no sound.
                     MatchGlobals.ballKickPower *= 0.6f;
                     MatchGlobals.leftPostImmune = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 else
 
 
                 //L POST - FRONT HIT
-                if (MatchGlobals.ball.x <= 414 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 16 && MatchGlobals.ballHeight < 48)
+                if (MatchGlobals.ball.x <= 414 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 16 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     
                     // The value 360 - d mirrors the direction for a vertical face, which reverses
@@ -184,7 +184,7 @@ namespace Goals
                     MatchGlobals.ballKickPower *= 0.5f;
                     MatchGlobals.leftPostImmune = 10;
                 }
-                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 55 && MatchGlobals.ball.y >= 54 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 55 && MatchGlobals.ball.y >= 54 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -199,9 +199,9 @@ namespace Goals
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
                     MatchGlobals.leftPostImmune = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
-                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 16 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 16 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection;
 
@@ -218,7 +218,7 @@ namespace Goals
                     MatchGlobals.ballKickPower *= 0.5f;
                     MatchGlobals.leftPostImmune = 10;
                 }
-                else if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 6 && MatchGlobals.ball.y >= 5 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 6 && MatchGlobals.ball.y >= 5 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -239,7 +239,7 @@ namespace Goals
                 }
                 else
                 //C POST - BACK OF GOAL
-                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 53 && MatchGlobals.ballHeight >= 48 && MatchGlobals.ballHeight < 51)
+                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 53 && MatchGlobals.ballHeight >= MatchGlobals.GOAL_HEIGHT && MatchGlobals.ballHeight < 51)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
                     while (MatchGlobals.ballKickDirection < 0)
@@ -253,12 +253,12 @@ namespace Goals
 
                     MatchGlobals.ballKickPower *= 0.9f;
                     MatchGlobals.leftPostImmune = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 
                 else
                 //GOAL BACK NET
-                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y + 10 >= 53 && MatchGlobals.ballHeight < 48 && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay == 0 && MatchGlobals.scoredDelay == 0)
+                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y + 10 >= 53 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay == 0 && MatchGlobals.scoredDelay == 0)
                 {
                     // The goal text and its countdown are refreshed on every frame the ball stays
                     // in the net. The score itself changes only once, guarded by playedGoalSound,
@@ -310,7 +310,7 @@ namespace Goals
             else
             {
                 //L POST - INSIDE GOAL - HIT
-                if (MatchGlobals.ball.x <= 417 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < 48)
+                if (MatchGlobals.ball.x <= 417 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -325,9 +325,9 @@ namespace Goals
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
                     MatchGlobals.leftPostImmune2 = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
-                else if (MatchGlobals.ball.x <= 414 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 414 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
 
 
@@ -346,7 +346,7 @@ namespace Goals
                     MatchGlobals.ballKickPower *= 0.5f;
                     MatchGlobals.leftPostImmune2 = 10;
                 }
-                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -361,9 +361,9 @@ namespace Goals
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
                     MatchGlobals.leftPostImmune2 = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
-                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection;
 
@@ -380,7 +380,7 @@ namespace Goals
                     MatchGlobals.ballKickPower *= 0.5f;
                     MatchGlobals.leftPostImmune2 = 10;
                 }
-                else if (MatchGlobals.twoPlayersSamePhone == false && MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1136 && MatchGlobals.ball.y >= 1135 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.twoPlayersSamePhone == false && MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1136 && MatchGlobals.ball.y >= 1135 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -399,7 +399,7 @@ namespace Goals
 
 
                 }
-                else if (MatchGlobals.twoPlayersSamePhone == true && MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1161 && MatchGlobals.ball.y >= 1160 && MatchGlobals.ballHeight < 48)
+                else if (MatchGlobals.twoPlayersSamePhone == true && MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1161 && MatchGlobals.ball.y >= 1160 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -420,7 +420,7 @@ namespace Goals
                 }
                 else
                 //c POST - BACK OF GOAL
-                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight >= 48 && MatchGlobals.ballHeight < 51)
+                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight >= MatchGlobals.GOAL_HEIGHT && MatchGlobals.ballHeight < 51)
                 {
                     MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
 
@@ -436,13 +436,13 @@ namespace Goals
 
                     MatchGlobals.ballKickPower *= 0.9f;
                     MatchGlobals.leftPostImmune2 = 10;
-                    MatchGlobals.sfx[4].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 
                 else
                 //GOAL FRONT NET
                 //GOAL BACK NET
-                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.ballHeight < 48 && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay2 == 0 && MatchGlobals.scoredDelay == 0)
+                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay2 == 0 && MatchGlobals.scoredDelay == 0)
                 {
                     MatchGlobals.goalTextOn = true;
                     MatchGlobals.goalScoredCountDown = 240;
@@ -1088,7 +1088,7 @@ namespace Goals
 
                     // A dive catch needs the ball under bar height and no goal just scored. It
                     // holds the ball for 120 frames, or 180 after a penalty.
-                    if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y, MatchGlobals.enemyKeeper.x + 4, MatchGlobals.enemyKeeper.y + 10) < 12 && MatchGlobals.ballHeight < 48 && MatchGlobals.scoredDelay == 0)
+                    if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y, MatchGlobals.enemyKeeper.x + 4, MatchGlobals.enemyKeeper.y + 10) < 12 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.scoredDelay == 0)
                     {
                         MatchGlobals.ballKickDirection = 360 - MatchGlobals.ballKickDirection - 180;
                         MatchGlobals.ballKickPower *= 0.1f;

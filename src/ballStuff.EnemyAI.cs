@@ -145,7 +145,7 @@ namespace Goals {
                 ty -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
 
                 if (MatchGlobals.getDistance2(tx, ty, (float)MatchGlobals.currentPlayer.x + 10, (float)MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
-                    MatchGlobals.sfx[3].Play();
+                    MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
                     // The fouled player stays prone for 120 ticks, and the mode switches to 15 so
                     // the AI guard above holds it still during the set piece.
                     MatchGlobals.currentPlayer.proneCount = 120;
@@ -314,7 +314,7 @@ namespace Goals {
             if (MatchGlobals.ballKickPower < 4) {
                 if (MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0) {
                     if (MatchGlobals.tacklingImmune == 0) {
-                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) < 16) {
+                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) < MatchGlobals.tackleDistance) {
                             if (MatchGlobals.ballAttachedTo != MatchGlobals.currentEnemyPlayer) {
 
                                 if (MatchGlobals.CHEATMODE_ALWAYS_PENALTY) {

@@ -148,8 +148,8 @@ namespace Goals
                                 {
                                     if (MatchGlobals.RND(1, 100) > 70)
                                     {
-                                        // OUCH
-                                        MatchGlobals.sfx[3].Play();  // ouch
+                                        // The foul is whistled.
+                                        MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
                                         MatchGlobals.currentPlayer.proneCount = 120;
                                         MatchGlobals.playerIsAttacking = true;
                                         MatchGlobals.playerTakesFreeKick = true;
@@ -715,7 +715,7 @@ namespace Goals
                 MatchGlobals.bigKick = true;
             }
 
-            MatchGlobals.ballBounceMode = 1;
+            MatchGlobals.ballBounceMode = MatchGlobals.RISING;
             MatchGlobals.playKickSound = true;
             MatchGlobals.forceAngle = 0;
 

@@ -113,7 +113,7 @@ namespace Goals
 				tackleY -= (float)Math.Cos((double)((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG)) * 9f;
 				if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f || MatchGlobals.FORCE_PENALTY)
 				{
-					MatchGlobals.sfx[3].Play();
+					MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
 					MatchGlobals.currentEnemyPlayer.proneCount = 120;
 					MatchGlobals.playerIsAttacking = false;
 					MatchGlobals.playerTakesFreeKick = false;
@@ -666,7 +666,7 @@ namespace Goals
 							tackleY -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 9f;
 							if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f && MatchGlobals.RND(1, 100) > 70)
 							{
-								MatchGlobals.sfx[3].Play();
+								MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
 								MatchGlobals.currentEnemyPlayer.proneCount = 120;
 								MatchGlobals.playerIsAttacking = false;
 								MatchGlobals.playerTakesFreeKick = false;

@@ -101,7 +101,7 @@ namespace Goals
             }
             // The countdown and force flag are reset even when no human pad was found, so the
             // computer pick is also throttled to one per 30 updates.
-            MatchGlobals.findPlayersCountDown = 30;
+            MatchGlobals.findPlayersCountDown = MatchGlobals.PAUSE_BETWEEN_FINDING;
             MatchGlobals.forcePickAll = false;
 
             if (MatchGlobals.found == false)
@@ -190,7 +190,7 @@ namespace Goals
                     }
                 }
             }
-            MatchGlobals.findEnemysCountDown = 30;
+            MatchGlobals.findEnemysCountDown = MatchGlobals.PAUSE_BETWEEN_FINDING;
             MatchGlobals.forcePickEnemyAll = false;
 
             if (MatchGlobals.found == false)

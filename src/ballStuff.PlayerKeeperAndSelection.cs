@@ -462,7 +462,7 @@ namespace Goals
                     // pending. This distance check uses ball.y without the +5 offset used in the
                     // other checks.
                     if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 10f) < 12f &&
-                        MatchGlobals.ballHeight < 48f && MatchGlobals.scoredDelay == 0)
+                        MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.scoredDelay == 0)
                     {
                         MatchGlobals.ballKickDirection = 360f - MatchGlobals.ballKickDirection - 180f;
                         MatchGlobals.ballKickPower = MatchGlobals.ballKickPower * 0.1f;

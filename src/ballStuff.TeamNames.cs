@@ -304,24 +304,24 @@ namespace Goals {
             // names above. In every pair shown, the away value differs from the home value, and
             // all values fall between 0 and 8. If a kit is changed, keep the two values of each
             // team different, or both sides of a fixture could receive the same number.
-            MatchGlobals . homeKit [ 0 ] = 1; MatchGlobals . awayKit [ 0 ] = 3;
-            MatchGlobals . homeKit [ 1 ] = 2; MatchGlobals . awayKit [ 1 ] = 4;
-            MatchGlobals . homeKit [ 2 ] = 6; MatchGlobals . awayKit [ 2 ] = 7;
-            MatchGlobals . homeKit [ 3 ] = 5; MatchGlobals . awayKit [ 3 ] = 0;
-            MatchGlobals . homeKit [ 4 ] = 3; MatchGlobals . awayKit [ 4 ] = 8;
-            MatchGlobals . homeKit [ 5 ] = 4; MatchGlobals . awayKit [ 5 ] = 8;
-            MatchGlobals . homeKit [ 6 ] = 5; MatchGlobals . awayKit [ 6 ] = 2;
-            MatchGlobals . homeKit [ 7 ] = 6; MatchGlobals . awayKit [ 7 ] = 3;
-            MatchGlobals . homeKit [ 8 ] = 7; MatchGlobals . awayKit [ 8 ] = 8;
-            MatchGlobals . homeKit [ 9 ] = 8; MatchGlobals . awayKit [ 9 ] = 0;
-            MatchGlobals . homeKit [ 10 ] = 4; MatchGlobals . awayKit [ 10 ] = 6;
-            MatchGlobals . homeKit [ 11 ] = 3; MatchGlobals . awayKit [ 11 ] = 2;
-            MatchGlobals . homeKit [ 12 ] = 1; MatchGlobals . awayKit [ 12 ] = 8;
-            MatchGlobals . homeKit [ 13 ] = 2; MatchGlobals . awayKit [ 13 ] = 5;
-            MatchGlobals . homeKit [ 14 ] = 3; MatchGlobals . awayKit [ 14 ] = 7;
+            MatchGlobals . homeKit [ 0 ] = MatchGlobals.RED; MatchGlobals . awayKit [ 0 ] = MatchGlobals.WHITE;
+            MatchGlobals . homeKit [ 1 ] = MatchGlobals.BLUE; MatchGlobals . awayKit [ 1 ] = MatchGlobals.YELLOW;
+            MatchGlobals . homeKit [ 2 ] = MatchGlobals.PURPLE; MatchGlobals . awayKit [ 2 ] = MatchGlobals.GREEN;
+            MatchGlobals . homeKit [ 3 ] = MatchGlobals.ORANGE; MatchGlobals . awayKit [ 3 ] = MatchGlobals.SKYBLUE;
+            MatchGlobals . homeKit [ 4 ] = MatchGlobals.WHITE; MatchGlobals . awayKit [ 4 ] = MatchGlobals.BLACK;
+            MatchGlobals . homeKit [ 5 ] = MatchGlobals.YELLOW; MatchGlobals . awayKit [ 5 ] = MatchGlobals.BLACK;
+            MatchGlobals . homeKit [ 6 ] = MatchGlobals.ORANGE; MatchGlobals . awayKit [ 6 ] = MatchGlobals.BLUE;
+            MatchGlobals . homeKit [ 7 ] = MatchGlobals.PURPLE; MatchGlobals . awayKit [ 7 ] = MatchGlobals.WHITE;
+            MatchGlobals . homeKit [ 8 ] = MatchGlobals.GREEN; MatchGlobals . awayKit [ 8 ] = MatchGlobals.BLACK;
+            MatchGlobals . homeKit [ 9 ] = MatchGlobals.BLACK; MatchGlobals . awayKit [ 9 ] = MatchGlobals.SKYBLUE;
+            MatchGlobals . homeKit [ 10 ] = MatchGlobals.YELLOW; MatchGlobals . awayKit [ 10 ] = MatchGlobals.PURPLE;
+            MatchGlobals . homeKit [ 11 ] = MatchGlobals.WHITE; MatchGlobals . awayKit [ 11 ] = MatchGlobals.BLUE;
+            MatchGlobals . homeKit [ 12 ] = MatchGlobals.RED; MatchGlobals . awayKit [ 12 ] = MatchGlobals.BLACK;
+            MatchGlobals . homeKit [ 13 ] = MatchGlobals.BLUE; MatchGlobals . awayKit [ 13 ] = MatchGlobals.ORANGE;
+            MatchGlobals . homeKit [ 14 ] = MatchGlobals.WHITE; MatchGlobals . awayKit [ 14 ] = MatchGlobals.GREEN;
             // Index 15 is the last club; each club's kit pair is written on one line so home and
             // away stay matched by index.
-            MatchGlobals . homeKit [ 15 ] = 4; MatchGlobals . awayKit [ 15 ] = 6;
+            MatchGlobals . homeKit [ 15 ] = MatchGlobals.YELLOW; MatchGlobals . awayKit [ 15 ] = MatchGlobals.PURPLE;
 
         }
 

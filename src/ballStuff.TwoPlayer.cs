@@ -259,7 +259,7 @@ namespace Goals
 
 
 
-                                MatchGlobals.sfx[3].Play();
+                                MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
                                 // The fouled player lies prone for 120 frames, and the player's
                                 // side takes the free kick from the spot where the foul happened.
                                 MatchGlobals.currentPlayer.proneCount = 120;
@@ -1025,23 +1025,23 @@ namespace Goals
             // Mode 0 is falling. The fall speed grows by 20% per frame, starting from at least 0.3
             // and capped at 10. On landing, 30% of the speed is kept for the bounce, so a ball
             // landing at 10 bounces at 3.
-            if (MatchGlobals.ballBounceMode == 0)
+            if (MatchGlobals.ballBounceMode == MatchGlobals.FALLING)
             {
-                MatchGlobals.ballHeightPower += MatchGlobals.ballHeightPower * 0.2f;
+                MatchGlobals.ballHeightPower += MatchGlobals.ballHeightPower * MatchGlobals.BALL_FALL_MULTI;
                 if (MatchGlobals.ballHeightPower <= 0)
                 {
-                    MatchGlobals.ballHeightPower = (float)0.3f;
+                    MatchGlobals.ballHeightPower = MatchGlobals.MIN_HEIGHT_POWER;
                 }
-                if (MatchGlobals.ballHeightPower > 10)
+                if (MatchGlobals.ballHeightPower > MatchGlobals.MAX_HEIGHT_POWER)
                 {
-                    MatchGlobals.ballHeightPower = 10;
+                    MatchGlobals.ballHeightPower = MatchGlobals.MAX_HEIGHT_POWER;
                 }
                 MatchGlobals.ballHeight -= MatchGlobals.ballHeightPower;
                 if (MatchGlobals.ballHeight < 0)
                 {
                     MatchGlobals.ballHeight = 0;
-                    MatchGlobals.ballBounceMode = 1;
-                    MatchGlobals.ballHeightPower *= 0.3f;
+                    MatchGlobals.ballBounceMode = MatchGlobals.RISING;
+                    MatchGlobals.ballHeightPower *= MatchGlobals.POWER_LOSS_ON_HIT_MULTI;
                 }
             }
             else
@@ -1053,7 +1053,7 @@ namespace Goals
                 if (MatchGlobals.ballHeightPower <= 0.3f)
                 {
                     MatchGlobals.ballHeightPower = 0;
-                    MatchGlobals.ballBounceMode = 0;
+                    MatchGlobals.ballBounceMode = MatchGlobals.FALLING;
                 }
             }
             // Swerve is cleared once the ball stops or is held, so the next kick starts straight.
@@ -1269,7 +1269,7 @@ namespace Goals
                         if (MatchGlobals.ball.y - MatchGlobals.ballHeight < 2)
                         {
                             MatchGlobals.ball.y = 2 + MatchGlobals.ballHeight;
-                            MatchGlobals.ballBounceMode = 0;
+                            MatchGlobals.ballBounceMode = MatchGlobals.FALLING;
 
                         }
                     }

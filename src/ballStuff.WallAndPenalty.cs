@@ -267,7 +267,7 @@ namespace Goals
         MatchGlobals.hitPlayerTeamForThrowOrCorner = false;
         MatchGlobals.hitEnemyTeamForThrowOrCorner = true;
         MatchGlobals.gameMode = MatchGlobals.MODE_THROW_IN_POSITION;
-        MatchGlobals.sfx[3].Play();
+        MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
         // About half the time the throw is on the left.
         if (MatchGlobals.RND(1, 10) > 5)
         {
@@ -305,7 +305,7 @@ namespace Goals
       }
       else if (MatchGlobals.CHEATMODE_ALWAYS_FREEKICK)
       {
-        MatchGlobals.sfx[3].Play();
+        MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
         // Holds the current player down for 120 counts, as if fouled.
         MatchGlobals.currentPlayer.proneCount = 120;
         MatchGlobals.playerIsAttacking = true;

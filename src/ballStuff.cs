@@ -434,19 +434,19 @@ namespace Goals
 
             // bounce ball
 
-            if (MatchGlobals.ballBounceMode == 0)
+            if (MatchGlobals.ballBounceMode == MatchGlobals.FALLING)
             {
                 // Mode 0 is falling. The drop speed grows by 20% per frame, scaled by the game
                 // speed, and is clamped to the range 0.3 to 10. The 0.3 floor matters because a
                 // speed of 0 would stay 0 under multiplication and the ball would never come down.
-                MatchGlobals.ballHeightPower += MatchGlobals.ballHeightPower * 0.2f * MatchGlobals.gamePlayeSpeedMulti;
+                MatchGlobals.ballHeightPower += MatchGlobals.ballHeightPower * MatchGlobals.BALL_FALL_MULTI * MatchGlobals.gamePlayeSpeedMulti;
                 if (MatchGlobals.ballHeightPower <= 0)
                 {
-                    MatchGlobals.ballHeightPower = 0.3f;
+                    MatchGlobals.ballHeightPower = MatchGlobals.MIN_HEIGHT_POWER;
                 }
-                if (MatchGlobals.ballHeightPower > 10)
+                if (MatchGlobals.ballHeightPower > MatchGlobals.MAX_HEIGHT_POWER)
                 {
-                    MatchGlobals.ballHeightPower = 10;
+                    MatchGlobals.ballHeightPower = MatchGlobals.MAX_HEIGHT_POWER;
                 }
                 MatchGlobals.ballHeight -= MatchGlobals.ballHeightPower * MatchGlobals.gamePlayeSpeedMulti;
                 if (MatchGlobals.ballHeight < 0)
@@ -454,8 +454,8 @@ namespace Goals
                     MatchGlobals.ballHeight = 0;
                     // On touching the ground, the ball switches to rising with 30% of its fall
                     // speed. For example, landing at 10 bounces up at 3.
-                    MatchGlobals.ballBounceMode = 1;
-                    MatchGlobals.ballHeightPower *= 0.3f;
+                    MatchGlobals.ballBounceMode = MatchGlobals.RISING;
+                    MatchGlobals.ballHeightPower *= MatchGlobals.POWER_LOSS_ON_HIT_MULTI;
                 }
             }
             else
@@ -468,7 +468,7 @@ namespace Goals
                 if (MatchGlobals.ballHeightPower <= 0.3f)
                 {
                     MatchGlobals.ballHeightPower = 0;
-                    MatchGlobals.ballBounceMode = 0;
+                    MatchGlobals.ballBounceMode = MatchGlobals.FALLING;
                 }
             }
 
@@ -690,7 +690,7 @@ namespace Goals
                             // back to keep the drawn top at 2 or below. Bounce is reset to falling
                             // so the ball drops.
                             MatchGlobals.ball.y = 2 + MatchGlobals.ballHeight;
-                            MatchGlobals.ballBounceMode = 0;
+                            MatchGlobals.ballBounceMode = MatchGlobals.FALLING;
                         }
                     }
                     else

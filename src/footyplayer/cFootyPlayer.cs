@@ -240,7 +240,7 @@ namespace footyplayer
 						Goals.MatchGlobals.found = true;
 					}
 				}
-				if ((this.sprite == Goals.MatchGlobals.currentPlayer || this.sprite == Goals.MatchGlobals.currentEnemyPlayer || type == 0 || Goals.MatchGlobals.found) && Goals.MatchGlobals.playerKeeperGotCount == 0 && Goals.MatchGlobals.enemyKeeperGotCount == 0 && Goals.MatchGlobals.forcedGridX == -1 && Goals.MatchGlobals.forcedGridY == -1)
+				if ((this.sprite == Goals.MatchGlobals.currentPlayer || this.sprite == Goals.MatchGlobals.currentEnemyPlayer || type == Goals.MatchGlobals.TYPE_KEEPER || Goals.MatchGlobals.found) && Goals.MatchGlobals.playerKeeperGotCount == 0 && Goals.MatchGlobals.enemyKeeperGotCount == 0 && Goals.MatchGlobals.forcedGridX == -1 && Goals.MatchGlobals.forcedGridY == -1)
 				{
 					return;
 				}
