@@ -901,7 +901,7 @@ namespace Goals
         /// Lines both teams up off the left edge, 48 units apart, before they walk on. Targets are
         /// then set to the same spot so nobody runs until new targets are given.
         /// </summary>
-        public void setComingOutPosiions()
+        public void setComingOutPositions()
         {
             if (MatchGlobals.playerIsAttacking && MatchGlobals.playingShootingNorth)
             {
@@ -1479,7 +1479,7 @@ namespace Goals
                 case 53:
                     menuLine(0, 1f, "Settings");
                     menuLine(1, 0.1f, "Difficulty");
-                    menuLine(2, 1f, "Level " + MatchGlobals.oldDifficulty);
+                    menuLine(2, 1f, "Level " + MatchGlobals.difficultyStored);
                     menuLine(3, 0.1f, "Match length");
                     menuLine(4, 1f, MatchGlobals.gameLength + " minutes per half");
                     menuLine(5, 0.1f, "Cup rounds");
@@ -1950,7 +1950,7 @@ namespace Goals
                     checkForAIControl();
                     ballStuff.bigReset();
                     ballStuff.gameSetup();
-                    setComingOutPosiions();
+                    setComingOutPositions();
                     MatchGlobals.skipComingOut = false;
                     MatchGlobals.gameMode = MatchGlobals.MODE_RUNNING_OUT_POSITION;
                     MatchGlobals.oldGameMode = MatchGlobals.MODE_RUNNING_OUT_POSITION;
@@ -2779,11 +2779,11 @@ namespace Goals
                         {
                             MatchGlobals.colorBar2.x = 160;
                             MatchGlobals.colorBar2.y = MatchGlobals.textLines[c].y / MatchGlobals.graphicScale;                            
-                            MatchGlobals.polishWobble += 10;
+                            MatchGlobals.selectedBarWobble += 10;
                             // Wobbles the highlight width: 1.1 + 0.3 * cos(t) ranges 0.8 to 1.4,
-                            // times 0.8 gives 0.64 to 1.12. polishWobble moves 10 degrees a frame,
+                            // times 0.8 gives 0.64 to 1.12. selectedBarWobble moves 10 degrees a frame,
                             // a full cycle every 36 frames.
-                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos((double)(MatchGlobals.polishWobble * DEG)) * 0.30000001192092896);
+                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos((double)(MatchGlobals.selectedBarWobble * DEG)) * 0.30000001192092896);
                             MatchGlobals.colorBar2.scaleX *= 0.8f;
                             MatchGlobals.colorBar2.Draw();
                         }
@@ -2800,27 +2800,27 @@ namespace Goals
                         MatchGlobals.kitSprites[MatchGlobals.awayKit[MatchGlobals.currentEditTeam]].Draw();
                     }
                 }
-                Vector2 temp;
+                Vector2 textSize;
 
                 if (MatchGlobals.textLines[c].size == 0.1f)
                 {                    
-                    temp = MatchGlobals.Font2.MeasureString(MatchGlobals.textLines[c].text);                    
+                    textSize = MatchGlobals.Font2.MeasureString(MatchGlobals.textLines[c].text);                    
                 }
                 else
                 {
-                    temp = MatchGlobals.Font1.MeasureString(MatchGlobals.textLines[c].text);                    
+                    textSize = MatchGlobals.Font1.MeasureString(MatchGlobals.textLines[c].text);                    
                 }
                 if (MatchGlobals.textLines[c].x == -1)
                 {
                     // Centres the line on the actual viewport width using the measured string
                     // width.
-                    FontPos.X = graphics.GraphicsDevice.Viewport.Width / 2 - temp.X / 2;
+                    FontPos.X = graphics.GraphicsDevice.Viewport.Width / 2 - textSize.X / 2;
                 }
                 else
                 {
                     if (MatchGlobals.textLines[c].x == -2)
                     {
-                        FontPos.X = 1132 - temp.X / 2;
+                        FontPos.X = 1132 - textSize.X / 2;
                     }
                     else
                     {
@@ -3073,20 +3073,20 @@ namespace Goals
                     MatchGlobals.ballHeight = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballHeight;
                     MatchGlobals.ball.m_pTexture = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballFrame;
                     MatchGlobals.ball.angle = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballAngle;
-                    int delay0 = 0;
+                    int frameDelay = 0;
                     // Pacing by frames left: 180 or more left plays 1 buffer frame per game frame;
                     // 120 to 179 left plays at a third of normal speed (delay 2); under 120 left
                     // plays at full speed again.
                     if ((MatchGlobals.replayLength - MatchGlobals.framesPlayed) < 180)
                     {
-                        delay0 = 2;
+                        frameDelay = 2;
                     }
                     if ((MatchGlobals.replayLength - MatchGlobals.framesPlayed) < 120)
                     {
-                        delay0 = 0;
+                        frameDelay = 0;
                     }
                     MatchGlobals.replayDelay++;
-                    if (MatchGlobals.replayDelay > delay0)
+                    if (MatchGlobals.replayDelay > frameDelay)
                     {
 
                         MatchGlobals.replayCurrentFrame++;
@@ -3408,11 +3408,11 @@ namespace Goals
                     MatchGlobals.pads[c].icon.y = 220 + c * 60;
                     if (MatchGlobals.pads[c].isConnected && (MatchGlobals.pads[c].boingCount > 0f))
                     {
-                        MatchGlobals.pads[c].boingAmount += 20f;
+                        MatchGlobals.pads[c].boingAngle += 20f;
                         // Damped bounce: scale = 1 + cos(t) * count / 500. The count starts at 120
                         // and drops 4 per frame, so the bounce lasts 30 frames, starting at ±0.24
                         // and shrinking to nothing. t moves 20 degrees per frame.
-                        MatchGlobals.pads[c].icon.scaleX = 1f + (float)(Math.Cos((double)(MatchGlobals.pads[c].boingAmount * DEG)) * (MatchGlobals.pads[c].boingCount / 500f));
+                        MatchGlobals.pads[c].icon.scaleX = 1f + (float)(Math.Cos((double)(MatchGlobals.pads[c].boingAngle * DEG)) * (MatchGlobals.pads[c].boingCount / 500f));
                         MatchGlobals.pads[c].boingCount -= 4f;
                     }
                     MatchGlobals.pads[c].icon.Draw();
@@ -3788,10 +3788,10 @@ namespace Goals
                         {
                             if (MatchGlobals.selectedMenu == 2)
                             {
-                                MatchGlobals.oldDifficulty--;
-                                if (MatchGlobals.oldDifficulty < 1)
+                                MatchGlobals.difficultyStored--;
+                                if (MatchGlobals.difficultyStored < 1)
                                 {
-                                    MatchGlobals.oldDifficulty = 5;
+                                    MatchGlobals.difficultyStored = 5;
                                 }
                             }
                             else
@@ -3861,10 +3861,10 @@ namespace Goals
                         {
                             if (MatchGlobals.selectedMenu == 2)
                             {
-                                MatchGlobals.oldDifficulty++;
-                                if (MatchGlobals.oldDifficulty > 5)
+                                MatchGlobals.difficultyStored++;
+                                if (MatchGlobals.difficultyStored > 5)
                                 {
-                                    MatchGlobals.oldDifficulty = 1;
+                                    MatchGlobals.difficultyStored = 1;
                                 }
                             }
                             else
@@ -4464,7 +4464,7 @@ namespace Goals
                             MatchGlobals.ballAttachedTo = null;
                             MatchGlobals.currentPlayer = null;
                             MatchGlobals.currentEnemyPlayer = null;
-                            MatchGlobals.difficulty = MatchGlobals.oldDifficulty;
+                            MatchGlobals.difficulty = MatchGlobals.difficultyStored;
                             MatchGlobals.menuTextAlpha = 255f;
                             clearText();
                             // Menu music stops when play starts.
@@ -5077,31 +5077,31 @@ namespace Goals
                 if (MatchGlobals.editTeamNameOn)
                 {
                     MatchGlobals.editTeamNameOn = false;
-                    string temp = MatchGlobals.teamName[MatchGlobals.currentEditTeam];
+                    string previousName = MatchGlobals.teamName[MatchGlobals.currentEditTeam];
                     // editTeamNameOn, set before the keyboard opened, decides whether this writes
                     // a team name or a player name.
                     MatchGlobals.teamName[MatchGlobals.currentEditTeam] = Guide.EndShowKeyboardInput(r);
                     if (MatchGlobals.teamName[MatchGlobals.currentEditTeam] == null)
                     {
-                        MatchGlobals.teamName[MatchGlobals.currentEditTeam] = temp;
+                        MatchGlobals.teamName[MatchGlobals.currentEditTeam] = previousName;
                     }
                     else if (MatchGlobals.teamName[MatchGlobals.currentEditTeam].Length == 0)
                     {
-                        MatchGlobals.teamName[MatchGlobals.currentEditTeam] = temp;
+                        MatchGlobals.teamName[MatchGlobals.currentEditTeam] = previousName;
                     }
                 }
                 else
                 {
                     MatchGlobals.editTeamNameOn = false;
-                    string temp = MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName];
+                    string previousName = MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName];
                     MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] = Guide.EndShowKeyboardInput(r);
                     if (MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] == null)
                     {
-                        MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] = temp;
+                        MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] = previousName;
                     }
                     else if (MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName].Length == 0)
                     {
-                        MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] = temp;
+                        MatchGlobals.playerNames[MatchGlobals.currentEditTeam, MatchGlobals.currentEditPlayerName] = previousName;
                     }
                 }
 
@@ -5162,7 +5162,7 @@ namespace Goals
                 SaveGameData save = new SaveGameData();
                 save.cupRounds = MatchGlobals.cupRounds;
                 save.gameLength = MatchGlobals.gameLength;
-                save.difficulty = MatchGlobals.oldDifficulty;
+                save.difficulty = MatchGlobals.difficultyStored;
                 save.gamePlayeSpeedMultiStored = MatchGlobals.gamePlayeSpeedMultiStored;
                 for (int c = 0; c < 16; c++)
                 {
@@ -5261,7 +5261,7 @@ namespace Goals
 
             MatchGlobals.cupRounds = save.cupRounds;
             MatchGlobals.gameLength = save.gameLength;
-            MatchGlobals.oldDifficulty = save.difficulty;
+            MatchGlobals.difficultyStored = save.difficulty;
             MatchGlobals.gamePlayeSpeedMultiStored = save.gamePlayeSpeedMultiStored;
 
             for (int c = 0; c < 16; c++)

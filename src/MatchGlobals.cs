@@ -73,7 +73,7 @@ namespace Goals
 
         public static int playerTeamPadListCount;
 
-        public static int threeRnd, fourRnd;
+        public static int threePadRepickTurn, fourPadRepickTurn;
 
         public static int[] enemyTeamPadList;
 
@@ -231,7 +231,7 @@ namespace Goals
 
         public static int beforePass = 0;
 
-        public static int leftPostImmune = 0, leftPostImmune2 = 0;
+        public static int northGoalImmune = 0, southGoalImmune = 0;
 
         public static float tackleDistance = 16.0f;
 
@@ -306,7 +306,7 @@ namespace Goals
 
         public static int blueToothBallAttachedTonullDelay = 0;
 
-        public static int oldDifficulty = 2;
+        public static int difficultyStored = 2;
 
         public static int musicVol = 0;
 
@@ -336,7 +336,7 @@ namespace Goals
         //for wobbling dribbling back and forwards.
         public static float dribbleWobble = 0;
 
-        public static float polishWobble = 0;
+        public static float selectedBarWobble = 0;
 
         public static float ballAnimDelay = 0;
 
@@ -377,7 +377,7 @@ namespace Goals
 
         public static int prevMenuToSelectCount = 0;
 
-        public static bool hitOtherTeamImmue = false;
+        public static bool hitOtherTeamImmune = false;
 
         public static int playerKeeperFrame2, playerKeeperFrame;
 
@@ -389,7 +389,7 @@ namespace Goals
 
         public static bool menuHit = false;
 
-        public static float oldballKickPower, runSpeedAdd = 0;
+        public static float oldBallKickPower, runSpeedAdd = 0;
 
         public static bool forcePlayerKickOff = false;
 
@@ -413,7 +413,7 @@ namespace Goals
 
         public static bool blueToothServerHasHacked = false;
 
-        public static bool blueToothForcePlayerToTakeFeeeKick;
+        public static bool blueToothForcePlayerToTakeFreeKick;
 
         public static bool blueToothEnemyBIGFreeKick = false;
         public static bool blueToothEnemySMALLFreeKick = false;
@@ -424,7 +424,7 @@ namespace Goals
 
         public static bool blueTooth_Server_Send_Client_Take_Throw_In = false;
 
-        public static int afterKickCooldDown = 0;
+        public static int afterKickCoolDown = 0;
 
         public static int refreshCount = 0;
 

@@ -18,7 +18,7 @@ namespace Goals
 
 		public cSprite icon;
 
-		public float boingAmount;
+		public float boingAngle;
 
 		public float boingCount;
 

@@ -12,7 +12,7 @@ namespace Goals
         /// tests and restored at the end, so every coordinate below is measured against the shifted
         /// position.
         /// </summary>
-        public static void checkBallColision()
+        public static void checkBallCollision()
         {
             // During a penalty shoot-out the forced kick-off flags are ignored, so collisions
             // still run while a kick-off is pending.
@@ -44,7 +44,7 @@ namespace Goals
 
             // Right after a keeper throw this flag skips player deflections, so the thrown ball is
             // not stopped by the first body it crosses.
-            if (!MatchGlobals.hitOtherTeamImmue)
+            if (!MatchGlobals.hitOtherTeamImmune)
             {
 
                 // The loop checks player t and then enemy t in turn, and breaks on the first
@@ -127,9 +127,9 @@ namespace Goals
  
             // North goal. Ten frames of immunity after any hit stop the ball from bouncing again
             // on the next frame while it is still inside the post's band.
-            if (MatchGlobals.leftPostImmune > 0)
+            if (MatchGlobals.northGoalImmune > 0)
             {
-                MatchGlobals.leftPostImmune--;
+                MatchGlobals.northGoalImmune--;
             }
             else
             {
@@ -156,7 +156,7 @@ namespace Goals
                     // An inner post hit keeps 60 percent of the speed and plays the post sound.
                     // Front-face hits keep 50 percent and play no sound.
                     MatchGlobals.ballKickPower *= 0.6f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 else
@@ -182,7 +182,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                 }
                 else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 55 && MatchGlobals.ball.y >= 54 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
@@ -198,7 +198,7 @@ namespace Goals
                         MatchGlobals.ballKickDirection -= 360;
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y >= 16 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
@@ -216,7 +216,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                 }
                 else if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 6 && MatchGlobals.ball.y >= 5 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
@@ -233,7 +233,7 @@ namespace Goals
 
                     
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                     
 
                 }
@@ -252,7 +252,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.9f;
-                    MatchGlobals.leftPostImmune = 10;
+                    MatchGlobals.northGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 
@@ -303,9 +303,9 @@ namespace Goals
             }
 
             //BOTTOM SOUTH GOAL
-            if (MatchGlobals.leftPostImmune2 > 0)
+            if (MatchGlobals.southGoalImmune > 0)
             {
-                MatchGlobals.leftPostImmune2--;
+                MatchGlobals.southGoalImmune--;
             }
             else
             {
@@ -324,7 +324,7 @@ namespace Goals
                         MatchGlobals.ballKickDirection -= 360;
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 else if (MatchGlobals.ball.x <= 414 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
@@ -344,7 +344,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
                 }
                 else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 532 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
@@ -360,7 +360,7 @@ namespace Goals
                         MatchGlobals.ballKickDirection -= 360;
                     }
                     MatchGlobals.ballKickPower *= 0.6f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 else if (MatchGlobals.ball.x <= 535 && MatchGlobals.ball.x + 10 >= 535 && MatchGlobals.ball.y <= 1122 && MatchGlobals.ball.y >= 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
@@ -378,7 +378,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
                 }
                 else if (MatchGlobals.twoPlayersSamePhone == false && MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 1136 && MatchGlobals.ball.y >= 1135 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT)
                 {
@@ -395,7 +395,7 @@ namespace Goals
 
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
 
 
                 }
@@ -414,7 +414,7 @@ namespace Goals
 
 
                     MatchGlobals.ballKickPower *= 0.5f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
 
 
                 }
@@ -435,7 +435,7 @@ namespace Goals
                     }
 
                     MatchGlobals.ballKickPower *= 0.9f;
-                    MatchGlobals.leftPostImmune2 = 10;
+                    MatchGlobals.southGoalImmune = 10;
                     MatchGlobals.sfx[MatchGlobals.SFX_POST].Play();
                 }
                 
@@ -544,7 +544,7 @@ namespace Goals
         /// <summary>
         /// Each frame this moves the north keeper: it holds and throws a caught ball, returns to
         /// goal, tracks the ball sideways, and dives and catches shots. It finishes by setting the
-        /// keeper's texture from frame.
+        /// keeper's texture from keeperFrame.
         /// </summary>
         public static void updateEnemyKeeper()
         {
@@ -709,7 +709,7 @@ namespace Goals
                     }
 
 
-                    // The throw uses power 250 and height power 30. hitOtherTeamImmue stops the
+                    // The throw uses power 250 and height power 30. hitOtherTeamImmune stops the
                     // nearest bodies from deflecting it.
                     MatchGlobals.ballKickPower = 250;
                     MatchGlobals.normalGoalKick = false;
@@ -732,7 +732,7 @@ namespace Goals
                     kickBall();
                     
                     MatchGlobals.ballAttachedTo = null;
-                    MatchGlobals.hitOtherTeamImmue = true;
+                    MatchGlobals.hitOtherTeamImmune = true;
 
                     MatchGlobals.ballHeightPower = 30;
                     MatchGlobals.enemyKeeperGotCount = 0;
@@ -993,7 +993,7 @@ namespace Goals
                     }
 
 
-                    frame = MatchGlobals.enemyKeeperFrame;
+                    keeperFrame = MatchGlobals.enemyKeeperFrame;
 
                     //JUMP AT IT----------------------
                     if (MatchGlobals.ballAttachedTo == null && MatchGlobals.ballKickPower > 0 && MatchGlobals.ball.x > 369 && MatchGlobals.ball.x < 607 - 29 && MatchGlobals.ball.y > 51 && MatchGlobals.ball.y < 166 + 2)
@@ -1008,7 +1008,7 @@ namespace Goals
                 else
                 {
                     // Frame 18 is the dive frame used when no side is picked.
-                    frame = 18;
+                    keeperFrame = 18;
 
                     if (Math.Ceiling(MatchGlobals.enemyKeeper.x) > Math.Ceiling(MatchGlobals.ball.x) && Math.Ceiling(MatchGlobals.enemyKeeper.x) > 426)
                     {
@@ -1062,22 +1062,22 @@ namespace Goals
 
                     if (MatchGlobals.keeperPickedDirection == 1)
                     {
-                        frame = 11;
+                        keeperFrame = 11;
                         // The body turns 5 degrees per frame up to 90 degrees, using the tilting
                         // frame until fully down.
                         if (MatchGlobals.enemyKeeper.keeperAngle > -90)
                         {
                             MatchGlobals.enemyKeeper.keeperAngle -= 5;
-                            frame = 10;
+                            keeperFrame = 10;
                         }
                     }
                     else if (MatchGlobals.keeperPickedDirection == 2)
                     {
-                        frame = 15;
+                        keeperFrame = 15;
                         if (MatchGlobals.enemyKeeper.keeperAngle < 90)
                         {
                             MatchGlobals.enemyKeeper.keeperAngle += 5;
-                            frame = 14;
+                            keeperFrame = 14;
                         }
                     }
 
@@ -1108,10 +1108,10 @@ namespace Goals
 
                 }
             }
-            // Every path that reaches here sets frame, which is a field of this class shared with
-            // the rest of the partial class.
-            MatchGlobals.enemyKeeper.m_pTexture = MatchGlobals.keeperFrames[frame].m_pTexture;
-            MatchGlobals.enemyKeeperCurrentFrame = frame;
+            // Every path that reaches here sets keeperFrame, a field of this class shared with the
+            // rest of the partial class.
+            MatchGlobals.enemyKeeper.m_pTexture = MatchGlobals.keeperFrames[keeperFrame].m_pTexture;
+            MatchGlobals.enemyKeeperCurrentFrame = keeperFrame;
 
 
 

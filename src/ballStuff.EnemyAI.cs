@@ -128,23 +128,22 @@ namespace Goals {
             MatchGlobals.oldAIX = (int)Math.Floor(MatchGlobals.currentEnemyPlayer.x);
             MatchGlobals.oldAIY = (int)Math.Floor(MatchGlobals.currentEnemyPlayer.y);
 
-            float tx, ty;
+            float tackleX, tackleY;
             // A sliding opponent's foot is placed 9 units from the sprite origin (offset 10,9),
             // opposite to the facing angle. If it lands within 9 units of the ball carrier's
             // centre, the carrier is knocked down and a penalty is checked. FORCE_PENALTY forces
             // this outcome.
             if (MatchGlobals.currentEnemyPlayer.slidingOn == true && MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.currentPlayer != null) {
-                tx = (float)MatchGlobals.currentEnemyPlayer.x + 10;
-                ty = (float)MatchGlobals.currentEnemyPlayer.y + 9;
+                tackleX = (float)MatchGlobals.currentEnemyPlayer.x + 10;
+                tackleY = (float)MatchGlobals.currentEnemyPlayer.y + 9;
 
 
-                // DEG is π/180 and converts degrees to radians. Here x
-                // follows sin and y follows minus cos, so 0° points up the screen, toward smaller
-                // y.
-                tx += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
-                ty -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
+                // DEG is π/180 and converts degrees to radians. Here x follows sin and y follows
+                // minus cos, so 0° points up the screen, toward smaller y.
+                tackleX += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
+                tackleY -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
 
-                if (MatchGlobals.getDistance2(tx, ty, (float)MatchGlobals.currentPlayer.x + 10, (float)MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
+                if (MatchGlobals.getDistance2(tackleX, tackleY, (float)MatchGlobals.currentPlayer.x + 10, (float)MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
                     MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
                     // The fouled player stays prone for 120 ticks, and the mode switches to 15 so
                     // the AI guard above holds it still during the set piece.

@@ -101,7 +101,7 @@ namespace Goals
             // The collision check runs only while one of the two current players holds the ball.
             if (MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer || MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer)
             {
-                checkBallColision();
+                checkBallCollision();
             }
 
             // watch for the same sprite been hit twice
@@ -139,12 +139,12 @@ namespace Goals
                             // gets a free kick in mode 15, and the update stops for this frame.
                             if (MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.currentPlayer != null && MatchGlobals.enemyGotBallFirst <= 0)
                             {
-                                float x = MatchGlobals.pads[i].currentPlayer.x + 10;
-                                float y = MatchGlobals.pads[i].currentPlayer.y + 9;
-                                x += (float)Math.Sin(MatchGlobals.pads[i].playerDir * 0.0174532937f) * 9;
-                                y -= (float)Math.Cos(MatchGlobals.pads[i].playerDir * 0.0174532937f) * 9;
+                                float tackleX = MatchGlobals.pads[i].currentPlayer.x + 10;
+                                float tackleY = MatchGlobals.pads[i].currentPlayer.y + 9;
+                                tackleX += (float)Math.Sin(MatchGlobals.pads[i].playerDir * 0.0174532937f) * 9;
+                                tackleY -= (float)Math.Cos(MatchGlobals.pads[i].playerDir * 0.0174532937f) * 9;
 
-                                if (MatchGlobals.getDistance2(x, y, MatchGlobals.currentPlayer.x + 10, MatchGlobals.currentPlayer.y + 10) < 9)
+                                if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentPlayer.x + 10, MatchGlobals.currentPlayer.y + 10) < 9)
                                 {
                                     if (MatchGlobals.RND(1, 100) > 70)
                                     {
@@ -162,7 +162,7 @@ namespace Goals
                                         if (MatchGlobals.blueToothGameOn == true)
                                         {
                                             MatchGlobals.blueToothServerHasHacked = true;
-                                            MatchGlobals.blueToothForcePlayerToTakeFeeeKick = true;
+                                            MatchGlobals.blueToothForcePlayerToTakeFreeKick = true;
                                         }
 
                                         return;
@@ -198,18 +198,18 @@ namespace Goals
                         if (MatchGlobals.ballAttachedTo == MatchGlobals.pads[i].currentPlayer)
                         {
                             // Dribbling speed is force/39, times 1.25 while stamina remains,
-                            // against force/32 without the ball. At force 64 that is about 1.64
-                            // with stamina, 1.31 without, and 2.0 off the ball, per frame, before
+                            // against force/32 without the ball. At force 64 that is about 2.05
+                            // with stamina, 1.64 without, and 2.0 off the ball, per frame, before
                             // gamePlayeSpeedMulti.
-                            float f = MatchGlobals.pads[i].playerForce;
+                            float dribbleForce = MatchGlobals.pads[i].playerForce;
 
                             if (MatchGlobals.pads[i].currentPlayer.stamina > 0)
                             {
-                                f *= 1.25f;
+                                dribbleForce *= 1.25f;
                             }
 
-                            MatchGlobals.pads[i].currentPlayer.x += (float)Math.Sin(MatchGlobals.pads[i].playerDir * 0.0174532937f) * (f / 39) * MatchGlobals.gamePlayeSpeedMulti;
-                            MatchGlobals.pads[i].currentPlayer.y -= (float)Math.Cos(MatchGlobals.pads[i].playerDir * 0.0174532937f) * (f / 39) * MatchGlobals.gamePlayeSpeedMulti;
+                            MatchGlobals.pads[i].currentPlayer.x += (float)Math.Sin(MatchGlobals.pads[i].playerDir * 0.0174532937f) * (dribbleForce / 39) * MatchGlobals.gamePlayeSpeedMulti;
+                            MatchGlobals.pads[i].currentPlayer.y -= (float)Math.Cos(MatchGlobals.pads[i].playerDir * 0.0174532937f) * (dribbleForce / 39) * MatchGlobals.gamePlayeSpeedMulti;
                         }
                         else
                         {
@@ -447,17 +447,17 @@ namespace Goals
             MatchGlobals.kickOffDelayMoving = 0;
             MatchGlobals.PC_LockOutEnemyAfterCornerCount = 0;
 
-            MatchGlobals.threeRnd++;
-            if (MatchGlobals.threeRnd > 2)
+            MatchGlobals.threePadRepickTurn++;
+            if (MatchGlobals.threePadRepickTurn > 2)
             {
-                MatchGlobals.threeRnd = 0;
+                MatchGlobals.threePadRepickTurn = 0;
             }
-            MatchGlobals.fourRnd++;
-            if (MatchGlobals.fourRnd > 3)
+            MatchGlobals.fourPadRepickTurn++;
+            if (MatchGlobals.fourPadRepickTurn > 3)
             {
-                // fourRnd cycles 0..3 and threeRnd cycles 0..2, each advancing once per kick, so
+                // fourPadRepickTurn cycles 0..3 and threePadRepickTurn cycles 0..2, each advancing once per kick, so
                 // successive kicks step through every value before either counter repeats.
-                MatchGlobals.fourRnd = 0;
+                MatchGlobals.fourPadRepickTurn = 0;
             }
 
             MatchGlobals.findPlayersCountDown = 0;
@@ -465,7 +465,7 @@ namespace Goals
 
             MatchGlobals.justTakenPenalty = false;
 
-            MatchGlobals.afterKickCooldDown = 0; // test to see game internal lag
+            MatchGlobals.afterKickCoolDown = 0; // test to see game internal lag
 
             // ballWasAttachedTo is captured before ballAttachedTo is cleared further down, because
             // the pad search for the kick direction needs to know who held the ball.
@@ -503,7 +503,7 @@ namespace Goals
 
             MatchGlobals.dontDrawBall = false;
             MatchGlobals.hitOtherTeam = false;
-            MatchGlobals.hitOtherTeamImmue = false;
+            MatchGlobals.hitOtherTeamImmune = false;
             MatchGlobals.waitForKick = false;
             MatchGlobals.waitForPlayer = false;
             MatchGlobals.waitForEnemy = false;
@@ -765,7 +765,7 @@ namespace Goals
 
             // In mode 22 the ball is moved to a fixed spot at the north or south end, then aimed
             // at the penalty target, but only when the side taking the kick is human-controlled.
-            // hitOtherTeamImmue is set so the kick is not stopped by an opposing player.
+            // hitOtherTeamImmune is set so the kick is not stopped by an opposing player.
             if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY && MatchGlobals.playerTakesFreeKick == true && MatchGlobals.isPlayerAI == false)
             {
                 if (MatchGlobals.penaltyNorth == true)
@@ -780,7 +780,7 @@ namespace Goals
                 }
 
                 MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.penaltyBallX + 5, MatchGlobals.penaltyBallY + 5);
-                MatchGlobals.hitOtherTeamImmue = true;
+                MatchGlobals.hitOtherTeamImmune = true;
             }
 
             if (MatchGlobals.gameMode == MatchGlobals.MODE_PENALTY && MatchGlobals.playerTakesFreeKick == false && MatchGlobals.isEnemyAI == false)
@@ -797,7 +797,7 @@ namespace Goals
                 }
 
                 MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.penaltyBallX + 5, MatchGlobals.penaltyBallY + 5);
-                MatchGlobals.hitOtherTeamImmue = true;
+                MatchGlobals.hitOtherTeamImmune = true;
             }
 
             // handle the modifiers here 
@@ -814,7 +814,7 @@ namespace Goals
             MatchGlobals.backPassOn = false;
             MatchGlobals.lobOn = false;
 
-            MatchGlobals.afterKickCooldDown = 0;
+            MatchGlobals.afterKickCoolDown = 0;
             MatchGlobals.findPlayersCountDown = 0;
             MatchGlobals.findEnemysCountDown = 0;
 

@@ -629,7 +629,7 @@ namespace Goals
 			}
 			if (MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer || MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer)
 			{
-				ballStuff.checkBallColision();
+				ballStuff.checkBallCollision();
 			}
 			// If the tackle-immune player's position stays the same for more than 10 updates, the
 			// immunity ends early so a stuck holder can be tackled. oldCurrentCount is reset only
@@ -678,7 +678,7 @@ namespace Goals
 								if (MatchGlobals.blueToothGameOn)
 								{
 									MatchGlobals.blueToothServerHasHacked = true;
-									MatchGlobals.blueToothForcePlayerToTakeFeeeKick = false;
+									MatchGlobals.blueToothForcePlayerToTakeFreeKick = false;
 								}
 								return;
 							}

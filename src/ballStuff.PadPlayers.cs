@@ -69,16 +69,16 @@ namespace Goals
                     {
                         if (MatchGlobals.ballWasAttachedTo == MatchGlobals.pads[MatchGlobals.playerTeamPadList[i]].currentPlayer && MatchGlobals.ballWasAttachedTo != null)
                         {
-                            // threeRnd marks whose turn it is to repick. If the turn falls on the
+                            // threePadRepickTurn marks whose turn it is to repick. If the turn falls on the
                             // pad that had the ball, it passes to the next pad, and only after it
                             // passes index 2 does it wrap to 0 and let this pad through without a
                             // pick.
-                            if (i == MatchGlobals.threeRnd) MatchGlobals.threeRnd++;
-                            if (MatchGlobals.threeRnd <= 2)
+                            if (i == MatchGlobals.threePadRepickTurn) MatchGlobals.threePadRepickTurn++;
+                            if (MatchGlobals.threePadRepickTurn <= 2)
                             continue;
-                            MatchGlobals.threeRnd = 0;
+                            MatchGlobals.threePadRepickTurn = 0;
                         }
-                        else if (MatchGlobals.threeRnd == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.enemyKickedItLast)
+                        else if (MatchGlobals.threePadRepickTurn == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.enemyKickedItLast)
                         {
                             findCurrentPlayer(MatchGlobals.playerTeamPadList[i]);
                         }
@@ -87,12 +87,12 @@ namespace Goals
                     {
                         if (MatchGlobals.ballWasAttachedTo == MatchGlobals.pads[MatchGlobals.playerTeamPadList[i]].currentPlayer && MatchGlobals.ballWasAttachedTo != null)
                         {
-                            // Same turn passing as the three-pad case, but fourRnd wraps after 3
+                            // Same turn passing as the three-pad case, but fourPadRepickTurn wraps after 3
                             // and the pad that had the ball never repicks on this update.
-                            if (i == MatchGlobals.fourRnd) MatchGlobals.fourRnd++;
-                            if (MatchGlobals.fourRnd > 3) MatchGlobals.fourRnd = 0;
+                            if (i == MatchGlobals.fourPadRepickTurn) MatchGlobals.fourPadRepickTurn++;
+                            if (MatchGlobals.fourPadRepickTurn > 3) MatchGlobals.fourPadRepickTurn = 0;
                         }
-                        else if (MatchGlobals.fourRnd == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.enemyKickedItLast)
+                        else if (MatchGlobals.fourPadRepickTurn == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.enemyKickedItLast)
                         {
                             findCurrentPlayer((MatchGlobals.playerTeamPadList[i]));
                         }
@@ -111,7 +111,7 @@ namespace Goals
         }
 
         /// <summary>
-        /// Mirror of findCurrentPlayerALL for the away side. It shares threeRnd and fourRnd with
+        /// Mirror of findCurrentPlayerALL for the away side. It shares threePadRepickTurn and fourPadRepickTurn with
         /// the home side, so one side's turn passing moves the other's turn too.
         /// </summary>
         public static void findCurrentEnemyPlayerALL()
@@ -166,11 +166,11 @@ namespace Goals
                     {
                         if (MatchGlobals.ballWasAttachedTo == MatchGlobals.pads[MatchGlobals.enemyTeamPadList[i]].currentPlayer && MatchGlobals.ballWasAttachedTo != null)
                         {
-                            if (i == MatchGlobals.threeRnd) MatchGlobals.threeRnd++;
-                            if (MatchGlobals.threeRnd <= 2) continue;
-                            MatchGlobals.threeRnd = 0;
+                            if (i == MatchGlobals.threePadRepickTurn) MatchGlobals.threePadRepickTurn++;
+                            if (MatchGlobals.threePadRepickTurn <= 2) continue;
+                            MatchGlobals.threePadRepickTurn = 0;
                         }
-                        else if (MatchGlobals.threeRnd == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.playerKickedItLast)
+                        else if (MatchGlobals.threePadRepickTurn == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.playerKickedItLast)
                         {
                             findCurrentEnemyPlayer((MatchGlobals.enemyTeamPadList[i]));
                         }
@@ -180,10 +180,10 @@ namespace Goals
                     {
                         if (MatchGlobals.ballWasAttachedTo == MatchGlobals.pads[MatchGlobals.enemyTeamPadList[i]].currentPlayer && MatchGlobals.ballWasAttachedTo != null)
                         {
-                            if (i == MatchGlobals.fourRnd) MatchGlobals.fourRnd++;
-                            if (MatchGlobals.fourRnd > 3) MatchGlobals.fourRnd = 0;
+                            if (i == MatchGlobals.fourPadRepickTurn) MatchGlobals.fourPadRepickTurn++;
+                            if (MatchGlobals.fourPadRepickTurn > 3) MatchGlobals.fourPadRepickTurn = 0;
                         }
-                        else if (MatchGlobals.fourRnd == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.playerKickedItLast)
+                        else if (MatchGlobals.fourPadRepickTurn == i || MatchGlobals.ballWasAttachedTo == null || MatchGlobals.playerKickedItLast)
                         {
                             findCurrentEnemyPlayer((MatchGlobals.enemyTeamPadList[i]));
                         }

@@ -26,7 +26,7 @@ namespace Goals
             bool found = false;
             // 20000 is a ceiling. A teammate whose getDistance2 result is not below it is never
             // picked.
-            float shortestDistance = 20000, returnNum;
+            float shortestDistance = 20000, distance;
             // When not shooting north, "ahead" means a larger y (further down the screen). The
             // else branch uses a smaller y.
             if (!MatchGlobals.playingShootingNorth)
@@ -41,9 +41,9 @@ namespace Goals
                         // The +9/+10 and +4 offsets measure from sprite centres rather than
                         // top-left corners. The same offsets must be kept in the fallback pass so
                         // the distances stay comparable.
-                        returnNum = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
+                        distance = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
 
-                        if (returnNum < shortestDistance)
+                        if (distance < shortestDistance)
                         {
                             // The teammate must be below the ball's centre. For example, with the
                             // ball at y 300, a sprite at y 305 passes and one at y 304 does not.
@@ -54,7 +54,7 @@ namespace Goals
                                 // match. They end up holding the nearest qualifying teammate once
                                 // the loop finishes.
                                 MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.playerTeam[i].sprite.x + 10, MatchGlobals.playerTeam[i].sprite.y + 10);
-                                shortestDistance = returnNum;
+                                shortestDistance = distance;
                                 MatchGlobals.prePickedPlayer = MatchGlobals.playerTeam[i].sprite;
                             }
                         }
@@ -68,15 +68,15 @@ namespace Goals
                 {
                     if (MatchGlobals.playerTeam[i].sprite != MatchGlobals.currentPlayer)
                     {
-                        returnNum = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
+                        distance = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
 
-                        if (returnNum < shortestDistance)
+                        if (distance < shortestDistance)
                         {
                             if (MatchGlobals.playerTeam[i].sprite.y < MatchGlobals.ball.y + 4)
                             {
                                 found = true;
                                 MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.playerTeam[i].sprite.x + 10, MatchGlobals.playerTeam[i].sprite.y + 10);
-                                shortestDistance = returnNum;
+                                shortestDistance = distance;
                                 MatchGlobals.prePickedPlayer = MatchGlobals.playerTeam[i].sprite;
                             }
                         }
@@ -97,13 +97,13 @@ namespace Goals
                 {
                     if (MatchGlobals.playerTeam[i].sprite != MatchGlobals.currentPlayer)
                     {
-                        returnNum = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
+                        distance = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x + 9, MatchGlobals.playerTeam[i].sprite.y + 10, MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4);
 
-                        if (returnNum < shortestDistance)
+                        if (distance < shortestDistance)
                         {
                             found = true;
                             MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.playerTeam[i].sprite.x + 10, MatchGlobals.playerTeam[i].sprite.y + 10);
-                            shortestDistance = returnNum;
+                            shortestDistance = distance;
                             MatchGlobals.prePickedPlayer = MatchGlobals.playerTeam[i].sprite;
                         }
                     }
@@ -120,15 +120,15 @@ namespace Goals
             // aimed from the throw-in spot. The two may differ if the thrower is not yet standing
             // on throwInX/throwInY.
             float shortestDistance = 20000;
-            float returnNum;
+            float distance;
 
             for (int i = 0; i < 10; i++)
             {
                 if (MatchGlobals.enemyTeam[i].sprite != MatchGlobals.currentEnemyPlayer)
                 {
-                    returnNum = MatchGlobals.getDistance2(MatchGlobals.enemyTeam[i].sprite.x, MatchGlobals.enemyTeam[i].sprite.y, MatchGlobals.currentEnemyPlayer.x, MatchGlobals.currentEnemyPlayer.y);
+                    distance = MatchGlobals.getDistance2(MatchGlobals.enemyTeam[i].sprite.x, MatchGlobals.enemyTeam[i].sprite.y, MatchGlobals.currentEnemyPlayer.x, MatchGlobals.currentEnemyPlayer.y);
 
-                    if (returnNum < shortestDistance)
+                    if (distance < shortestDistance)
                     {
                         // The barred enemy can be chosen only once tacklingImmune has run down to
                         // 0 or below. While it is positive, that sprite is skipped and the next
@@ -139,7 +139,7 @@ namespace Goals
                             // ballKickDirection are left unchanged from their earlier values.
                             MatchGlobals.prePickedEnemy = MatchGlobals.enemyTeam[i].sprite;
                             MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.throwInX, MatchGlobals.throwInY, MatchGlobals.enemyTeam[i].sprite.x + 10, MatchGlobals.enemyTeam[i].sprite.y + 10);
-                            shortestDistance = returnNum;
+                            shortestDistance = distance;
                         }
                     }
                 }
@@ -154,15 +154,15 @@ namespace Goals
             // This mirrors findCurrentEnemyToThrowTo for playerTeam, using tacklingBarredPlayer
             // and prePickedPlayer.
             float shortestDistance = 20000;
-            float returnNum;
+            float distance;
 
             for (int i = 0; i < 10; i++)
             {
                 if (MatchGlobals.playerTeam[i].sprite != MatchGlobals.currentPlayer)
                 {
-                    returnNum = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x, MatchGlobals.playerTeam[i].sprite.y, MatchGlobals.currentPlayer.x, MatchGlobals.currentPlayer.y);
+                    distance = MatchGlobals.getDistance2(MatchGlobals.playerTeam[i].sprite.x, MatchGlobals.playerTeam[i].sprite.y, MatchGlobals.currentPlayer.x, MatchGlobals.currentPlayer.y);
 
-                    if (returnNum < shortestDistance)
+                    if (distance < shortestDistance)
                     {
                         // The barred teammate can be chosen only while tacklingImmune is 0 or
                         // below.
@@ -170,7 +170,7 @@ namespace Goals
                         {
                             MatchGlobals.prePickedPlayer = MatchGlobals.playerTeam[i].sprite;
                             MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.throwInX, MatchGlobals.throwInY, MatchGlobals.playerTeam[i].sprite.x + 10, MatchGlobals.playerTeam[i].sprite.y + 10);
-                            shortestDistance = returnNum;
+                            shortestDistance = distance;
                         }
                     }
                 }
@@ -206,15 +206,15 @@ namespace Goals
             // Unlike the throw-in search, the direction here starts from the taker's own position,
             // offset by 5, rather than from a fixed restart spot.
             float shortestDistance = 20000;
-            float returnNum;
+            float distance;
 
             for (int i = 0; i < 10; i++)
             {
                 if (MatchGlobals.enemyTeam[i].sprite != MatchGlobals.currentEnemyPlayer)
                 {
-                    returnNum = MatchGlobals.getDistance2(MatchGlobals.enemyTeam[i].sprite.x, MatchGlobals.enemyTeam[i].sprite.y, MatchGlobals.currentEnemyPlayer.x, MatchGlobals.currentEnemyPlayer.y);
+                    distance = MatchGlobals.getDistance2(MatchGlobals.enemyTeam[i].sprite.x, MatchGlobals.enemyTeam[i].sprite.y, MatchGlobals.currentEnemyPlayer.x, MatchGlobals.currentEnemyPlayer.y);
 
-                    if (returnNum < shortestDistance)
+                    if (distance < shortestDistance)
                     {
                         // The same rule applies as for throw-ins: the barred enemy is skipped
                         // while tacklingImmune is still positive.
@@ -222,7 +222,7 @@ namespace Goals
                         {
                             MatchGlobals.prePickedEnemy = MatchGlobals.enemyTeam[i].sprite;
                             MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.currentEnemyPlayer.x + 5, MatchGlobals.currentEnemyPlayer.y + 5, MatchGlobals.enemyTeam[i].sprite.x + 10, MatchGlobals.enemyTeam[i].sprite.y + 10);
-                            shortestDistance = returnNum;
+                            shortestDistance = distance;
                         }
                     }
                 }
@@ -619,28 +619,26 @@ namespace Goals
                     // top corner
                     if (MatchGlobals.ball.y + 5 < 366)
                     {
-                        // This pair is named hackX/hackY but holds the free-kick spot restored
-                        // from hackedX/hackedY + 5.
-                        float hackX, hackY, angle;
+                        float spotX, spotY, angle;
 
-                        hackX = MatchGlobals.hackedX + 5;
-                        hackY = MatchGlobals.hackedY + 5;
+                        spotX = MatchGlobals.hackedX + 5;
+                        spotY = MatchGlobals.hackedY + 5;
 
                         // The angle runs from the point (474, 59) to the free-kick spot. 474 is
                         // the goal's x, between the 417 and 532 shot targets.
-                        angle = MatchGlobals.faceAngle(474, 59, hackX, hackY);
+                        angle = MatchGlobals.faceAngle(474, 59, spotX, spotY);
 
                         // Multiplying by -90 moves the point 90 units back along the angle, from
                         // the kick spot toward (474, 59). This is where the wall stands. If the
                         // spot is under 90 away, the point passes beyond (474, 59).
-                        hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                        hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                        spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                        spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                         // player 0 just shields the ball
-                        MatchGlobals.enemyTeam[9].targetX = hackX - 10;
+                        MatchGlobals.enemyTeam[9].targetX = spotX - 10;
                         // The -10 turns the wall's centre point into the top-left target for a
                         // 20-unit sprite.
-                        MatchGlobals.enemyTeam[9].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
                         // Using angle + 90 spreads the men sideways across the line to goal. The
                         // offsets -30, -10, 10 and 30 put four men 20 units apart, centred on the
@@ -654,24 +652,24 @@ namespace Goals
 
                         //start making a wall behind it
 
-                        MatchGlobals.enemyTeam[8].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[8].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[8].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[8].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -30;
                         MatchGlobals.enemyTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -30;
 
                         MatchGlobals.enemyTeam[8].forcedAngle = 1000;
 
-                        MatchGlobals.enemyTeam[7].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[7].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[7].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[7].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[7].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                         MatchGlobals.enemyTeam[7].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
 
                         MatchGlobals.enemyTeam[7].forcedAngle = 1000;
 
-                        MatchGlobals.enemyTeam[6].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[6].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[6].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[6].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[6].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 30;
                         MatchGlobals.enemyTeam[6].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 30;
@@ -681,19 +679,19 @@ namespace Goals
                     // bottom corner
                     else if (MatchGlobals.ball.y + 5 < 587)
                     {
-                        float hackX, hackY, angle;
+                        float spotX, spotY, angle;
 
-                        hackX = MatchGlobals.hackedX + 5;
-                        hackY = MatchGlobals.hackedY + 5;
+                        spotX = MatchGlobals.hackedX + 5;
+                        spotY = MatchGlobals.hackedY + 5;
 
-                        angle = MatchGlobals.faceAngle(474, 59, hackX, hackY);
+                        angle = MatchGlobals.faceAngle(474, 59, spotX, spotY);
 
-                        hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                        hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                        spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                        spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                         // player 0 just shields the ball
-                        MatchGlobals.enemyTeam[9].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[9].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[9].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                         MatchGlobals.enemyTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -702,8 +700,8 @@ namespace Goals
 
                         //start making a wall behind it
 
-                        MatchGlobals.enemyTeam[8].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[8].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[8].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[8].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                         MatchGlobals.enemyTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
@@ -718,19 +716,19 @@ namespace Goals
                     // gives four men and 588 to 809 gives two. At 587 or less, no wall is set.
                     if (MatchGlobals.ball.y + 5 > 809)
                     {
-                        float hackX, hackY, angle;
+                        float spotX, spotY, angle;
 
-                        hackX = MatchGlobals.hackedX + 5;
-                        hackY = MatchGlobals.hackedY + 5;
+                        spotX = MatchGlobals.hackedX + 5;
+                        spotY = MatchGlobals.hackedY + 5;
 
-                        angle = MatchGlobals.faceAngle(474, 1117, hackX, hackY);
+                        angle = MatchGlobals.faceAngle(474, 1117, spotX, spotY);
 
-                        hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                        hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                        spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                        spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                         // player 0 just shields the ball
-                        MatchGlobals.enemyTeam[9].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[9].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[9].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                         MatchGlobals.enemyTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -739,24 +737,24 @@ namespace Goals
 
                         //start making a wall behind it
 
-                        MatchGlobals.enemyTeam[8].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[8].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[8].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[8].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -30;
                         MatchGlobals.enemyTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -30;
 
                         MatchGlobals.enemyTeam[8].forcedAngle = 1000;
 
-                        MatchGlobals.enemyTeam[7].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[7].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[7].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[7].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[7].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                         MatchGlobals.enemyTeam[7].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
 
                         MatchGlobals.enemyTeam[7].forcedAngle = 1000;
 
-                        MatchGlobals.enemyTeam[6].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[6].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[6].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[6].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[6].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 30;
                         MatchGlobals.enemyTeam[6].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 30;
@@ -766,19 +764,19 @@ namespace Goals
                      // bottom corner
                     else if (MatchGlobals.ball.y + 5 > 587)
                     {
-                        float hackX, hackY, angle;
+                        float spotX, spotY, angle;
 
-                        hackX = MatchGlobals.hackedX + 5;
-                        hackY = MatchGlobals.hackedY + 5;
+                        spotX = MatchGlobals.hackedX + 5;
+                        spotY = MatchGlobals.hackedY + 5;
 
-                        angle = MatchGlobals.faceAngle(474, 1117, hackX, hackY);
+                        angle = MatchGlobals.faceAngle(474, 1117, spotX, spotY);
 
-                        hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                        hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                        spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                        spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                         // player 0 just shields the ball
-                        MatchGlobals.enemyTeam[9].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[9].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[9].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                         MatchGlobals.enemyTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -787,8 +785,8 @@ namespace Goals
 
                         //start making a wall behind it
 
-                        MatchGlobals.enemyTeam[8].targetX = hackX - 10;
-                        MatchGlobals.enemyTeam[8].targetY = hackY - 10;
+                        MatchGlobals.enemyTeam[8].targetX = spotX - 10;
+                        MatchGlobals.enemyTeam[8].targetY = spotY - 10;
 
                         MatchGlobals.enemyTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                         MatchGlobals.enemyTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
@@ -803,19 +801,19 @@ namespace Goals
                 // top corner
                 if (MatchGlobals.ball.y + 5 < 366)
                 {
-                    float hackX, hackY, angle;
+                    float spotX, spotY, angle;
 
-                    hackX = MatchGlobals.hackedX + 5;
-                    hackY = MatchGlobals.hackedY + 5;
+                    spotX = MatchGlobals.hackedX + 5;
+                    spotY = MatchGlobals.hackedY + 5;
 
-                    angle = MatchGlobals.faceAngle(474, 59, hackX, hackY);
+                    angle = MatchGlobals.faceAngle(474, 59, spotX, spotY);
 
-                    hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                    hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                    spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                    spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                     // player 0 just shields the ball
-                    MatchGlobals.playerTeam[9].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[9].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[9].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                     MatchGlobals.playerTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -824,24 +822,24 @@ namespace Goals
 
                     //start making a wall behind it
 
-                    MatchGlobals.playerTeam[8].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[8].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[8].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[8].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -30;
                     MatchGlobals.playerTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -30;
 
                     MatchGlobals.playerTeam[8].forcedAngle = 1000;
 
-                    MatchGlobals.playerTeam[7].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[7].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[7].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[7].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[7].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                     MatchGlobals.playerTeam[7].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
 
                     MatchGlobals.playerTeam[7].forcedAngle = 1000;
 
-                    MatchGlobals.playerTeam[6].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[6].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[6].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[6].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[6].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 30;
                     MatchGlobals.playerTeam[6].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 30;
@@ -851,19 +849,19 @@ namespace Goals
                 // bottom corner
                 else if (MatchGlobals.ball.y + 5 < 587)
                 {
-                    float hackX, hackY, angle;
+                    float spotX, spotY, angle;
 
-                    hackX = MatchGlobals.hackedX + 5;
-                    hackY = MatchGlobals.hackedY + 5;
+                    spotX = MatchGlobals.hackedX + 5;
+                    spotY = MatchGlobals.hackedY + 5;
 
-                    angle = MatchGlobals.faceAngle(474, 59, hackX, hackY);
+                    angle = MatchGlobals.faceAngle(474, 59, spotX, spotY);
 
-                    hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                    hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                    spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                    spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                     // player 0 just shields the ball
-                    MatchGlobals.playerTeam[9].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[9].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[9].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                     MatchGlobals.playerTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -872,8 +870,8 @@ namespace Goals
 
                     //start making a wall behind it
 
-                    MatchGlobals.playerTeam[8].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[8].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[8].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[8].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                     MatchGlobals.playerTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
@@ -886,19 +884,19 @@ namespace Goals
             {
                 if (MatchGlobals.ball.y + 5 > 809)
                 {
-                    float hackX, hackY, angle;
+                    float spotX, spotY, angle;
 
-                    hackX = MatchGlobals.hackedX + 5;
-                    hackY = MatchGlobals.hackedY + 5;
+                    spotX = MatchGlobals.hackedX + 5;
+                    spotY = MatchGlobals.hackedY + 5;
 
-                    angle = MatchGlobals.faceAngle(474, 1117, hackX, hackY);
+                    angle = MatchGlobals.faceAngle(474, 1117, spotX, spotY);
 
-                    hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                    hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                    spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                    spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                     // player 0 just shields the ball
-                    MatchGlobals.playerTeam[9].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[9].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[9].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                     MatchGlobals.playerTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -907,24 +905,24 @@ namespace Goals
 
                     //start making a wall behind it
 
-                    MatchGlobals.playerTeam[8].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[8].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[8].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[8].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -30;
                     MatchGlobals.playerTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -30;
 
                     MatchGlobals.playerTeam[8].forcedAngle = 1000;
 
-                    MatchGlobals.playerTeam[7].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[7].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[7].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[7].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[7].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                     MatchGlobals.playerTeam[7].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;
 
                     MatchGlobals.playerTeam[7].forcedAngle = 1000;
 
-                    MatchGlobals.playerTeam[6].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[6].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[6].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[6].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[6].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 30;
                     MatchGlobals.playerTeam[6].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 30;
@@ -934,19 +932,19 @@ namespace Goals
                  // bottom corner
                 else if (MatchGlobals.ball.y + 5 > 587)
                 {
-                    float hackX, hackY, angle;
+                    float spotX, spotY, angle;
 
-                    hackX = MatchGlobals.hackedX + 5;
-                    hackY = MatchGlobals.hackedY + 5;
+                    spotX = MatchGlobals.hackedX + 5;
+                    spotY = MatchGlobals.hackedY + 5;
 
-                    angle = MatchGlobals.faceAngle(474, 1117, hackX, hackY);
+                    angle = MatchGlobals.faceAngle(474, 1117, spotX, spotY);
 
-                    hackX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
-                    hackY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
+                    spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
+                    spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
                     // player 0 just shields the ball
-                    MatchGlobals.playerTeam[9].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[9].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[9].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[9].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * -10;
                     MatchGlobals.playerTeam[9].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * -10;
@@ -955,8 +953,8 @@ namespace Goals
 
                     //start making a wall behind it
 
-                    MatchGlobals.playerTeam[8].targetX = hackX - 10;
-                    MatchGlobals.playerTeam[8].targetY = hackY - 10;
+                    MatchGlobals.playerTeam[8].targetX = spotX - 10;
+                    MatchGlobals.playerTeam[8].targetY = spotY - 10;
 
                     MatchGlobals.playerTeam[8].targetX += Convert.ToSingle(Math.Sin((angle + 90) * MathHelper.Pi / 180)) * 10;
                     MatchGlobals.playerTeam[8].targetY -= Convert.ToSingle(Math.Cos((angle + 90) * MathHelper.Pi / 180)) * 10;

@@ -162,7 +162,7 @@ namespace Goals
                     // it sees the power and direction set above.
                     ballStuff.kickBall();
                     MatchGlobals.ballAttachedTo = null;
-                    MatchGlobals.hitOtherTeamImmue = true;
+                    MatchGlobals.hitOtherTeamImmune = true;
                     MatchGlobals.ballHeightPower = 30f;
                     MatchGlobals.playerKeeperGotCount = 0;
                     MatchGlobals.goalKickDelay2 = 120;
@@ -381,7 +381,7 @@ namespace Goals
                             MatchGlobals.playerKeeperFrame = 0;
                         }
                     }
-                    ballStuff.frame = MatchGlobals.playerKeeperFrame;
+                    ballStuff.keeperFrame = MatchGlobals.playerKeeperFrame;
                     // A moving free ball inside the narrower zone (x 369 to 578, y 1007 to 1120)
                     // starts a dive. The dive direction is cleared so it can be chosen fresh.
                     if (MatchGlobals.ballAttachedTo == null && MatchGlobals.ballKickPower > 0f && MatchGlobals.ball.x > 369f && MatchGlobals.ball.x < 578f && MatchGlobals.ball.y > 1007f && MatchGlobals.ball.y < 1120f)
@@ -393,7 +393,7 @@ namespace Goals
                 }
                 else
                 {
-                    ballStuff.frame = 18;
+                    ballStuff.keeperFrame = 18;
                     if (Math.Ceiling((double)MatchGlobals.playerKeeper.x) > Math.Ceiling((double)MatchGlobals.ball.x) &&
                         Math.Ceiling((double)MatchGlobals.playerKeeper.x) > 426.0)
                     {
@@ -440,22 +440,22 @@ namespace Goals
                     }
                     if (MatchGlobals.keeperPickedDirection == 1)
                     {
-                        ballStuff.frame = 15;
+                        ballStuff.keeperFrame = 15;
                         // The dive tilts 5 degrees per frame up to 90 degrees, so it takes 18
                         // frames to lie flat.
                         if (MatchGlobals.playerKeeper.keeperAngle > -90f)
                         {
                             MatchGlobals.playerKeeper.keeperAngle -= 5f;
-                            ballStuff.frame = 14;
+                            ballStuff.keeperFrame = 14;
                         }
                     }
                     else if (MatchGlobals.keeperPickedDirection == 2)
                     {
-                        ballStuff.frame = 11;
+                        ballStuff.keeperFrame = 11;
                         if (MatchGlobals.playerKeeper.keeperAngle < 90f)
                         {
                             MatchGlobals.playerKeeper.keeperAngle += 5f;
-                            ballStuff.frame = 10;
+                            ballStuff.keeperFrame = 10;
                         }
                     }
                     // A catch needs the ball within 12 units and below a height of 48, and no goal
@@ -481,8 +481,8 @@ namespace Goals
                 }
             }
             // Every path that does not return early ends here and shows the chosen keeper frame.
-            MatchGlobals.playerKeeper.m_pTexture = MatchGlobals.keeperFrames[ballStuff.frame].m_pTexture;
-            MatchGlobals.playerKeeperCurrentFrame = ballStuff.frame;
+            MatchGlobals.playerKeeper.m_pTexture = MatchGlobals.keeperFrames[ballStuff.keeperFrame].m_pTexture;
+            MatchGlobals.playerKeeperCurrentFrame = ballStuff.keeperFrame;
         }
 
 
@@ -517,7 +517,7 @@ namespace Goals
             {
                 if (MatchGlobals.playerTeam[j].sprite != MatchGlobals.pads[padNum].currentPlayer &&
                     (previousPlayer != MatchGlobals.playerTeam[j].sprite || !MatchGlobals.notSamePlayerFlag) &&
-                    (MatchGlobals.playerThatKicked != MatchGlobals.playerTeam[j].sprite || MatchGlobals.ballAttachedTo != null || MatchGlobals.oldballKickPower <= 3.5f))
+                    (MatchGlobals.playerThatKicked != MatchGlobals.playerTeam[j].sprite || MatchGlobals.ballAttachedTo != null || MatchGlobals.oldBallKickPower <= 3.5f))
                 {
 
                     float distance = MatchGlobals.getDistance2(MatchGlobals.playerTeam[j].sprite.x + 9f, MatchGlobals.playerTeam[j].sprite.y + 10f, MatchGlobals.ball.x + 4f, MatchGlobals.ball.y + 4f);
@@ -593,7 +593,7 @@ namespace Goals
             {
                 if (MatchGlobals.enemyTeam[j].sprite != MatchGlobals.pads[padNum].currentPlayer &&
                     (previousPlayer != MatchGlobals.enemyTeam[j].sprite || !MatchGlobals.notSameEnemyPlayerFlag) &&
-                    (MatchGlobals.playerThatKicked != MatchGlobals.enemyTeam[j].sprite || MatchGlobals.ballAttachedTo != null || MatchGlobals.oldballKickPower <= 3.5f))
+                    (MatchGlobals.playerThatKicked != MatchGlobals.enemyTeam[j].sprite || MatchGlobals.ballAttachedTo != null || MatchGlobals.oldBallKickPower <= 3.5f))
                 {
                     float distance = MatchGlobals.getDistance2(MatchGlobals.enemyTeam[j].sprite.x + 9f, MatchGlobals.enemyTeam[j].sprite.y + 10f, MatchGlobals.ball.x + 4f, MatchGlobals.ball.y + 4f);
                     if (distance < bestDistance)
@@ -689,18 +689,18 @@ namespace Goals
         }
         public static void findCurrentPlayerAfterKick()
         {
-            if (MatchGlobals.afterKickCooldDown > 0)
+            if (MatchGlobals.afterKickCoolDown > 0)
             {
-                MatchGlobals.afterKickCooldDown--;
+                MatchGlobals.afterKickCoolDown--;
                 return;
             }
             // Runs the prediction at most once every 16 calls: 15 calls return early, then the
             // next one runs.
-            MatchGlobals.afterKickCooldDown = 15;
+            MatchGlobals.afterKickCoolDown = 15;
             MatchGlobals.oldBallX = MatchGlobals.ball.x;
             MatchGlobals.oldBallY = MatchGlobals.ball.y;
-            MatchGlobals.oldballKickPower = MatchGlobals.ballKickPower;
-            float savedSwerveCount = MatchGlobals.playerSwerveCount;
+            MatchGlobals.oldBallKickPower = MatchGlobals.ballKickPower;
+            int savedSwerveCount = MatchGlobals.playerSwerveCount;
             float savedSwerveDir = MatchGlobals.playerSwerveDir;
             float savedSwerveAmount = MatchGlobals.playerSwerveAmount;
             // Dry-runs the rest of the kick by stepping the ball until its power is used up, so
@@ -733,11 +733,11 @@ namespace Goals
             MatchGlobals.notSameEnemyPlayerFlag = false;
             ballStuff.findCurrentEnemyPlayerALL();
             // Puts back the real ball position, power and swerve state, so the prediction leaves
-            // the live ball where it was. Swerve count is saved as a float and cast back to int.
+            // the live ball where it was.
             MatchGlobals.ball.x = MatchGlobals.oldBallX;
             MatchGlobals.ball.y = MatchGlobals.oldBallY;
-            MatchGlobals.ballKickPower = MatchGlobals.oldballKickPower;
-            MatchGlobals.playerSwerveCount = (int)savedSwerveCount;
+            MatchGlobals.ballKickPower = MatchGlobals.oldBallKickPower;
+            MatchGlobals.playerSwerveCount = savedSwerveCount;
             MatchGlobals.playerSwerveDir = savedSwerveDir;
             MatchGlobals.playerSwerveAmount = savedSwerveAmount;
         }

@@ -54,7 +54,7 @@ namespace Goals
             MatchGlobals.waitForKick = false;
             MatchGlobals.playerThatKicked = null;
             MatchGlobals.hitThisPlayerLast = null;
-            MatchGlobals.hitOtherTeamImmue = false;
+            MatchGlobals.hitOtherTeamImmune = false;
             MatchGlobals.playerKickedItLast = false;
             MatchGlobals.kickOffDelayMoving = 0;
             MatchGlobals.prePickedEnemy = null;
@@ -81,8 +81,8 @@ namespace Goals
             MatchGlobals.tacklingBarredPlayer = null;
             MatchGlobals.tacklingBarredEnemy = null;
             MatchGlobals.goalTextOn = false;
-            MatchGlobals.leftPostImmune = 0;
-            MatchGlobals.leftPostImmune2 = 0;
+            MatchGlobals.northGoalImmune = 0;
+            MatchGlobals.southGoalImmune = 0;
 
 
             MatchGlobals.enemyKeeperFrame = 0;
@@ -244,16 +244,16 @@ namespace Goals
                         // during the grace period that follows a clean slide.
                         if (MatchGlobals.enemyGotBallFirst <= 0)
                         {
-                            float bx, by;
+                            float footX, footY;
                             // The foot point is the body centre offset (10, 9) pushed 9 units
                             // along enemyDir. A foul is called when that point comes within 9
                             // units of the fouled player's centre at (x+10, y+10).
-                            bx = MatchGlobals.currentEnemyPlayer.x + 10;
-                            by = MatchGlobals.currentEnemyPlayer.y + 9;
-                            bx += (float)Math.Sin((MatchGlobals.enemyDir) * 0.01745329251994329572) * 9f;
-                            by -= (float)Math.Cos((MatchGlobals.enemyDir) * 0.01745329251994329572) * 9f;
+                            footX = MatchGlobals.currentEnemyPlayer.x + 10;
+                            footY = MatchGlobals.currentEnemyPlayer.y + 9;
+                            footX += (float)Math.Sin((MatchGlobals.enemyDir) * 0.01745329251994329572) * 9f;
+                            footY -= (float)Math.Cos((MatchGlobals.enemyDir) * 0.01745329251994329572) * 9f;
 
-                            if (MatchGlobals.getDistance2(bx, by, MatchGlobals.currentPlayer.x + 10, MatchGlobals.currentPlayer.y + 10) < 9f)
+                            if (MatchGlobals.getDistance2(footX, footY, MatchGlobals.currentPlayer.x + 10, MatchGlobals.currentPlayer.y + 10) < 9f)
                             {
 
 
@@ -280,30 +280,30 @@ namespace Goals
                                     // Finds the fouled player's index in the player team so it can
                                     // be sent to the other device as a char. If no team member
                                     // matches, the index stays 0.
-                                    int tt = 0;
+                                    int fouledIndex = 0;
 
-                                    for (int ty = 0; ty < 10; ty++)
+                                    for (int i = 0; i < 10; i++)
                                     {
-                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[ty].sprite)
+                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[i].sprite)
                                         {
-                                            tt = ty;
+                                            fouledIndex = i;
                                         }
                                     }
-                                    MatchGlobals.blueTooth_Enemy_Hacked_This_Player_Penalty = (char)tt;
+                                    MatchGlobals.blueTooth_Enemy_Hacked_This_Player_Penalty = (char)fouledIndex;
 
                                 }
                                 else
                                 {
-                                    int tt = 0;
+                                    int fouledIndex = 0;
 
-                                    for (int ty = 0; ty < 10; ty++)
+                                    for (int i = 0; i < 10; i++)
                                     {
-                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[ty].sprite)
+                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[i].sprite)
                                         {
-                                            tt = ty;
+                                            fouledIndex = i;
                                         }
                                     }
-                                    MatchGlobals.blueTooth_Enemy_Hacked_This_Player = (char)tt;
+                                    MatchGlobals.blueTooth_Enemy_Hacked_This_Player = (char)fouledIndex;
 
                                 }
                                 // Returns so that nothing else moves on the frame a foul is
@@ -473,16 +473,16 @@ namespace Goals
 
                                                 if (MatchGlobals.blueToothGameOn)
                                                 {
-                                                    int tt = 0;
+                                                    int fouledIndex = 0;
 
-                                                    for (int ty = 0; ty < 10; ty++)
+                                                    for (int i = 0; i < 10; i++)
                                                     {
-                                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[ty].sprite)
+                                                        if (MatchGlobals.currentPlayer == MatchGlobals.playerTeam[i].sprite)
                                                         {
-                                                            tt = ty;
+                                                            fouledIndex = i;
                                                         }
                                                     }
-                                                    MatchGlobals.blueTooth_Enemy_Slid_This_Player = (char)tt;
+                                                    MatchGlobals.blueTooth_Enemy_Slid_This_Player = (char)fouledIndex;
                                                 }
                                                 MatchGlobals.ballKickPower = 1;
                                                 MatchGlobals.ballKickDirection = MatchGlobals.currentEnemyPlayer.angle + 180;
@@ -820,10 +820,10 @@ namespace Goals
             // saved here and put back after the loop.
             MatchGlobals.oldBallX = MatchGlobals.ball.x;
             MatchGlobals.oldBallY = MatchGlobals.ball.y;
-            MatchGlobals.oldballKickPower = MatchGlobals.ballKickPower;
-            float old2 = MatchGlobals.playerSwerveCount;
-            float old3 = MatchGlobals.playerSwerveDir;
-            float old4 = MatchGlobals.playerSwerveAmount;
+            MatchGlobals.oldBallKickPower = MatchGlobals.ballKickPower;
+            int savedSwerveCount = MatchGlobals.playerSwerveCount;
+            float savedSwerveDir = MatchGlobals.playerSwerveDir;
+            float savedSwerveAmount = MatchGlobals.playerSwerveAmount;
             // Each step moves the ball one unit per whole unit of remaining power, then takes 0.2
             // off the power (0.15 for a big kick). A power-10 kick therefore runs 50 steps, or
             // about 67 with a big kick.
@@ -984,11 +984,10 @@ namespace Goals
 
             MatchGlobals.ball.x = MatchGlobals.oldBallX;
             MatchGlobals.ball.y = MatchGlobals.oldBallY;
-            MatchGlobals.ballKickPower = MatchGlobals.oldballKickPower;
-            // playerSwerveCount is put back through an int cast from the float copy.
-            MatchGlobals.playerSwerveCount = (int)old2;
-            MatchGlobals.playerSwerveDir = old3;
-            MatchGlobals.playerSwerveAmount = old4;
+            MatchGlobals.ballKickPower = MatchGlobals.oldBallKickPower;
+            MatchGlobals.playerSwerveCount = savedSwerveCount;
+            MatchGlobals.playerSwerveDir = savedSwerveDir;
+            MatchGlobals.playerSwerveAmount = savedSwerveAmount;
             float dist;
             // The nearest enemy to the predicted point is chosen, with no previous-player
             // exclusion. It starts from the dummy sprite as a fallback.
@@ -1191,7 +1190,7 @@ namespace Goals
 
                         // Collisions are checked after every unit step, so a fast ball cannot pass
                         // through a player or a post in one frame.
-                        checkBallColision();
+                        checkBallCollision();
 
                     }
                     // Power falls by 0.1 per frame, clamped at 0. While the ball is still moving,

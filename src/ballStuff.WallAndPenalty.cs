@@ -29,42 +29,42 @@ namespace Goals
           {
             // The plus 5 matches the plus 5 on ball.y in the range tests, so angle and range are
             // measured from the same point.
-            float num1 = MatchGlobals.hackedX + 5f;
-            float num2 = MatchGlobals.hackedY + 5f;
+            float spotX = MatchGlobals.hackedX + 5f;
+            float spotY = MatchGlobals.hackedY + 5f;
             // 0.0174532923847437 is pi over 180, which turns this angle from degrees to radians
             // for Math.Sin and Math.Cos.
-            float num3 = MatchGlobals.faceAngle(474f, 59f, num1, num2);
-            // The wall centre sits 90 units from the kick spot along num3: x minus 90 sin, y plus
-            // 90 cos. For example, with num3 = 0 the centre is (num1, num2 + 90).
-            float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-            float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
+            float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
+            // The wall centre sits 90 units from the kick spot along angle: x minus 90 sin, y plus
+            // 90 cos. For example, with angle = 0 the centre is (spotX, spotY + 90).
+            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
             // Each man starts at the centre minus 10 on both axes. He is then slid sideways along
-            // num3 + 90 by his own offset. Offsets are -10 for 9, -30 for 8, +10 for 7 and +30 for
-            // 6, so the men are 20 apart and centred on the line. For example, with num3 = 0 man 9
-            // ends at (num1 - 20, num2 + 80).
-            MatchGlobals.enemyTeam[9].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[9].targetY = num5 - 10f;
+            // angle + 90 by his own offset. Offsets are -10 for 9, -30 for 8, +10 for 7 and +30 for
+            // 6, so the men are 20 apart and centred on the line. For example, with angle = 0 man 9
+            // ends at (spotX - 20, spotY + 80).
+            MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
             // This adds to the value just written, so the reset on the two lines above must come
             // first. Without it the offset would pile up on the previous frame's target.
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            // Adding 180 turns the wall to face back along num3, toward the kick spot.
-            MatchGlobals.enemyTeam[9].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[8].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[8].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[7].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[7].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[6].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[6].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].forcedAngle = num3 + 180f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            // Adding 180 turns the wall to face back along angle, toward the kick spot.
+            MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[7].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[7].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[6].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[6].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].forcedAngle = angle + 180f;
           }
           else
           {
@@ -73,21 +73,21 @@ namespace Goals
               return;
             // Mid range uses only two men, at offsets -10 and +10. Here man 8 takes +10, where in
             // the four-man wall he takes -30.
-            float num1 = MatchGlobals.hackedX + 5f;
-            float num2 = MatchGlobals.hackedY + 5f;
-            float num3 = MatchGlobals.faceAngle(474f, 59f, num1, num2);
-            float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-            float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-            MatchGlobals.enemyTeam[9].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[9].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[8].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[8].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].forcedAngle = num3 + 180f;
+            float spotX = MatchGlobals.hackedX + 5f;
+            float spotY = MatchGlobals.hackedY + 5f;
+            float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
+            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
           }
         }
         else
@@ -96,31 +96,31 @@ namespace Goals
           // the same plus 5 point.
           if ((double) MatchGlobals.ball.y + 5.0 > 809.0)
           {
-            float num1 = MatchGlobals.hackedX + 5f;
-            float num2 = MatchGlobals.hackedY + 5f;
-            float num3 = MatchGlobals.faceAngle(474f, 1117f, num1, num2);
-            float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-            float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-            MatchGlobals.enemyTeam[9].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[9].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[8].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[8].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[7].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[7].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[6].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[6].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].forcedAngle = num3 + 180f;
+            float spotX = MatchGlobals.hackedX + 5f;
+            float spotY = MatchGlobals.hackedY + 5f;
+            float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
+            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[7].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[7].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[6].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[6].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].forcedAngle = angle + 180f;
           }
           else
           {
@@ -128,21 +128,21 @@ namespace Goals
             // the north side, tested the other way round.
             if ((double) MatchGlobals.ball.y + 5.0 <= 587.0)
               return;
-            float num1 = MatchGlobals.hackedX + 5f;
-            float num2 = MatchGlobals.hackedY + 5f;
-            float num3 = MatchGlobals.faceAngle(474f, 1117f, num1, num2);
-            float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-            float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-            MatchGlobals.enemyTeam[9].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[9].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].forcedAngle = num3 + 180f;
-            MatchGlobals.enemyTeam[8].targetX = num4 - 10f;
-            MatchGlobals.enemyTeam[8].targetY = num5 - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].forcedAngle = num3 + 180f;
+            float spotX = MatchGlobals.hackedX + 5f;
+            float spotY = MatchGlobals.hackedY + 5f;
+            float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
+            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
+            MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
+            MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
           }
         }
       }
@@ -152,51 +152,51 @@ namespace Goals
         // at y = 59.
         if ((double) MatchGlobals.ball.y + 5.0 < 366.0)
         {
-          float num1 = MatchGlobals.hackedX + 5f;
-          float num2 = MatchGlobals.hackedY + 5f;
-          float num3 = MatchGlobals.faceAngle(474f, 59f, num1, num2);
-          float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-          float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-          MatchGlobals.playerTeam[9].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[9].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[8].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[8].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[7].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[7].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[6].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[6].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].forcedAngle = num3 + 180f;
+          float spotX = MatchGlobals.hackedX + 5f;
+          float spotY = MatchGlobals.hackedY + 5f;
+          float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
+          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          MatchGlobals.playerTeam[9].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[9].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[8].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[8].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[7].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[7].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[6].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[6].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].forcedAngle = angle + 180f;
         }
         else
         {
           if ((double) MatchGlobals.ball.y + 5.0 >= 587.0)
             return;
-          float num1 = MatchGlobals.hackedX + 5f;
-          float num2 = MatchGlobals.hackedY + 5f;
-          float num3 = MatchGlobals.faceAngle(474f, 59f, num1, num2);
-          float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-          float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-          MatchGlobals.playerTeam[9].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[9].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[8].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[8].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].forcedAngle = num3 + 180f;
+          float spotX = MatchGlobals.hackedX + 5f;
+          float spotY = MatchGlobals.hackedY + 5f;
+          float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
+          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          MatchGlobals.playerTeam[9].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[9].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[8].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[8].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
         }
       }
       else
@@ -204,51 +204,51 @@ namespace Goals
         // Player shooting north, so the enemy attacks the south goal at y = 1117.
         if ((double) MatchGlobals.ball.y + 5.0 > 809.0)
         {
-          float num1 = MatchGlobals.hackedX + 5f;
-          float num2 = MatchGlobals.hackedY + 5f;
-          float num3 = MatchGlobals.faceAngle(474f, 1117f, num1, num2);
-          float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-          float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-          MatchGlobals.playerTeam[9].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[9].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[8].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[8].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[7].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[7].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[6].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[6].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].forcedAngle = num3 + 180f;
+          float spotX = MatchGlobals.hackedX + 5f;
+          float spotY = MatchGlobals.hackedY + 5f;
+          float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
+          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          MatchGlobals.playerTeam[9].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[9].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[8].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[8].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[7].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[7].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[6].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[6].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].forcedAngle = angle + 180f;
         }
         else
         {
           if ((double) MatchGlobals.ball.y + 5.0 <= 587.0)
             return;
-          float num1 = MatchGlobals.hackedX + 5f;
-          float num2 = MatchGlobals.hackedY + 5f;
-          float num3 = MatchGlobals.faceAngle(474f, 1117f, num1, num2);
-          float num4 = num1 + (float) Math.Sin((double) num3 * 0.0174532923847437) * -90f;
-          float num5 = num2 - (float) Math.Cos((double) num3 * 0.0174532923847437) * -90f;
-          MatchGlobals.playerTeam[9].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[9].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].forcedAngle = num3 + 180f;
-          MatchGlobals.playerTeam[8].targetX = num4 - 10f;
-          MatchGlobals.playerTeam[8].targetY = num5 - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) num3 + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].forcedAngle = num3 + 180f;
+          float spotX = MatchGlobals.hackedX + 5f;
+          float spotY = MatchGlobals.hackedY + 5f;
+          float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
+          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          MatchGlobals.playerTeam[9].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[9].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
+          MatchGlobals.playerTeam[8].targetX = wallX - 10f;
+          MatchGlobals.playerTeam[8].targetY = wallY - 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
         }
       }
     }

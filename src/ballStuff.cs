@@ -13,7 +13,7 @@ namespace Goals
 {
     public static partial class ballStuff
     {
-        public static int frame;
+        public static int keeperFrame;
 
         /// <summary>
         /// Runs once per frame. It animates the ball, picks formation targets for both teams from
@@ -603,7 +603,7 @@ namespace Goals
 
                     }
 
-                    checkBallColision();
+                    checkBallCollision();
 
                 }
 

@@ -59,10 +59,10 @@ namespace Goals.Tests
 
         static IEnumerable<object> Loaded(Play p)
         {
-            Assert.Equal(2, MatchGlobals.oldDifficulty);
+            Assert.Equal(2, MatchGlobals.difficultyStored);
             yield return p.ToMainMenu();
             yield return p.Until(() => MatchGlobals.storage != null);
-            Assert.Equal(3, MatchGlobals.oldDifficulty);
+            Assert.Equal(3, MatchGlobals.difficultyStored);
             Assert.Equal(5f, MatchGlobals.gameLength);
             Assert.Equal(6, MatchGlobals.cupRounds);
             Assert.Equal(MatchGlobals.SPEED_FAST, MatchGlobals.gamePlayeSpeedMultiStored);
