@@ -2783,7 +2783,7 @@ namespace Goals
                             // Wobbles the highlight width: 1.1 + 0.3 * cos(t) ranges 0.8 to 1.4,
                             // times 0.8 gives 0.64 to 1.12. selectedBarWobble moves 10 degrees a frame,
                             // a full cycle every 36 frames.
-                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos((double)(MatchGlobals.selectedBarWobble * DEG)) * 0.30000001192092896);
+                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos(MatchGlobals.selectedBarWobble * DEG) * 0.30000001192092896);
                             MatchGlobals.colorBar2.scaleX *= 0.8f;
                             MatchGlobals.colorBar2.Draw();
                         }
@@ -2969,10 +2969,8 @@ namespace Goals
                     MatchGlobals.ballHeight = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballHeight;
                     MatchGlobals.ball.m_pTexture = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballFrame;
                     MatchGlobals.ball.angle = MatchGlobals.replayFrames[MatchGlobals.replayCurrentFrame].ballAngle;
-                    int delay1 = 0;
-      
                     MatchGlobals.replayDelay++;
-                    if (MatchGlobals.replayDelay > delay1)
+                    if (MatchGlobals.replayDelay > 0)
                     {
 
                         // Rewinds 4 frames at a time, so rewinding replayLength frames takes about
@@ -3412,7 +3410,7 @@ namespace Goals
                         // Damped bounce: scale = 1 + cos(t) * count / 500. The count starts at 120
                         // and drops 4 per frame, so the bounce lasts 30 frames, starting at ±0.24
                         // and shrinking to nothing. t moves 20 degrees per frame.
-                        MatchGlobals.pads[c].icon.scaleX = 1f + (float)(Math.Cos((double)(MatchGlobals.pads[c].boingAngle * DEG)) * (MatchGlobals.pads[c].boingCount / 500f));
+                        MatchGlobals.pads[c].icon.scaleX = 1f + (float)(Math.Cos(MatchGlobals.pads[c].boingAngle * DEG) * (MatchGlobals.pads[c].boingCount / 500f));
                         MatchGlobals.pads[c].boingCount -= 4f;
                     }
                     MatchGlobals.pads[c].icon.Draw();
@@ -4491,8 +4489,7 @@ namespace Goals
                 if (pad.IsConnected)
                 {
                     MatchGlobals.pads[c].isConnected = true;
-                    GamePadButtons temp = pad.Buttons;
-                    if (temp.Start == ButtonState.Pressed)
+                    if (pad.Buttons.Start == ButtonState.Pressed)
                     {
                         MatchGlobals.pads[c].Start_Down = true;
                     }
@@ -4500,8 +4497,7 @@ namespace Goals
                     {
                         MatchGlobals.pads[c].Start_Down = false;
                     }
-                    GamePadButtons temp1 = pad.Buttons;
-                    if (temp1.A == ButtonState.Pressed)
+                    if (pad.Buttons.A == ButtonState.Pressed)
                     {
                         // The oldDown check makes A fire only on the first frame of a press.
                         if (!MatchGlobals.pads[c].A_Down && !MatchGlobals.pads[c].A_oldDown)
@@ -4533,9 +4529,8 @@ namespace Goals
                         MatchGlobals.pads[c].A_oldDown = false;
                         MatchGlobals.pads[c].A_Down = false;
                     }
-                    GamePadButtons temp2 = pad.Buttons;
                     // B also fires when either trigger is fully pressed (value exactly 1).
-                    if (!(temp2.B == ButtonState.Pressed) && !(pad.Triggers.Left == 1f) && !(pad.Triggers.Right == 1f))
+                    if (!(pad.Buttons.B == ButtonState.Pressed) && !(pad.Triggers.Left == 1f) && !(pad.Triggers.Right == 1f))
                     {
                         MatchGlobals.pads[c].B_oldDown = false;
                         MatchGlobals.pads[c].B_Down = false;
@@ -4549,8 +4544,7 @@ namespace Goals
                         }
                         MatchGlobals.pads[c].B_oldDown = true;
                     }
-                    GamePadButtons temp3 = pad.Buttons;
-                    if (temp3.X == ButtonState.Pressed)
+                    if (pad.Buttons.X == ButtonState.Pressed)
                     {
                         if (!MatchGlobals.pads[c].X_Down && !MatchGlobals.pads[c].X_oldDown)
                         {
@@ -4564,8 +4558,7 @@ namespace Goals
                         MatchGlobals.pads[c].X_oldDown = false;
                         MatchGlobals.pads[c].X_Down = false;
                     }
-                    GamePadButtons temp4 = pad.Buttons;
-                    if (temp4.Y == ButtonState.Pressed)
+                    if (pad.Buttons.Y == ButtonState.Pressed)
                     {
                         if (!MatchGlobals.pads[c].Y_Down && !MatchGlobals.pads[c].Y_oldDown)
                         {
@@ -5019,12 +5012,12 @@ namespace Goals
                 }
                 // Force is twice the distance from the stick centre, e.g. a half push (32 units)
                 // gives 64.
-                MatchGlobals.pads[c].playerForce = MatchGlobals.getDistance2(64f, 416f, (float)MatchGlobals.pads[c].destX, (float)MatchGlobals.pads[c].destY) * 2f;
+                MatchGlobals.pads[c].playerForce = MatchGlobals.getDistance2(64f, 416f, MatchGlobals.pads[c].destX, MatchGlobals.pads[c].destY) * 2f;
                 // Direction is kept while sliding or centred, so a slide keeps its heading and a
                 // released stick keeps the last direction; the pause menu follows the stick.
                 if ((!MatchGlobals.pads[c].currentPlayer.slidingOn || MatchGlobals.gamePaused) && MatchGlobals.pads[c].playerForce > 0f)
                 {
-                    MatchGlobals.pads[c].playerDir = MatchGlobals.faceAngle(64f, 416f, (float)MatchGlobals.pads[c].destX, (float)MatchGlobals.pads[c].destY);
+                    MatchGlobals.pads[c].playerDir = MatchGlobals.faceAngle(64f, 416f, MatchGlobals.pads[c].destX, MatchGlobals.pads[c].destY);
                 }
                 // Any push past half (force over 32) counts as full force, 64. The menus rely on
                 // this, because they only react when force equals exactly 64.

@@ -1081,14 +1081,11 @@ namespace Goals
         public static float getDistance(float x1, float y1, float z1, float x2, float y2, float z2)
         {
 
-            float ret;
-
             float dx = x2 - x1;
             float dy = y2 - y1;
             float dz = z2 - z1;
 
-            ret = (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
-            return ret;
+            return (float)Math.Sqrt(dx * dx + dy * dy + dz * dz);
         }
 
         /// <summary>
@@ -1098,13 +1095,10 @@ namespace Goals
         public static float getDistance2(float x1, float y1, float x2, float y2)
         {
 
-            float ret;
-
             float dx = x2 - x1;
             float dy = y2 - y1;
 
-            ret = (float)Math.Sqrt((dx * dx) + (dy * dy));
-            return ret;
+            return (float)Math.Sqrt((dx * dx) + (dy * dy));
         }
 
         /// <summary>
@@ -1129,9 +1123,7 @@ namespace Goals
                 min = max - 1;
             }
 
-            int rnd = rand.Next(min, max);
-
-            return rnd;
+            return rand.Next(min, max);
         }
 
     }

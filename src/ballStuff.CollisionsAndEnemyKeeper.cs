@@ -820,7 +820,7 @@ namespace Goals
                         {
 
                             MatchGlobals.enemyKeeperAnimate = true;
-                            float ang = MatchGlobals.faceAngle((float)MatchGlobals.ball.x + 5, (float)MatchGlobals.ball.y + 5, (float)MatchGlobals.enemyKeeper.x + 4, (float)MatchGlobals.enemyKeeper.y + 9);
+                            float ang = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.enemyKeeper.x + 4, MatchGlobals.enemyKeeper.y + 9);
 
                             // The keeper moves at half speed only in single-player matches where
                             // the player shoots south.

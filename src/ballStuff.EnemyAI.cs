@@ -82,7 +82,7 @@ namespace Goals {
                         // This grab applies the same possession state changes as a normal tackle
                         // further down; the two blocks must be kept in step.
                         if (MatchGlobals.ballAttachedTo != MatchGlobals.currentEnemyPlayer) {
-                            if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) < 32) {
+                            if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2, MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2) < 32) {
                                 MatchGlobals.ballAttachedTo = MatchGlobals.currentEnemyPlayer;
 
                                 MatchGlobals.tacklingBarredPlayer = MatchGlobals.currentPlayer;
@@ -134,8 +134,8 @@ namespace Goals {
             // centre, the carrier is knocked down and a penalty is checked. FORCE_PENALTY forces
             // this outcome.
             if (MatchGlobals.currentEnemyPlayer.slidingOn == true && MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.currentPlayer != null) {
-                tackleX = (float)MatchGlobals.currentEnemyPlayer.x + 10;
-                tackleY = (float)MatchGlobals.currentEnemyPlayer.y + 9;
+                tackleX = MatchGlobals.currentEnemyPlayer.x + 10;
+                tackleY = MatchGlobals.currentEnemyPlayer.y + 9;
 
 
                 // DEG is π/180 and converts degrees to radians. Here x follows sin and y follows
@@ -143,7 +143,7 @@ namespace Goals {
                 tackleX += (float)Math.Sin((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
                 tackleY -= (float)Math.Cos((MatchGlobals.currentEnemyPlayer.angle + 180) * MatchGlobals.DEG) * 9;
 
-                if (MatchGlobals.getDistance2(tackleX, tackleY, (float)MatchGlobals.currentPlayer.x + 10, (float)MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
+                if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentPlayer.x + 10, MatchGlobals.currentPlayer.y + 10) < 9 || MatchGlobals.FORCE_PENALTY) {
                     MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
                     // The fouled player stays prone for 120 ticks, and the mode switches to 15 so
                     // the AI guard above holds it still during the set piece.
@@ -285,7 +285,7 @@ namespace Goals {
             else {
                 // Without the ball, the opponent heads from its scaled sprite centre toward the
                 // ball's centre.
-                MatchGlobals.enemyPlayerDir = MatchGlobals.faceAngle((float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2), MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5);
+                MatchGlobals.enemyPlayerDir = MatchGlobals.faceAngle(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2, MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2, MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5);
             }
             float speedTemp = speed;
 
@@ -296,7 +296,7 @@ namespace Goals {
                 // When the ball is within one step, the opponent snaps onto it instead of
                 // stepping, so it cannot overshoot and oscillate around the ball. The step is 1 +
                 // speed × gamePlayeSpeedMulti.
-                if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) <= 1 + speedTemp * MatchGlobals.gamePlayeSpeedMulti) {
+                if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2, MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2) <= 1 + speedTemp * MatchGlobals.gamePlayeSpeedMulti) {
 
                     MatchGlobals.currentEnemyPlayer.x = MatchGlobals.ball.x + 5 - (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2;
                     MatchGlobals.currentEnemyPlayer.y = MatchGlobals.ball.y + 5 - (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2;
@@ -313,7 +313,7 @@ namespace Goals {
             if (MatchGlobals.ballKickPower < 4) {
                 if (MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0) {
                     if (MatchGlobals.tacklingImmune == 0) {
-                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, (float)(MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2), (float)(MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2)) < MatchGlobals.tackleDistance) {
+                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 4, MatchGlobals.ball.y + 4, MatchGlobals.currentEnemyPlayer.x + (MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w) / 2, MatchGlobals.currentEnemyPlayer.y + (MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h) / 2) < MatchGlobals.tackleDistance) {
                             if (MatchGlobals.ballAttachedTo != MatchGlobals.currentEnemyPlayer) {
 
                                 if (MatchGlobals.CHEATMODE_ALWAYS_PENALTY) {
@@ -429,12 +429,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 4) != 4) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 + (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 + PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
@@ -443,12 +443,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 4) != 4) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 - (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 - PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
@@ -457,12 +457,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 10) <= 5) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - (float)PASS_INTENSITY, 1126);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - PASS_INTENSITY, 1126);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
@@ -471,12 +471,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 4) != 4) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 + (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 + PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
@@ -485,12 +485,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 4) != 4) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 - (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 - PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
@@ -499,12 +499,12 @@ namespace Goals {
                         MatchGlobals.ballKickPower = 60;
 
                         if (MatchGlobals.RND(1, 10) <= 5) {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 532 + PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = -1;
                         }
                         else {
-                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - (float)PASS_INTENSITY, 50);
+                            MatchGlobals.ballKickDirection = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, 417 - PASS_INTENSITY, 50);
                             MatchGlobals.enemyBendCount = 60;
                             MatchGlobals.enemyBendDir = 1;
                         }
@@ -548,8 +548,8 @@ namespace Goals {
             // A held ball sits 14 units ahead of the carrier and 4 units to its right, measured
             // from a point 4 right of and 6 below the sprite origin.
             if (MatchGlobals.ballAttachedTo == MatchGlobals.currentEnemyPlayer) {
-                MatchGlobals.ball.x = (float)MatchGlobals.currentEnemyPlayer.x + 9 - 5;
-                MatchGlobals.ball.y = (float)MatchGlobals.currentEnemyPlayer.y + 11 - 5;
+                MatchGlobals.ball.x = MatchGlobals.currentEnemyPlayer.x + 9 - 5;
+                MatchGlobals.ball.y = MatchGlobals.currentEnemyPlayer.y + 11 - 5;
 
                 MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.enemyPlayerDir + 90) * MatchGlobals.DEG) * 4;
                 MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.enemyPlayerDir + 90) * MatchGlobals.DEG) * 4;

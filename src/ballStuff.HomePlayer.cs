@@ -59,7 +59,7 @@ namespace Goals
 			// stuck next to a loose ball.
 			if (MatchGlobals.gameMode == MatchGlobals.MODE_GAMEPLAY)
 			{
-				if ((int)Math.Floor((double)MatchGlobals.currentPlayer.x) == MatchGlobals.oldAIX && (int)Math.Floor((double)MatchGlobals.currentPlayer.y) == MatchGlobals.oldAIY)
+				if ((int)Math.Floor(MatchGlobals.currentPlayer.x) == MatchGlobals.oldAIX && (int)Math.Floor(MatchGlobals.currentPlayer.y) == MatchGlobals.oldAIY)
 				{
 					MatchGlobals.stoodStillCount++;
 					if (MatchGlobals.stoodStillCount > 2)
@@ -99,8 +99,8 @@ namespace Goals
 			}
 			// Stores this frame's floored position so the next frame can compare it in the mode 5
 			// check.
-			MatchGlobals.oldAIX = (int)Math.Floor((double)MatchGlobals.currentPlayer.x);
-			MatchGlobals.oldAIY = (int)Math.Floor((double)MatchGlobals.currentPlayer.y);
+			MatchGlobals.oldAIX = (int)Math.Floor(MatchGlobals.currentPlayer.x);
+			MatchGlobals.oldAIY = (int)Math.Floor(MatchGlobals.currentPlayer.y);
 			// Sliding tackle on the enemy with the ball. The contact point is 9 units along angle
 			// + 180 from the player's (10, 9) offset, which is the facing direction because angle
 			// holds playerDir - 180. Contact closer than 9 units, or FORCE_PENALTY, lays the enemy
@@ -109,8 +109,8 @@ namespace Goals
 			{
 				float tackleX = MatchGlobals.currentPlayer.x + 10f;
 				float tackleY = MatchGlobals.currentPlayer.y + 9f;
-				tackleX += (float)Math.Sin((double)((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG)) * 9f;
-				tackleY -= (float)Math.Cos((double)((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG)) * 9f;
+				tackleX += (float)Math.Sin((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG) * 9f;
+				tackleY -= (float)Math.Cos((MatchGlobals.currentPlayer.angle + 180f) * MatchGlobals.DEG) * 9f;
 				if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f || MatchGlobals.FORCE_PENALTY)
 				{
 					MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
@@ -155,8 +155,7 @@ namespace Goals
 			// Chase speed in units per frame before the game speed multiplier. Difficulty -1 uses
 			// the same speed as difficulty 1, and any value not listed keeps 1.7.
 			float runSpeed = 1.7f;
-			int difficulty = MatchGlobals.difficulty;
-			switch (difficulty)
+			switch (MatchGlobals.difficulty)
 			{
 			case -1:
 				runSpeed = 1.1f;
@@ -187,7 +186,7 @@ namespace Goals
 				{
 					if (!MatchGlobals.playerPickedDribbleDir)
 					{
-						MatchGlobals.playerDir = (float)MatchGlobals.RND(165, 195);
+						MatchGlobals.playerDir = MatchGlobals.RND(165, 195);
 						MatchGlobals.playerPickedDribbleDir = true;
 					}
 					if (MatchGlobals.currentPlayer.x < 260f && MatchGlobals.currentPlayer.y > 379f && MatchGlobals.currentPlayer.y < 976f)
@@ -211,7 +210,7 @@ namespace Goals
 				{
 					if (!MatchGlobals.playerPickedDribbleDir)
 					{
-						MatchGlobals.playerDir = (float)MatchGlobals.RND(-15, 15);
+						MatchGlobals.playerDir = MatchGlobals.RND(-15, 15);
 						MatchGlobals.playerPickedDribbleDir = true;
 					}
 					if (MatchGlobals.currentPlayer.x < 260f && MatchGlobals.currentPlayer.y < 806f && MatchGlobals.currentPlayer.y > 209f)
@@ -233,8 +232,7 @@ namespace Goals
 				}
 				// Dribbling speeds are lower than chasing speeds, so winning the ball slows the
 				// runner. This is offset in part by the 1.25 multiplier further down.
-				int dribbleDifficulty = MatchGlobals.difficulty;
-				switch (dribbleDifficulty)
+				switch (MatchGlobals.difficulty)
 				{
 				case -1:
 					runSpeed = 0.9f;
@@ -279,8 +277,8 @@ namespace Goals
 				}
 				else
 				{
-					MatchGlobals.currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
-					MatchGlobals.currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
+					MatchGlobals.currentPlayer.x += (float)Math.Sin(MatchGlobals.playerDir * MatchGlobals.DEG) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
+					MatchGlobals.currentPlayer.y -= (float)Math.Cos(MatchGlobals.playerDir * MatchGlobals.DEG) * (moveSpeed * MatchGlobals.gamePlayeSpeedMulti);
 				}
 			}
 			// Picks up a slow, loose ball (kick power under 4) within 16 units, but only while no
@@ -325,8 +323,7 @@ namespace Goals
 					// difficulty 1 holds the ball 240 to 480 frames, difficulty 5 holds it 0 to
 					// 90. isEnemyAI and instantPlayerPass override the difficulty value.
 					MatchGlobals.ballGridX = 100;
-					int passDifficulty = MatchGlobals.difficulty;
-					switch (passDifficulty)
+					switch (MatchGlobals.difficulty)
 					{
 					case -1:
 						MatchGlobals.beforePass = MatchGlobals.RND(0, 90);
@@ -376,7 +373,7 @@ namespace Goals
 					// The countdown drops by at least 1 per frame, more when the game speed
 					// multiplier is above 1. With NO_ENEMY_PASSING it never counts down, so only
 					// the end-line rule above triggers a kick.
-					MatchGlobals.beforePass -= (int)Math.Ceiling((double)(1f * MatchGlobals.gamePlayeSpeedMulti));
+					MatchGlobals.beforePass -= (int)Math.Ceiling(1f * MatchGlobals.gamePlayeSpeedMulti);
 				}
 				if (MatchGlobals.beforePass <= 0)
 				{
@@ -519,10 +516,10 @@ namespace Goals
 			{
 				MatchGlobals.ball.x = MatchGlobals.currentPlayer.x + 9f - 5f;
 				MatchGlobals.ball.y = MatchGlobals.currentPlayer.y + 11f - 5f;
-				MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG)) * 4f;
-				MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG)) * 4f;
-				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * 14f;
-				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * 14f;
+				MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG) * 4f;
+				MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.playerDir + 90f) * MatchGlobals.DEG) * 4f;
+				MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.playerDir * MatchGlobals.DEG) * 14f;
+				MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.playerDir * MatchGlobals.DEG) * 14f;
 			}
 			if (MatchGlobals.ballHeight == 0f && MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer)
 			{
@@ -532,8 +529,8 @@ namespace Goals
 			// playerForce, so this wobble depends on state not set here.
 			if (MatchGlobals.ballAttachedTo == MatchGlobals.currentPlayer && MatchGlobals.playerForce > 0f)
 			{
-				MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
-				MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
+				MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.playerDir * MatchGlobals.DEG) * ((float)Math.Sin(MatchGlobals.dribbleWobble * MatchGlobals.DEG) * 2f);
+				MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.playerDir * MatchGlobals.DEG) * ((float)Math.Sin(MatchGlobals.dribbleWobble * MatchGlobals.DEG) * 2f);
 				MatchGlobals.dribbleWobble += runSpeed / 5f;
 			}
 			// Ping-pong run cycle 1-2-3-4-5-6-5-4-3-2 over ten frames, advanced once every three
@@ -662,8 +659,8 @@ namespace Goals
 						{
 							float tackleX = MatchGlobals.pads[j].currentPlayer.x + 10f;
 							float tackleY = MatchGlobals.pads[j].currentPlayer.y + 9f;
-							tackleX += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 9f;
-							tackleY -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 9f;
+							tackleX += (float)Math.Sin(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * 9f;
+							tackleY -= (float)Math.Cos(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * 9f;
 							if (MatchGlobals.getDistance2(tackleX, tackleY, MatchGlobals.currentEnemyPlayer.x + 10f, MatchGlobals.currentEnemyPlayer.y + 10f) < 9f && MatchGlobals.RND(1, 100) > 70)
 							{
 								MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE].Play();
@@ -714,13 +711,13 @@ namespace Goals
 							{
 								dribbleForce *= 1.25f;
 							}
-							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
-							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * (dribbleForce / 39f * MatchGlobals.gamePlayeSpeedMulti);
 						}
 						else
 						{
-							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
-							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.x += (float)Math.Sin(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+							MatchGlobals.pads[j].currentPlayer.y -= (float)Math.Cos(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * (MatchGlobals.pads[j].playerForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
 						}
 					}
 					// Over Bluetooth, when the other side sends the ball data, a ball below power
@@ -733,7 +730,7 @@ namespace Goals
 					{
 						MatchGlobals.minBallPowerToPickUp = 4;
 					}
-					if (MatchGlobals.ballKickPower < (float)MatchGlobals.minBallPowerToPickUp && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0)
+					if (MatchGlobals.ballKickPower < MatchGlobals.minBallPowerToPickUp && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0)
 					{
 						// The player who just lost the ball (tacklingBarredPlayer) cannot win it
 						// back while tacklingImmune runs.
@@ -853,15 +850,15 @@ namespace Goals
 						{
 							MatchGlobals.ball.x = MatchGlobals.pads[j].currentPlayer.x + 9f - 5f;
 							MatchGlobals.ball.y = MatchGlobals.pads[j].currentPlayer.y + 11f - 5f;
-							MatchGlobals.ball.x += (float)Math.Sin((double)((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG)) * 4f;
-							MatchGlobals.ball.y -= (float)Math.Cos((double)((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG)) * 4f;
-							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 14f;
-							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * 14f;
+							MatchGlobals.ball.x += (float)Math.Sin((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG) * 4f;
+							MatchGlobals.ball.y -= (float)Math.Cos((MatchGlobals.pads[j].playerDir + 90f) * MatchGlobals.DEG) * 4f;
+							MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * 14f;
+							MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * 14f;
 						}
 						if (MatchGlobals.ballAttachedTo == MatchGlobals.pads[j].currentPlayer && MatchGlobals.pads[j].playerForce > 0f)
 						{
-							MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
-							MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG)) * ((float)Math.Sin((double)(MatchGlobals.dribbleWobble * MatchGlobals.DEG)) * 2f);
+							MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * ((float)Math.Sin(MatchGlobals.dribbleWobble * MatchGlobals.DEG) * 2f);
+							MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.pads[j].playerDir * MatchGlobals.DEG) * ((float)Math.Sin(MatchGlobals.dribbleWobble * MatchGlobals.DEG) * 2f);
 							MatchGlobals.dribbleWobble += MatchGlobals.pads[j].playerForce / 5f;
 						}
 						// A standing player shows frame 0. A running player's cycle speeds up with
@@ -886,7 +883,7 @@ namespace Goals
 								MatchGlobals.pads[j].playerForce = 0f;
 							}
 							MatchGlobals.pads[j].animDelay++;
-							if ((float)MatchGlobals.pads[j].animDelay > (18f - MatchGlobals.pads[j].playerForce / 40f * 8f) / 2f)
+							if (MatchGlobals.pads[j].animDelay > (18f - MatchGlobals.pads[j].playerForce / 40f * 8f) / 2f)
 							{
 								MatchGlobals.pads[j].animDelay = 0;
 								MatchGlobals.pads[j].playerCurrentFrame++;

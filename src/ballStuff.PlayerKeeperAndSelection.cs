@@ -140,7 +140,7 @@ namespace Goals
                             {
                                 // A computer-side clearance is aimed at a random angle from -45 to
                                 // 45 degrees, and the reset countdown is cancelled at once.
-                                MatchGlobals.ballKickDirection = (float)(MatchGlobals.RND(-45, 45));
+                                MatchGlobals.ballKickDirection = MatchGlobals.RND(-45, 45);
                                 MatchGlobals.resetAllPlayersCount = 0;
                             }
                         }
@@ -180,7 +180,7 @@ namespace Goals
                     // position checks below start from a whole number.
                     if (MatchGlobals.goalKickDelay2 == 0)
                     {
-                        MatchGlobals.playerKeeper.y = (float)Math.Ceiling((double)MatchGlobals.playerKeeper.y);
+                        MatchGlobals.playerKeeper.y = (float)Math.Ceiling(MatchGlobals.playerKeeper.y);
                     }
                     return;
                 }
@@ -235,13 +235,13 @@ namespace Goals
                             float angle = MatchGlobals.faceAngle(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y + 5f, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 9f);
                             if (MatchGlobals.playingShootingNorth && !MatchGlobals.twoPlayersSamePhone && !MatchGlobals.blueToothGameOn)
                             {
-                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * MatchGlobals.DEG)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
-                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * MatchGlobals.DEG)) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin(angle * MatchGlobals.DEG) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.y += (float)(Math.Cos(angle * MatchGlobals.DEG) * (0.5 * MatchGlobals.gamePlayeSpeedMulti));
                             }
                             else
                             {
-                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin((double)(angle * MatchGlobals.DEG)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
-                                MatchGlobals.playerKeeper.y += (float)(Math.Cos((double)(angle * MatchGlobals.DEG)) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.x -= (float)(Math.Sin(angle * MatchGlobals.DEG) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
+                                MatchGlobals.playerKeeper.y += (float)(Math.Cos(angle * MatchGlobals.DEG) * (1.0 * MatchGlobals.gamePlayeSpeedMulti));
                             }
                             if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5f, MatchGlobals.ball.y + 5f, MatchGlobals.playerKeeper.x + 4f, MatchGlobals.playerKeeper.y + 10f) < 12f && MatchGlobals.scoredDelay == 0)
                             {
@@ -303,8 +303,8 @@ namespace Goals
                     MatchGlobals.playerKeeper.keeperAngle = 0f;
                     // Side-steps 0.5 units per frame toward the ball, but only within x 426 to
                     // 507.
-                    if (Math.Ceiling((double)MatchGlobals.playerKeeper.x) > Math.Ceiling((double)MatchGlobals.ball.x) &&
-                        Math.Ceiling((double)MatchGlobals.playerKeeper.x) > 426.0)
+                    if (Math.Ceiling(MatchGlobals.playerKeeper.x) > Math.Ceiling(MatchGlobals.ball.x) &&
+                        Math.Ceiling(MatchGlobals.playerKeeper.x) > 426.0)
                     {
                         MatchGlobals.playerKeeper.x = MatchGlobals.playerKeeper.x - 0.5f;
                         MatchGlobals.playerFrameDelay++;
@@ -324,8 +324,8 @@ namespace Goals
                             }
                         }
                     }
-                    else if (Math.Ceiling((double)MatchGlobals.playerKeeper.x) < Math.Ceiling((double)MatchGlobals.ball.x) &&
-                        Math.Ceiling((double)MatchGlobals.playerKeeper.x) < 507.0)
+                    else if (Math.Ceiling(MatchGlobals.playerKeeper.x) < Math.Ceiling(MatchGlobals.ball.x) &&
+                        Math.Ceiling(MatchGlobals.playerKeeper.x) < 507.0)
                     {
                         MatchGlobals.playerKeeper.x = MatchGlobals.playerKeeper.x + 0.5f;
                         MatchGlobals.playerFrameDelay++;
@@ -394,8 +394,8 @@ namespace Goals
                 else
                 {
                     ballStuff.keeperFrame = 18;
-                    if (Math.Ceiling((double)MatchGlobals.playerKeeper.x) > Math.Ceiling((double)MatchGlobals.ball.x) &&
-                        Math.Ceiling((double)MatchGlobals.playerKeeper.x) > 426.0)
+                    if (Math.Ceiling(MatchGlobals.playerKeeper.x) > Math.Ceiling(MatchGlobals.ball.x) &&
+                        Math.Ceiling(MatchGlobals.playerKeeper.x) > 426.0)
                     {
                         // Once a dive direction is chosen (1 = left, 2 = right), the keeper never
                         // reverses mid-dive. Direction 0 means not yet chosen.
@@ -412,7 +412,7 @@ namespace Goals
                             MatchGlobals.keeperPickedDirection = 1;
                         }
                     }
-                    else if (Math.Ceiling((double)MatchGlobals.playerKeeper.x) < Math.Ceiling((double)MatchGlobals.ball.x) && Math.Ceiling((double)MatchGlobals.playerKeeper.x) < 507.0)
+                    else if (Math.Ceiling(MatchGlobals.playerKeeper.x) < Math.Ceiling(MatchGlobals.ball.x) && Math.Ceiling(MatchGlobals.playerKeeper.x) < 507.0)
                     {
                         if (MatchGlobals.keeperPickedDirection == 0 || MatchGlobals.keeperPickedDirection == 2)
                         {
@@ -714,8 +714,8 @@ namespace Goals
                 // because i = 0 is less than 0.4.
                 for (int i = 0; i < MatchGlobals.ballKickPower; i++)
                 {
-                    MatchGlobals.ball.x += (float)Math.Sin((double)(MatchGlobals.ballKickDirection * MatchGlobals.DEG));
-                    MatchGlobals.ball.y -= (float)Math.Cos((double)(MatchGlobals.ballKickDirection * MatchGlobals.DEG));
+                    MatchGlobals.ball.x += (float)Math.Sin(MatchGlobals.ballKickDirection * MatchGlobals.DEG);
+                    MatchGlobals.ball.y -= (float)Math.Cos(MatchGlobals.ballKickDirection * MatchGlobals.DEG);
                 }
                 if (MatchGlobals.bigKick)
                 {

@@ -323,9 +323,9 @@ namespace Goals
                 MatchGlobals.enemyForce = 0;
                 MatchGlobals.enemyAutoRunToBall--;
 
-                if (MatchGlobals.getDistance2(MatchGlobals.ballDestX + 5, MatchGlobals.ballDestY + 5, (float)(MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2), (float)(MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2)) > MatchGlobals.tackleDistance)
+                if (MatchGlobals.getDistance2(MatchGlobals.ballDestX + 5, MatchGlobals.ballDestY + 5, MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2, MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2) > MatchGlobals.tackleDistance)
                 {
-                    MatchGlobals.enemyDir = MatchGlobals.faceAngle((float)(MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2), (float)(MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2), MatchGlobals.ballDestX + 5, MatchGlobals.ballDestY + 5);
+                    MatchGlobals.enemyDir = MatchGlobals.faceAngle(MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2, MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2, MatchGlobals.ballDestX + 5, MatchGlobals.ballDestY + 5);
                     MatchGlobals.enemyForce = 64;
                 }
                 else
@@ -391,13 +391,13 @@ namespace Goals
                     {
                         f *= 1.25f;
                     }
-                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin(MatchGlobals.enemyDir * 0.01745329251994329572) * ((float)f / 39f * MatchGlobals.gamePlayeSpeedMulti);
-                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos(MatchGlobals.enemyDir * 0.01745329251994329572) * ((float)f / 39f * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin(MatchGlobals.enemyDir * 0.01745329251994329572) * (f / 39f * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos(MatchGlobals.enemyDir * 0.01745329251994329572) * (f / 39f * MatchGlobals.gamePlayeSpeedMulti);
                 }
                 else
                 {
-                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin(MatchGlobals.enemyDir * 0.01745329251994329572) * ((float)MatchGlobals.enemyForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
-                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos(MatchGlobals.enemyDir * 0.01745329251994329572) * ((float)MatchGlobals.enemyForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.x += (float)Math.Sin(MatchGlobals.enemyDir * 0.01745329251994329572) * (MatchGlobals.enemyForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
+                    MatchGlobals.currentEnemyPlayer.y -= (float)Math.Cos(MatchGlobals.enemyDir * 0.01745329251994329572) * (MatchGlobals.enemyForce / 32f * MatchGlobals.gamePlayeSpeedMulti);
                 }
             }
 
@@ -407,7 +407,7 @@ namespace Goals
             {
                 if (!MatchGlobals.blueToothEnemySendsBallData)
                 {
-                    MatchGlobals.minBallPowerToPickUp = (int)(2);
+                    MatchGlobals.minBallPowerToPickUp = 2;
                 }
                 else
                 {
@@ -428,7 +428,7 @@ namespace Goals
                 {
                     if (MatchGlobals.tacklingImmune == 0 || MatchGlobals.currentEnemyPlayer != MatchGlobals.tacklingBarredEnemy)
                     {
-                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, (float)(MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2), (float)(MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2)) < MatchGlobals.tackleDistance)
+                        if (MatchGlobals.getDistance2(MatchGlobals.ball.x + 5, MatchGlobals.ball.y + 5, MatchGlobals.currentEnemyPlayer.x + MatchGlobals.currentEnemyPlayer.scaleX * MatchGlobals.currentEnemyPlayer.w / 2, MatchGlobals.currentEnemyPlayer.y + MatchGlobals.currentEnemyPlayer.scaleY * MatchGlobals.currentEnemyPlayer.h / 2) < MatchGlobals.tackleDistance)
                         {
                             if (MatchGlobals.ballAttachedTo != MatchGlobals.currentEnemyPlayer)
                             {

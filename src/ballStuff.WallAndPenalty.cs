@@ -25,7 +25,7 @@ namespace Goals
       {
         if (MatchGlobals.playingShootingNorth)
         {
-          if ((double) MatchGlobals.ball.y + 5.0 < 366.0)
+          if (MatchGlobals.ball.y + 5.0 < 366.0)
           {
             // The plus 5 matches the plus 5 on ball.y in the range tests, so angle and range are
             // measured from the same point.
@@ -36,8 +36,8 @@ namespace Goals
             float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
             // The wall centre sits 90 units from the kick spot along angle: x minus 90 sin, y plus
             // 90 cos. For example, with angle = 0 the centre is (spotX, spotY + 90).
-            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
             // Each man starts at the centre minus 10 on both axes. He is then slid sideways along
             // angle + 90 by his own offset. Offsets are -10 for 9, -30 for 8, +10 for 7 and +30 for
             // 6, so the men are 20 apart and centred on the line. For example, with angle = 0 man 9
@@ -46,47 +46,47 @@ namespace Goals
             MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
             // This adds to the value just written, so the reset on the two lines above must come
             // first. Without it the offset would pile up on the previous frame's target.
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
             // Adding 180 turns the wall to face back along angle, toward the kick spot.
             MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -30f;
             MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[7].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[7].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
             MatchGlobals.enemyTeam[7].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[6].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[6].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 30f;
             MatchGlobals.enemyTeam[6].forcedAngle = angle + 180f;
           }
           else
           {
             // Past 587 the kick is in the far half, so no wall is placed.
-            if ((double) MatchGlobals.ball.y + 5.0 >= 587.0)
+            if (MatchGlobals.ball.y + 5.0 >= 587.0)
               return;
             // Mid range uses only two men, at offsets -10 and +10. Here man 8 takes +10, where in
             // the four-man wall he takes -30.
             float spotX = MatchGlobals.hackedX + 5f;
             float spotY = MatchGlobals.hackedY + 5f;
             float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
-            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
             MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
             MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
             MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
           }
         }
@@ -94,54 +94,54 @@ namespace Goals
         {
           // South mirror of the north test. The far range is now y greater than 809, measured from
           // the same plus 5 point.
-          if ((double) MatchGlobals.ball.y + 5.0 > 809.0)
+          if (MatchGlobals.ball.y + 5.0 > 809.0)
           {
             float spotX = MatchGlobals.hackedX + 5f;
             float spotY = MatchGlobals.hackedY + 5f;
             float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
-            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
             MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
             MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -30f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -30f;
             MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[7].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[7].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetX = MatchGlobals.enemyTeam[7].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[7].targetY = MatchGlobals.enemyTeam[7].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
             MatchGlobals.enemyTeam[7].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[6].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[6].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
-            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetX = MatchGlobals.enemyTeam[6].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 30f;
+            MatchGlobals.enemyTeam[6].targetY = MatchGlobals.enemyTeam[6].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 30f;
             MatchGlobals.enemyTeam[6].forcedAngle = angle + 180f;
           }
           else
           {
             // On the south side, the far half is y at or below 587. This is the same 587 split as
             // the north side, tested the other way round.
-            if ((double) MatchGlobals.ball.y + 5.0 <= 587.0)
+            if (MatchGlobals.ball.y + 5.0 <= 587.0)
               return;
             float spotX = MatchGlobals.hackedX + 5f;
             float spotY = MatchGlobals.hackedY + 5f;
             float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
-            float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-            float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+            float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+            float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
             MatchGlobals.enemyTeam[9].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[9].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetX = MatchGlobals.enemyTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+            MatchGlobals.enemyTeam[9].targetY = MatchGlobals.enemyTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
             MatchGlobals.enemyTeam[9].forcedAngle = angle + 180f;
             MatchGlobals.enemyTeam[8].targetX = wallX - 10f;
             MatchGlobals.enemyTeam[8].targetY = wallY - 10f;
-            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetX = MatchGlobals.enemyTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+            MatchGlobals.enemyTeam[8].targetY = MatchGlobals.enemyTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
             MatchGlobals.enemyTeam[8].forcedAngle = angle + 180f;
           }
         }
@@ -150,104 +150,104 @@ namespace Goals
       {
         // The player team defends here. Not shooting north means the enemy attacks the north goal
         // at y = 59.
-        if ((double) MatchGlobals.ball.y + 5.0 < 366.0)
+        if (MatchGlobals.ball.y + 5.0 < 366.0)
         {
           float spotX = MatchGlobals.hackedX + 5f;
           float spotY = MatchGlobals.hackedY + 5f;
           float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
-          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
           MatchGlobals.playerTeam[9].targetX = wallX - 10f;
           MatchGlobals.playerTeam[9].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
           MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[8].targetX = wallX - 10f;
           MatchGlobals.playerTeam[8].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -30f;
           MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[7].targetX = wallX - 10f;
           MatchGlobals.playerTeam[7].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
           MatchGlobals.playerTeam[7].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[6].targetX = wallX - 10f;
           MatchGlobals.playerTeam[6].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 30f;
           MatchGlobals.playerTeam[6].forcedAngle = angle + 180f;
         }
         else
         {
-          if ((double) MatchGlobals.ball.y + 5.0 >= 587.0)
+          if (MatchGlobals.ball.y + 5.0 >= 587.0)
             return;
           float spotX = MatchGlobals.hackedX + 5f;
           float spotY = MatchGlobals.hackedY + 5f;
           float angle = MatchGlobals.faceAngle(474f, 59f, spotX, spotY);
-          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
           MatchGlobals.playerTeam[9].targetX = wallX - 10f;
           MatchGlobals.playerTeam[9].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
           MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[8].targetX = wallX - 10f;
           MatchGlobals.playerTeam[8].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
           MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
         }
       }
       else
       {
         // Player shooting north, so the enemy attacks the south goal at y = 1117.
-        if ((double) MatchGlobals.ball.y + 5.0 > 809.0)
+        if (MatchGlobals.ball.y + 5.0 > 809.0)
         {
           float spotX = MatchGlobals.hackedX + 5f;
           float spotY = MatchGlobals.hackedY + 5f;
           float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
-          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
           MatchGlobals.playerTeam[9].targetX = wallX - 10f;
           MatchGlobals.playerTeam[9].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
           MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[8].targetX = wallX - 10f;
           MatchGlobals.playerTeam[8].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -30f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -30f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -30f;
           MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[7].targetX = wallX - 10f;
           MatchGlobals.playerTeam[7].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetX = MatchGlobals.playerTeam[7].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[7].targetY = MatchGlobals.playerTeam[7].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
           MatchGlobals.playerTeam[7].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[6].targetX = wallX - 10f;
           MatchGlobals.playerTeam[6].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 30f;
-          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetX = MatchGlobals.playerTeam[6].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 30f;
+          MatchGlobals.playerTeam[6].targetY = MatchGlobals.playerTeam[6].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 30f;
           MatchGlobals.playerTeam[6].forcedAngle = angle + 180f;
         }
         else
         {
-          if ((double) MatchGlobals.ball.y + 5.0 <= 587.0)
+          if (MatchGlobals.ball.y + 5.0 <= 587.0)
             return;
           float spotX = MatchGlobals.hackedX + 5f;
           float spotY = MatchGlobals.hackedY + 5f;
           float angle = MatchGlobals.faceAngle(474f, 1117f, spotX, spotY);
-          float wallX = spotX + (float) Math.Sin((double) angle * 0.0174532923847437) * -90f;
-          float wallY = spotY - (float) Math.Cos((double) angle * 0.0174532923847437) * -90f;
+          float wallX = spotX + (float) Math.Sin(angle * 0.0174532923847437) * -90f;
+          float wallY = spotY - (float) Math.Cos(angle * 0.0174532923847437) * -90f;
           MatchGlobals.playerTeam[9].targetX = wallX - 10f;
           MatchGlobals.playerTeam[9].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * -10f;
-          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetX = MatchGlobals.playerTeam[9].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * -10f;
+          MatchGlobals.playerTeam[9].targetY = MatchGlobals.playerTeam[9].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * -10f;
           MatchGlobals.playerTeam[9].forcedAngle = angle + 180f;
           MatchGlobals.playerTeam[8].targetX = wallX - 10f;
           MatchGlobals.playerTeam[8].targetY = wallY - 10f;
-          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin(((double) angle + 90.0) * 0.0174532923847437) * 10f;
-          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos(((double) angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetX = MatchGlobals.playerTeam[8].targetX + (float) Math.Sin((angle + 90.0) * 0.0174532923847437) * 10f;
+          MatchGlobals.playerTeam[8].targetY = MatchGlobals.playerTeam[8].targetY - (float) Math.Cos((angle + 90.0) * 0.0174532923847437) * 10f;
           MatchGlobals.playerTeam[8].forcedAngle = angle + 180f;
         }
       }
@@ -276,7 +276,7 @@ namespace Goals
           // Grid columns 1 and 18 are the two touchline columns. Rows are 48 units tall, so the
           // row is floor(ball.y / 48). For example, ball.y = 500 gives row 10.
           MatchGlobals.forcedGridX = 1;
-          MatchGlobals.forcedGridY = (int) Math.Floor((double) MatchGlobals.ball.y / 48.0);
+          MatchGlobals.forcedGridY = (int) Math.Floor(MatchGlobals.ball.y / 48.0);
         }
         else
         {
@@ -284,7 +284,7 @@ namespace Goals
           MatchGlobals.throwInLeft = false;
           MatchGlobals.playerIsAttacking = true;
           MatchGlobals.forcedGridX = 18;
-          MatchGlobals.forcedGridY = (int) Math.Floor((double) MatchGlobals.ball.y / 48.0);
+          MatchGlobals.forcedGridY = (int) Math.Floor(MatchGlobals.ball.y / 48.0);
         }
       }
       else if (MatchGlobals.CHEATMODE_ALWAYS_CORNER)
@@ -364,13 +364,13 @@ namespace Goals
           // This is an overlap test, not containment. A player whose box just touches the area
           // edge counts as inside. For example, x = 266 passes, because 266 + 18 = 284, which is
           // 283 or more.
-          if ((double) MatchGlobals.currentPlayer.x <= 664.0 && (double) MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentPlayer.y <= 198.0 && (double) MatchGlobals.currentPlayer.y + 20.0 >= 50.0)
+          if (MatchGlobals.currentPlayer.x <= 664.0 && MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && MatchGlobals.currentPlayer.y <= 198.0 && MatchGlobals.currentPlayer.y + 20.0 >= 50.0)
           {
             MatchGlobals.penaltyNorth = true;
             MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
           }
         }
-        else if ((double) MatchGlobals.currentPlayer.x <= 664.0 && (double) MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentPlayer.y <= 1130.0 && (double) MatchGlobals.currentPlayer.y + 20.0 >= 977.0)
+        else if (MatchGlobals.currentPlayer.x <= 664.0 && MatchGlobals.currentPlayer.x + 18.0 >= 283.0 && MatchGlobals.currentPlayer.y <= 1130.0 && MatchGlobals.currentPlayer.y + 20.0 >= 977.0)
         {
           MatchGlobals.penaltyNorth = false;
           MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
@@ -380,13 +380,13 @@ namespace Goals
       {
         // When the enemy takes the kick, the enemy's current player is tested. Not shooting north
         // means the enemy attacks the north area.
-        if ((double) MatchGlobals.currentEnemyPlayer.x <= 664.0 && (double) MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentEnemyPlayer.y <= 198.0 && (double) MatchGlobals.currentEnemyPlayer.y + 20.0 >= 50.0)
+        if (MatchGlobals.currentEnemyPlayer.x <= 664.0 && MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && MatchGlobals.currentEnemyPlayer.y <= 198.0 && MatchGlobals.currentEnemyPlayer.y + 20.0 >= 50.0)
         {
           MatchGlobals.penaltyNorth = true;
           MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;
         }
       }
-      else if ((double) MatchGlobals.currentEnemyPlayer.x <= 664.0 && (double) MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && (double) MatchGlobals.currentEnemyPlayer.y <= 1130.0 && (double) MatchGlobals.currentEnemyPlayer.y + 20.0 >= 977.0)
+      else if (MatchGlobals.currentEnemyPlayer.x <= 664.0 && MatchGlobals.currentEnemyPlayer.x + 18.0 >= 283.0 && MatchGlobals.currentEnemyPlayer.y <= 1130.0 && MatchGlobals.currentEnemyPlayer.y + 20.0 >= 977.0)
       {
         MatchGlobals.penaltyNorth = false;
         MatchGlobals.gameMode = MatchGlobals.MODE_PENALTY_POSITION;

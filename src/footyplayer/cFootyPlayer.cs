@@ -201,12 +201,12 @@ namespace footyplayer
 			{
 				// Slides along angle + 180, and the slide slows by 0.1 per frame; e.g. a
 				// slidingAmount of 3 at multiplier 1 lasts about 30 frames.
-				this.sprite.x += (float)(Math.Sin((double)((sprite.angle + 180f) * Goals.MatchGlobals.DEG)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
-				this.sprite.y -= (float)(Math.Cos((double)((sprite.angle + 180f) * Goals.MatchGlobals.DEG)) * (double)(sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
+				this.sprite.x += (float)(Math.Sin((sprite.angle + 180f) * Goals.MatchGlobals.DEG) * (sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
+				this.sprite.y -= (float)(Math.Cos((sprite.angle + 180f) * Goals.MatchGlobals.DEG) * (sprite.slidingAmount * Goals.MatchGlobals.gamePlayeSpeedMulti));
 				sprite.slidingAmount -= 0.1f * Goals.MatchGlobals.gamePlayeSpeedMulti;
 				// Clearing the global sliding slots when the slide ends lets another slide be
 				// recorded.
-				if ((double)sprite.slidingAmount <= 0.0)
+				if (sprite.slidingAmount <= 0.0)
 				{
 					sprite.slidingOn = false;
 					if (Goals.MatchGlobals.enemyThatIsSliding == this.sprite)
@@ -262,35 +262,35 @@ namespace footyplayer
 			}
 			// Moving only while the distance is larger than one step keeps the player from
 			// overshooting and jittering around the target.
-			if ((double)Goals.MatchGlobals.getDistance2((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY)) > (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti))
+			if (Goals.MatchGlobals.getDistance2((float)Math.Ceiling(sprite.x), (float)Math.Ceiling(sprite.y), (float)Math.Ceiling(targetX), (float)Math.Ceiling(targetY)) > (runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti))
 			{
-				dir = Goals.MatchGlobals.faceAngle((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY));
+				dir = Goals.MatchGlobals.faceAngle((float)Math.Ceiling(sprite.x), (float)Math.Ceiling(sprite.y), (float)Math.Ceiling(targetX), (float)Math.Ceiling(targetY));
 				// A forced grid move uses a fixed step of 1.5 that does not depend on speed.
 				if (Goals.MatchGlobals.forcedGridX != -1 && Goals.MatchGlobals.forcedGridY != -1)
 				{
-					if ((double)Goals.MatchGlobals.getDistance2((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY)) > 2.0)
+					if (Goals.MatchGlobals.getDistance2((float)Math.Ceiling(sprite.x), (float)Math.Ceiling(sprite.y), (float)Math.Ceiling(targetX), (float)Math.Ceiling(targetY)) > 2.0)
 					{
 						Goals.MatchGlobals.everyOneIsStill = false;
 					}
-					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * 1.5);
-					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * 1.5);
+					sprite.x += (float)(Math.Sin(dir * Goals.MatchGlobals.DEG) * 1.5);
+					sprite.y -= (float)(Math.Cos(dir * Goals.MatchGlobals.DEG) * 1.5);
 				}
 				else if (Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_FIRST_HALF || Goals.MatchGlobals.gameMode == Goals.MatchGlobals.MODE_END_OF_SECOND_HALF)
 				{
 					// Modes 13 and 14 move at 1.9 times runSpeed, ignoring the game speed
 					// multiplier.
-					if ((double)Goals.MatchGlobals.getDistance2((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY)) > (double)runSpeed * 2.0)
+					if (Goals.MatchGlobals.getDistance2((float)Math.Ceiling(sprite.x), (float)Math.Ceiling(sprite.y), (float)Math.Ceiling(targetX), (float)Math.Ceiling(targetY)) > runSpeed * 2.0)
 					{
 						Goals.MatchGlobals.everyOneIsStill = false;
 					}
-					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * ((double)runSpeed * 1.9));
-					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * ((double)runSpeed * 1.9));
+					sprite.x += (float)(Math.Sin(dir * Goals.MatchGlobals.DEG) * (runSpeed * 1.9));
+					sprite.y -= (float)(Math.Cos(dir * Goals.MatchGlobals.DEG) * (runSpeed * 1.9));
 				}
-				else if ((double)Goals.MatchGlobals.getDistance2((float)Math.Ceiling((double)sprite.x), (float)Math.Ceiling((double)sprite.y), (float)Math.Ceiling((double)targetX), (float)Math.Ceiling((double)targetY)) > (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti))
+				else if (Goals.MatchGlobals.getDistance2((float)Math.Ceiling(sprite.x), (float)Math.Ceiling(sprite.y), (float)Math.Ceiling(targetX), (float)Math.Ceiling(targetY)) > (runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti))
 				{
 					Goals.MatchGlobals.everyOneIsStill = false;
-					sprite.x += (float)(Math.Sin((double)(dir * Goals.MatchGlobals.DEG)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
-					sprite.y -= (float)(Math.Cos((double)(dir * Goals.MatchGlobals.DEG)) * (double)(runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
+					sprite.x += (float)(Math.Sin(dir * Goals.MatchGlobals.DEG) * (runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
+					sprite.y -= (float)(Math.Cos(dir * Goals.MatchGlobals.DEG) * (runSpeed * Goals.MatchGlobals.gamePlayeSpeedMulti));
 				}
 				animateOn = true;
 			}
