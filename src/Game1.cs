@@ -29,7 +29,6 @@ namespace Goals
         const float DEG = 0.017453292f;
         Vector2 spritePosition = Vector2.Zero;
         Vector2 spritePositionTemp = Vector2.Zero;
-        float jones;
         float angle = 0;
         Vector2 origin = new Vector2();
 
@@ -122,11 +121,11 @@ namespace Goals
             // current player outside a match, so later code can read the pad's player without a
             // null check.
             MatchGlobals.farAwayDummySprite = new cSprite();
-            MatchGlobals.farAwayDummySprite.m_pTexture = Content.Load<Texture2D>("black"); ;
+            MatchGlobals.farAwayDummySprite.m_pTexture = Content.Load<Texture2D>("black");
             MatchGlobals.farAwayDummySprite.x = 10000;
             MatchGlobals.farAwayDummySprite.y = 10000;
             MatchGlobals.loadingSprite = new cSprite();
-            MatchGlobals.loadingSprite.m_pTexture = Content.Load<Texture2D>("loadingBall"); ;
+            MatchGlobals.loadingSprite.m_pTexture = Content.Load<Texture2D>("loadingBall");
             MatchGlobals.loadingSprite.noScrollOffset = true;
             MatchGlobals.loadingSprite.x = 800;
             MatchGlobals.loadingSprite.y = 16;
@@ -137,7 +136,7 @@ namespace Goals
             MatchGlobals.loadingSprite.origin.X = MatchGlobals.loadingSprite.m_pTexture.Width / 2f;
             MatchGlobals.loadingSprite.origin.Y = MatchGlobals.loadingSprite.m_pTexture.Height / 2f;
             MatchGlobals.cupWinSprite = new cSprite();
-            MatchGlobals.cupWinSprite.m_pTexture = Content.Load<Texture2D>("cupWin"); ;
+            MatchGlobals.cupWinSprite.m_pTexture = Content.Load<Texture2D>("cupWin");
             MatchGlobals.cupWinSprite.noScaling = true;
             MatchGlobals.cupWinSprite.noScrollOffset = true;
             MatchGlobals.cupWinSprite.x = 0;
@@ -147,19 +146,19 @@ namespace Goals
             MatchGlobals.farAwayDummySprite2.x = 10000;
             MatchGlobals.farAwayDummySprite2.y = 10000;
             MatchGlobals.splashSprite = new cSprite();
-            MatchGlobals.splashSprite.m_pTexture = Content.Load<Texture2D>("splash"); ;
+            MatchGlobals.splashSprite.m_pTexture = Content.Load<Texture2D>("splash");
             MatchGlobals.splashSprite.noScaling = true;
             MatchGlobals.splashSprite.noScrollOffset = true;
             MatchGlobals.help1 = new cSprite();
-            MatchGlobals.help1.m_pTexture = Content.Load<Texture2D>("help1"); ;
+            MatchGlobals.help1.m_pTexture = Content.Load<Texture2D>("help1");
             MatchGlobals.help1.noScaling = true;
             MatchGlobals.help1.noScrollOffset = true;
             MatchGlobals.help2 = new cSprite();
-            MatchGlobals.help2.m_pTexture = Content.Load<Texture2D>("help2"); ;
+            MatchGlobals.help2.m_pTexture = Content.Load<Texture2D>("help2");
             MatchGlobals.help2.noScaling = true;
             MatchGlobals.help2.noScrollOffset = true;
             MatchGlobals.blackBox = new cSprite();
-            MatchGlobals.blackBox.m_pTexture = Content.Load<Texture2D>("blackBox"); ;
+            MatchGlobals.blackBox.m_pTexture = Content.Load<Texture2D>("blackBox");
             MatchGlobals.blackBox.noScrollOffset = true;
             MatchGlobals.blackBox.noScaling = true;
             // Alpha is cast to a byte when drawn, so 128 draws the box at about half opacity.
@@ -169,7 +168,7 @@ namespace Goals
             MatchGlobals.telratecLogo = new cSprite();
             MatchGlobals.telratecLogo.noScaling = true;
             MatchGlobals.telratecLogo.noScrollOffset = true;
-            MatchGlobals.telratecLogo.m_pTexture = Content.Load<Texture2D>("tgclogo"); ;
+            MatchGlobals.telratecLogo.m_pTexture = Content.Load<Texture2D>("tgclogo");
             // Fixed pool of 40 text lines per frame; addText drops anything past index 39 instead
             // of growing the pool.
             MatchGlobals.textLines = new textLine[40];
@@ -186,23 +185,23 @@ namespace Goals
             // editor's 0 to 8 wrap.
             MatchGlobals.kitSprites = new cSprite[9];
             MatchGlobals.kitSprites[0] = new cSprite();
-            MatchGlobals.kitSprites[0].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-running-2"); ;
+            MatchGlobals.kitSprites[0].m_pTexture = Content.Load<Texture2D>("player/skyblue/skyblue-running-2");
             MatchGlobals.kitSprites[1] = new cSprite();
-            MatchGlobals.kitSprites[1].m_pTexture = Content.Load<Texture2D>("player/red/red-running-2"); ;
+            MatchGlobals.kitSprites[1].m_pTexture = Content.Load<Texture2D>("player/red/red-running-2");
             MatchGlobals.kitSprites[2] = new cSprite();
-            MatchGlobals.kitSprites[2].m_pTexture = Content.Load<Texture2D>("player/blue/blue-running-2"); ;
+            MatchGlobals.kitSprites[2].m_pTexture = Content.Load<Texture2D>("player/blue/blue-running-2");
             MatchGlobals.kitSprites[3] = new cSprite();
-            MatchGlobals.kitSprites[3].m_pTexture = Content.Load<Texture2D>("player/white/white-running-2"); ;
+            MatchGlobals.kitSprites[3].m_pTexture = Content.Load<Texture2D>("player/white/white-running-2");
             MatchGlobals.kitSprites[4] = new cSprite();
-            MatchGlobals.kitSprites[4].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-running-2"); ;
+            MatchGlobals.kitSprites[4].m_pTexture = Content.Load<Texture2D>("player/yellow/yellow-running-2");
             MatchGlobals.kitSprites[5] = new cSprite();
-            MatchGlobals.kitSprites[5].m_pTexture = Content.Load<Texture2D>("player/orange/orange-running-2"); ;
+            MatchGlobals.kitSprites[5].m_pTexture = Content.Load<Texture2D>("player/orange/orange-running-2");
             MatchGlobals.kitSprites[6] = new cSprite();
-            MatchGlobals.kitSprites[6].m_pTexture = Content.Load<Texture2D>("player/purple/purple-running-2"); ;
+            MatchGlobals.kitSprites[6].m_pTexture = Content.Load<Texture2D>("player/purple/purple-running-2");
             MatchGlobals.kitSprites[7] = new cSprite();
-            MatchGlobals.kitSprites[7].m_pTexture = Content.Load<Texture2D>("player/green/green-running-2"); ;
+            MatchGlobals.kitSprites[7].m_pTexture = Content.Load<Texture2D>("player/green/green-running-2");
             MatchGlobals.kitSprites[8] = new cSprite();
-            MatchGlobals.kitSprites[8].m_pTexture = Content.Load<Texture2D>("player/black/black-running-2"); ;
+            MatchGlobals.kitSprites[8].m_pTexture = Content.Load<Texture2D>("player/black/black-running-2");
             for (int a = 0; a < 9; a++)
             {
                 MatchGlobals.kitSprites[a].noScrollOffset = true;
@@ -268,9 +267,9 @@ namespace Goals
             // Fills the team and player name tables before setupTeams and the menus read them.
             ballStuff.getTeamNames();
 
-            MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE] = Content.Load<SoundEffect>("WhistleShort"); ;
-            MatchGlobals.sfx[MatchGlobals.SFX_HALF_TIME] = Content.Load<SoundEffect>("whistle_half_time"); ;
-            MatchGlobals.sfx[MatchGlobals.SFX_FULL_TIME] = Content.Load<SoundEffect>("whistle_full_time"); ;
+            MatchGlobals.sfx[MatchGlobals.SFX_WHISTLE] = Content.Load<SoundEffect>("WhistleShort");
+            MatchGlobals.sfx[MatchGlobals.SFX_HALF_TIME] = Content.Load<SoundEffect>("whistle_half_time");
+            MatchGlobals.sfx[MatchGlobals.SFX_FULL_TIME] = Content.Load<SoundEffect>("whistle_full_time");
             MatchGlobals.sfx[1] = Content.Load<SoundEffect>("CrowdFootball2");
             // Kept as a looping instance so its volume can be changed while it plays; a plain Play
             // call gives no handle to change it later.
@@ -278,19 +277,19 @@ namespace Goals
             MatchGlobals.crowdInstance.IsLooped = true;
             MatchGlobals.crowdInstance.Play();
 
-            MatchGlobals.sfx[0] = Content.Load<SoundEffect>("CrowdWarmup"); ;
+            MatchGlobals.sfx[0] = Content.Load<SoundEffect>("CrowdWarmup");
             MatchGlobals.crowdInstance2 = MatchGlobals.sfx[0].CreateInstance();
             MatchGlobals.crowdInstance2.IsLooped = true;
             MatchGlobals.crowdInstance2.Play();
             // The warm-up crowd loop starts playing but silent.
             MatchGlobals.crowdInstance2.Volume = 0f;
 
-            MatchGlobals.sfx[5] = Content.Load<SoundEffect>("CrowdOggy"); ;
-            MatchGlobals.sfx[2] = Content.Load<SoundEffect>("CheerGoal"); ;
-            MatchGlobals.sfx[MatchGlobals.SFX_POST] = Content.Load<SoundEffect>("BallHitPost"); ;
-            MatchGlobals.snapSound = Content.Load<SoundEffect>("kick"); ;
+            MatchGlobals.sfx[5] = Content.Load<SoundEffect>("CrowdOggy");
+            MatchGlobals.sfx[2] = Content.Load<SoundEffect>("CheerGoal");
+            MatchGlobals.sfx[MatchGlobals.SFX_POST] = Content.Load<SoundEffect>("BallHitPost");
+            MatchGlobals.snapSound = Content.Load<SoundEffect>("kick");
 
-            MatchGlobals.music = Content.Load<Song>("Free Spirit"); ;
+            MatchGlobals.music = Content.Load<Song>("Free Spirit");
             MatchGlobals.musicPlaying = false;
 
             spriteBatch = new SpriteBatch(GraphicsDevice);
@@ -680,7 +679,7 @@ namespace Goals
             MatchGlobals.ball.y = 578f;
 
             MatchGlobals.ballShad = new cSprite();
-            MatchGlobals.ballShad.m_pTexture = Content.Load<Texture2D>("ballShad16"); ;
+            MatchGlobals.ballShad.m_pTexture = Content.Load<Texture2D>("ballShad16");
             MatchGlobals.ballShad.AttachImage();
             MatchGlobals.ballShad.AI = 99;
             MatchGlobals.ballShad.alpha = 50f;
@@ -2783,7 +2782,7 @@ namespace Goals
                             // Wobbles the highlight width: 1.1 + 0.3 * cos(t) ranges 0.8 to 1.4,
                             // times 0.8 gives 0.64 to 1.12. selectedBarWobble moves 10 degrees a frame,
                             // a full cycle every 36 frames.
-                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos(MatchGlobals.selectedBarWobble * DEG) * 0.30000001192092896);
+                            MatchGlobals.colorBar2.scaleX = 1.1f + (float)(Math.Cos(MatchGlobals.selectedBarWobble * DEG) * 0.3f);
                             MatchGlobals.colorBar2.scaleX *= 0.8f;
                             MatchGlobals.colorBar2.Draw();
                         }

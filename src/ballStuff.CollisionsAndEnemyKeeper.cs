@@ -584,10 +584,6 @@ namespace Goals
                         {
                             MatchGlobals.blueToothEnemySendsBallData = true;
                         }
-                        if (MatchGlobals.enemyKeeperGotCount > 0)
-                        {
-                            MatchGlobals.blueToothEnemySendsBallData = true;
-                        }
 
 
                         return;
@@ -597,10 +593,6 @@ namespace Goals
                 {
                     if (MatchGlobals.serverControlsKeepers == true)
                     {
-                        if (MatchGlobals.enemyKeeperGotCount > 0)
-                        {
-                            MatchGlobals.blueToothEnemySendsBallData = false;
-                        }
                         if (MatchGlobals.enemyKeeperGotCount > 0)
                         {
                             MatchGlobals.blueToothEnemySendsBallData = false;
@@ -621,7 +613,7 @@ namespace Goals
             // A ball held by a player cancels any dive.
             if (MatchGlobals.ballAttachedTo != null)
             {
-                MatchGlobals.enemySaveOn = false; ;
+                MatchGlobals.enemySaveOn = false;
             }
 
 
@@ -888,11 +880,6 @@ namespace Goals
                         {
                             MatchGlobals.enemyKeeperAnimate = true;
                             MatchGlobals.enemyKeeper.y--;
-
-                            if (MatchGlobals.enemyKeeper.y < 38)
-                            {
-                                MatchGlobals.enemyKeeper.y = 38;
-                            }
 
                             if (MatchGlobals.enemyKeeper.y < 38)
                             {

@@ -86,7 +86,6 @@ namespace Goals {
                                 MatchGlobals.ballAttachedTo = MatchGlobals.currentEnemyPlayer;
 
                                 MatchGlobals.tacklingBarredPlayer = MatchGlobals.currentPlayer;
-                                MatchGlobals.ballAttachedTo = MatchGlobals.currentEnemyPlayer;
 
                                 MatchGlobals.hitPlayerTeamForThrowOrCorner = false;
                                 MatchGlobals.hitEnemyTeamForThrowOrCorner = true;

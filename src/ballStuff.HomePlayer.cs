@@ -69,7 +69,6 @@ namespace Goals
 						{
 							MatchGlobals.ballAttachedTo = MatchGlobals.currentPlayer;
 							MatchGlobals.tacklingBarredEnemy = MatchGlobals.currentEnemyPlayer;
-							MatchGlobals.ballAttachedTo = MatchGlobals.currentPlayer;
 							MatchGlobals.hitPlayerTeamForThrowOrCorner = true;
 							MatchGlobals.hitEnemyTeamForThrowOrCorner = false;
 							MatchGlobals.enemyKickedItLast = false;

@@ -44,12 +44,6 @@ namespace Goals
                 {
                     if (MatchGlobals.isServer && !MatchGlobals.serverControlsKeepers)
                     {
-                        // The same test runs twice in a row with the same effect; the second has
-                        // no extra outcome.
-                        if (MatchGlobals.enemyKeeperGotCount > 0)
-                        {
-                            MatchGlobals.blueToothEnemySendsBallData = true;
-                        }
                         if (MatchGlobals.enemyKeeperGotCount > 0)
                         {
                             MatchGlobals.blueToothEnemySendsBallData = true;
@@ -60,10 +54,6 @@ namespace Goals
                     else if (!MatchGlobals.isServer && MatchGlobals.serverControlsKeepers)
                     {
 
-                        if (MatchGlobals.enemyKeeperGotCount > 0)
-                        {
-                            MatchGlobals.blueToothEnemySendsBallData = false;
-                        }
                         if (MatchGlobals.enemyKeeperGotCount > 0)
                         {
                             MatchGlobals.blueToothEnemySendsBallData = false;

@@ -21,7 +21,7 @@ namespace Goals {
         public static void getTeamNames() {
 
             string str;
-            int i, i2;
+            int i;
             // The loop runs once per club, so the 16 here must match the number of names below and
             // the rows used for squads and kits.
             for (i = 0; i < 16; i++) {
@@ -59,8 +59,7 @@ namespace Goals {
                 if (i == 15)
                     str = "LYNDPARK RANGERS";
 
-                for (i2 = 0; i2 < str.Length; i2++)
-                    MatchGlobals . teamName [ i ] = str;
+                MatchGlobals . teamName [ i ] = str;
             }
 
             // j selects the team row and k the squad slot within it. Each k++ reads k and then
