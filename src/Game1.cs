@@ -2597,7 +2597,7 @@ namespace Goals
             if (s == null)
                 return;
 
-            // Upper-cased, presumably so the bitmap fonts need only capitals.
+            // All text is drawn in capitals.
             s = s.ToUpper();
 
             // Negative x values are position codes (-1 and -2), not coordinates, so they are kept

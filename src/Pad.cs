@@ -47,8 +47,7 @@ namespace Goals
 		public float oldDestY;
 
 		/// <summary>
-		/// Each button keeps Down, New and oldDown flags; New appears to mark a press starting this
-		/// frame.
+		/// Each button keeps Down, New and oldDown flags; New marks a press starting this frame.
 		/// </summary>
 		public bool A_Down;
 

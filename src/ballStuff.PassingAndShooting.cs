@@ -634,7 +634,7 @@ namespace Goals
                         spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                         spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                        // player 0 just shields the ball
+                        // player 9 just shields the ball
                         MatchGlobals.enemyTeam[9].targetX = spotX - 10;
                         // The -10 turns the wall's centre point into the top-left target for a
                         // 20-unit sprite.
@@ -689,7 +689,7 @@ namespace Goals
                         spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                         spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                        // player 0 just shields the ball
+                        // player 9 just shields the ball
                         MatchGlobals.enemyTeam[9].targetX = spotX - 10;
                         MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
@@ -726,7 +726,7 @@ namespace Goals
                         spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                         spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                        // player 0 just shields the ball
+                        // player 9 just shields the ball
                         MatchGlobals.enemyTeam[9].targetX = spotX - 10;
                         MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
@@ -774,7 +774,7 @@ namespace Goals
                         spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                         spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                        // player 0 just shields the ball
+                        // player 9 just shields the ball
                         MatchGlobals.enemyTeam[9].targetX = spotX - 10;
                         MatchGlobals.enemyTeam[9].targetY = spotY - 10;
 
@@ -811,7 +811,7 @@ namespace Goals
                     spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                     spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                    // player 0 just shields the ball
+                    // player 9 just shields the ball
                     MatchGlobals.playerTeam[9].targetX = spotX - 10;
                     MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
@@ -859,7 +859,7 @@ namespace Goals
                     spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                     spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                    // player 0 just shields the ball
+                    // player 9 just shields the ball
                     MatchGlobals.playerTeam[9].targetX = spotX - 10;
                     MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
@@ -894,7 +894,7 @@ namespace Goals
                     spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                     spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                    // player 0 just shields the ball
+                    // player 9 just shields the ball
                     MatchGlobals.playerTeam[9].targetX = spotX - 10;
                     MatchGlobals.playerTeam[9].targetY = spotY - 10;
 
@@ -942,7 +942,7 @@ namespace Goals
                     spotX += Convert.ToSingle(Math.Sin(angle * MathHelper.Pi / 180)) * -90;
                     spotY -= Convert.ToSingle(Math.Cos(angle * MathHelper.Pi / 180)) * -90;
 
-                    // player 0 just shields the ball
+                    // player 9 just shields the ball
                     MatchGlobals.playerTeam[9].targetX = spotX - 10;
                     MatchGlobals.playerTeam[9].targetY = spotY - 10;
 

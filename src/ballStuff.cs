@@ -217,7 +217,7 @@ namespace Goals
                         }
                         else
                         {
-                            //set formations playing shootin sthe other way
+                            //set formations playing shooting the other way
                             for (int i = 0; i < 10; i++)
                             {
 
@@ -297,7 +297,7 @@ namespace Goals
                             }
                             else
                             {
-                                //set formations playing shootin sthe other way
+                                //set formations playing shooting the other way
                                 for (int i = 0; i < 10; i++)
                                 {
 
@@ -368,7 +368,7 @@ namespace Goals
                             }
                             else
                             {
-                                //set formations playing shootin sthe other way
+                                //set formations playing shooting the other way
                                 for (int i = 0; i < 10; i++)
                                 {
 
