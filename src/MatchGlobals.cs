@@ -379,9 +379,9 @@ namespace Goals
 
         public static bool hitOtherTeamImmune = false;
 
-        public static int playerKeeperFrame2, playerKeeperFrame;
+        public static int playerKeeperAnimStep, playerKeeperFrame;
 
-        public static int enemyKeeperFrame, enemyKeeperFrame2;
+        public static int enemyKeeperFrame, enemyKeeperAnimStep;
 
         public static int playerKeeperCurrentFrame, enemyKeeperCurrentFrame;
 
@@ -657,7 +657,7 @@ namespace Goals
 
         public static float cornerX, cornerY;
 
-        public static int goalKickDelay, goalKickDelay2;
+        public static int enemyGoalKickDelay, playerGoalKickDelay;
 
         public static bool normalGoalKick;
 

@@ -258,7 +258,7 @@ namespace Goals
                 
                 else
                 //GOAL BACK NET
-                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y + 10 >= 53 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay == 0 && MatchGlobals.scoredDelay == 0)
+                if (MatchGlobals.ball.x <= 534 && MatchGlobals.ball.x + 10 >= 414 && MatchGlobals.ball.y <= 54 && MatchGlobals.ball.y + 10 >= 53 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.enemyGoalKickDelay == 0 && MatchGlobals.scoredDelay == 0)
                 {
                     // The goal text and its countdown are refreshed on every frame the ball stays
                     // in the net. The score itself changes only once, guarded by playedGoalSound,
@@ -442,7 +442,7 @@ namespace Goals
                 else
                 //GOAL FRONT NET
                 //GOAL BACK NET
-                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.goalKickDelay2 == 0 && MatchGlobals.scoredDelay == 0)
+                if (MatchGlobals.ball.x + 10 < 534 && MatchGlobals.ball.x > 414 && MatchGlobals.ball.y + 10 < 1136 && MatchGlobals.ball.y > 1121 && MatchGlobals.ballHeight < MatchGlobals.GOAL_HEIGHT && MatchGlobals.enemyKeeperGotCount == 0 && MatchGlobals.playerKeeperGotCount == 0 && MatchGlobals.playerGoalKickDelay == 0 && MatchGlobals.scoredDelay == 0)
                 {
                     MatchGlobals.goalTextOn = true;
                     MatchGlobals.goalScoredCountDown = 240;
@@ -730,7 +730,7 @@ namespace Goals
                     MatchGlobals.enemyKeeperGotCount = 0;
                     // For 120 frames after the throw, the keeper is frozen and the north net
                     // cannot score, so the throw cannot count as a goal or be caught again.
-                    MatchGlobals.goalKickDelay = 120;
+                    MatchGlobals.enemyGoalKickDelay = 120;
                     MatchGlobals.ballGridX = -1;
                     MatchGlobals.ballGridY = -1;
 
@@ -745,11 +745,11 @@ namespace Goals
             }
             else
             {
-                if (MatchGlobals.goalKickDelay > 0)
+                if (MatchGlobals.enemyGoalKickDelay > 0)
                 {
-                    MatchGlobals.goalKickDelay--;
+                    MatchGlobals.enemyGoalKickDelay--;
 
-                    if (MatchGlobals.goalKickDelay == 0)
+                    if (MatchGlobals.enemyGoalKickDelay == 0)
                     {
                         // Rounds y up once the delay ends, so a fractional y from diving does not
                         // break the y > 38 tests.
@@ -952,10 +952,10 @@ namespace Goals
                             if (MatchGlobals.enemyFrameDelay > 5)
                             {
                                 MatchGlobals.enemyFrameDelay = 0;
-                                MatchGlobals.enemyKeeperFrame2++;
-                                if (MatchGlobals.enemyKeeperFrame2 > 9)
+                                MatchGlobals.enemyKeeperAnimStep++;
+                                if (MatchGlobals.enemyKeeperAnimStep > 9)
                                 {
-                                    MatchGlobals.enemyKeeperFrame2 = 0;
+                                    MatchGlobals.enemyKeeperAnimStep = 0;
                                 }
                                 // The walk-on-the-spot cycle is a ping-pong over frames 1-6-2,
                                 // stepping every 6 frames through a 10-entry table.
@@ -969,7 +969,7 @@ namespace Goals
                                 MatchGlobals.enemyAnimFrame[7] = 4;
                                 MatchGlobals.enemyAnimFrame[8] = 3;
                                 MatchGlobals.enemyAnimFrame[9] = 2;
-                                MatchGlobals.enemyKeeperFrame = MatchGlobals.enemyAnimFrame[(MatchGlobals.enemyKeeperFrame2)];
+                                MatchGlobals.enemyKeeperFrame = MatchGlobals.enemyAnimFrame[MatchGlobals.enemyKeeperAnimStep];
                             }
                         }
                         else

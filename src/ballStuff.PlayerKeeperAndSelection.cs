@@ -155,7 +155,7 @@ namespace Goals
                     MatchGlobals.hitOtherTeamImmune = true;
                     MatchGlobals.ballHeightPower = 30f;
                     MatchGlobals.playerKeeperGotCount = 0;
-                    MatchGlobals.goalKickDelay2 = 120;
+                    MatchGlobals.playerGoalKickDelay = 120;
                     MatchGlobals.ballGridX = -1;
                     MatchGlobals.ballGridY = -1;
                 }
@@ -163,12 +163,12 @@ namespace Goals
             }
             else
             {
-                if (MatchGlobals.goalKickDelay2 > 0)
+                if (MatchGlobals.playerGoalKickDelay > 0)
                 {
-                    MatchGlobals.goalKickDelay2--;
+                    MatchGlobals.playerGoalKickDelay--;
                     // Rounds y up once the kick delay ends, so the integer-based Math.Ceiling
                     // position checks below start from a whole number.
-                    if (MatchGlobals.goalKickDelay2 == 0)
+                    if (MatchGlobals.playerGoalKickDelay == 0)
                     {
                         MatchGlobals.playerKeeper.y = (float)Math.Ceiling(MatchGlobals.playerKeeper.y);
                     }
@@ -342,10 +342,10 @@ namespace Goals
                             {
                                 MatchGlobals.playerFrameDelay = 0;
 
-                                MatchGlobals.playerKeeperFrame2++;
-                                if (MatchGlobals.playerKeeperFrame2 > 9)
+                                MatchGlobals.playerKeeperAnimStep++;
+                                if (MatchGlobals.playerKeeperAnimStep > 9)
                                 {
-                                    MatchGlobals.playerKeeperFrame2 = 0;
+                                    MatchGlobals.playerKeeperAnimStep = 0;
                                 }
 
 
@@ -363,7 +363,7 @@ namespace Goals
                                 MatchGlobals.playerAnimFrame[9] = 2;
 
 
-                                MatchGlobals.playerKeeperFrame = MatchGlobals.playerAnimFrame[MatchGlobals.playerKeeperFrame2];
+                                MatchGlobals.playerKeeperFrame = MatchGlobals.playerAnimFrame[MatchGlobals.playerKeeperAnimStep];
                             }
                         }
                         else

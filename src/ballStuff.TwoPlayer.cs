@@ -46,7 +46,7 @@ namespace Goals
             MatchGlobals.goalTextOn = false;
             MatchGlobals.goalScoredCountDown = 0;
             MatchGlobals.scoredDelay = 0;
-            MatchGlobals.goalKickDelay = 0;
+            MatchGlobals.enemyGoalKickDelay = 0;
             MatchGlobals.penaltyShootOut = false;
             MatchGlobals.delayAfterPenalty = 0;
             MatchGlobals.enemyKickedItLast = false;
@@ -108,8 +108,8 @@ namespace Goals
             MatchGlobals.enemyKeeperGotCount = 0;
             MatchGlobals.playerKeeperGotCount = 0;
 
-            MatchGlobals.goalKickDelay = 0;
-            MatchGlobals.goalKickDelay2 = 0;
+            MatchGlobals.enemyGoalKickDelay = 0;
+            MatchGlobals.playerGoalKickDelay = 0;
             MatchGlobals.currentBallFrame = 0;
 
             MatchGlobals.tacklingBarredPlayer = null;
