@@ -416,11 +416,9 @@ namespace Goals
                             }
                             MatchGlobals.pads[i].animDelay++;
 
-                            // The frame delay shrinks with force. Force 0..39 gives (18-0)/2 = 9,
-                            // 40..64 gives (18-8)/2 = 5, because the division is integer-style
-                            // only if playerForce is an integer; with a float force the delay is
-                            // continuous. The ten-entry animation table plays 1-6-2, ping-pong,
-                            // and then wraps.
+                            // The frame delay shrinks with force, from (18 - 0) / 2 = 9 at force
+                            // 0 to (18 - 12.8) / 2 = 2.6 at force 64. The ten-entry animation
+                            // table plays 1-6-2, ping-pong, and then wraps.
                             if (MatchGlobals.pads[i].animDelay > (18 - (MatchGlobals.pads[i].playerForce / 40 * 8)) / 2)
                             {
                                 MatchGlobals.pads[i].animDelay = 0;
